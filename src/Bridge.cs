@@ -1,0 +1,72 @@
+/*
+ * Makes a bridge segment collapse when the rear wheel leaves it, spawns a blast effect that lasts
+ * 1.25 seconds, and later puts the segment back.
+ */
+using UnityEngine;
+using System.Collections;
+
+public class Bridge : MonoBehaviour {
+	UnityEngine.Vector3 startpos;
+	UnityEngine.Vector3 effectpos;
+	UnityEngine.Quaternion startrot;
+
+
+	public GameObject effect;
+	public  GameObject Blast;
+	
+	void Start () {
+		startpos=transform.position;
+		startrot=transform.rotation;
+		// The blast spawns at the effect's starting position; the effect object itself stays
+		// hidden.
+		effectpos=effect.transform.position;
+		effect.gameObject.SetActive(false);
+
+
+
+
+
+
+
+	}
+	
+	void  OnCollisionExit ( Collision col  ){
+
+		// Every exit by the rear wheel starts another coroutine and another blast.
+		if(col.gameObject.tag == "Rearwheel"){
+		
+			StartCoroutine(waitforblast());
+
+
+	     UnityEngine.GameObject blas=(UnityEngine.GameObject) UnityEngine.Object.Instantiate(Blast,effectpos,UnityEngine.Quaternion.identity );
+
+		 Destroy(blas,1.25f);
+	
+		
+		
+		}
+	}
+	/// <summary>
+	/// The segment drops 0.1 seconds after the exit. After a further 6.3 seconds (1.3 + 5) it snaps
+	/// back to its saved pose and becomes kinematic without gravity again.
+	/// </summary>
+	IEnumerator waitforblast(){
+
+		yield return new UnityEngine.WaitForSeconds(.1f);
+		GetComponent<UnityEngine.Rigidbody>().useGravity=true;
+		GetComponent<UnityEngine.Rigidbody>().isKinematic=false;
+
+		yield return new UnityEngine.WaitForSeconds(1.3f);
+
+		yield return new UnityEngine.WaitForSeconds(5);
+
+		transform.position=startpos;
+
+		transform.rotation=startrot;
+       GetComponent<UnityEngine.Rigidbody>().isKinematic=true;
+		GetComponent<UnityEngine.Rigidbody>().useGravity=false;
+	}
+
+
+	
+}

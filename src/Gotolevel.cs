@@ -1,0 +1,22 @@
+using UnityEngine;
+using UnityEngine.UI;
+public class Gotolevel : MonoBehaviour {
+
+	public Camera Cam;
+	RaycastHit hit;
+	// Use this for initialization
+	void Start () {
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if (Input.GetMouseButtonDown (0)) {
+			Ray ray = Cam.ScreenPointToRay (Input.mousePosition);
+			if(Physics.Raycast(ray , out hit , 100f) && hit.transform.name.Contains("Level") )
+			{
+				int i = int.Parse( hit.transform.name.Substring (5));
+				print("i value "+i);
+			}
+		}
+	}
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class LiftClass :MonoBehaviour
+{
+
+	public bool ismoveto;
+
+	void Start ()
+	{
+	
+	}
+
+	void Update ()
+	{
+	
+	
+	
+	}
+
+
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class Moregamesbtn : MonoBehaviour {
+    // Use this for initialization
+    void Start ()
+    {
+
+    }
+
+	public void MoreGames()
+    {
+		gameConfigs.moreGames();
+    }
+}

@@ -1,0 +1,7 @@
+/*
+ * Empty marker component with no behaviour of its own.
+ */
+using UnityEngine;
+
+public class ScenarioTrigger : MonoBehaviour {
+}

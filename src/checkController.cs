@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class checkController : MonoBehaviour {
+    public static GameObject gameObjectSelected;
+	// Use this for initialization
+	void Start () {
+        gameObjectSelected = null;
+	}
+	
+}

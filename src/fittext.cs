@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class fittext : MonoBehaviour {
+	GUITexture aa;
+	// Use this for initialization
+	void Start () {
+			if(transform.parent!=null){
+				if(transform.parent.name !="NewLevelComplete")
+					name =name+"a_"+transform.parent.name;
+			}
+			aa =GUIItils.FindAndFit(name);
+	}
+	
+
+}
