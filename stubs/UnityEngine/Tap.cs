@@ -1,0 +1,39 @@
+// Stands in for a player's tap on the screen (host side): taps a named object the way the scene would
+// take it (uGUI Button / Toggle, a GUI element or a collider under the mouse, or an OnGUI button).
+using UnityEngine.UI;
+
+namespace UnityEngine
+{
+	public static class HostTap
+	{
+		// The active object of that name, else the OnGUI button drawn last frame with that text; false if none.
+		public static bool Tap(string name)
+		{
+			GameObject go = GameObject.Find(name);
+			if (go != null && Tap(go)) return true;
+			foreach (var b in GUI.DrawnButtons.ToArray())
+				if (b.Key == name) { Host.Click(b.Value.center); return true; }
+			return false;
+		}
+
+		public static bool Tap(GameObject go)
+		{
+			if (go == null || !go.activeInHierarchy) return false;
+			Button button = go.GetComponent<Button>();
+			if (button != null) { if (!button.enabled || !button.interactable) return false; button.onClick.Invoke(); return true; }
+			Toggle toggle = go.GetComponent<Toggle>();
+			if (toggle != null) { if (!toggle.enabled || !toggle.interactable) return false; toggle.isOn = !toggle.isOn; return true; }
+			GUIElement element = go.GetComponent<GUIElement>();
+			if (element != null) { Host.Click(element.GetScreenRect().center); return true; }
+			Collider c = go.GetComponent<Collider>();
+			Collider2D c2 = go.GetComponent<Collider2D>();
+			if ((c != null || c2 != null) && Camera.main != null)
+			{
+				Vector3 centre = c != null ? c.bounds.center : c2.bounds.center;
+				Host.Click(Camera.main.WorldToScreenPoint(centre));
+				return true;
+			}
+			return false;
+		}
+	}
+}
