@@ -85,18 +85,18 @@ public class LevelParser : MonoBehaviour
         {
             PlayerPrefs.SetString("createulevels", string.Empty);
         }
-        base.print("facebook Inteddd..");
+        print("facebook Inteddd..");
         base.StartCoroutine("getCurrentVerion");
     }
     public void getLevelDataAt(string id, bool local)
     {
         if (Application.internetReachability == NetworkReachability.NotReachable)
         {
-            base.print("no internet connection Error..");
+            print("no internet connection Error..");
             gameConfigs.mee.jarToast(" No Internet connection");
             this.loadingscreen.gameObject.SetActive(false);
         }
-        base.print("InterNet..?" + Application.internetReachability);
+        print("InterNet..?" + Application.internetReachability);
         while (MainView.allobjs.Count > 0)
         {
             UnityEngine.Object.Destroy(MainView.allobjs[0]);
@@ -136,7 +136,7 @@ public class LevelParser : MonoBehaviour
     }
     private void parseLevelXMAndLCreateObjs(XmlDocument xmlDoc)
     {
-        base.print("level loaded and skyno before==" + Menu.skyboxnumber);
+        print("level loaded and skyno before==" + Menu.skyboxnumber);
         LevelParser.allnodes = xmlDoc.GetElementsByTagName("el");
         XmlNodeList elementsByTagName2 = xmlDoc.GetElementsByTagName("levels");
         string[] array = elementsByTagName2[0].Attributes.GetNamedItem("skyno").Value.Split(new char[]
@@ -145,7 +145,7 @@ public class LevelParser : MonoBehaviour
         });
         Menu.skyboxnumber = int.Parse(array[0]);
         Menu.lvldistance = int.Parse(array[1]);
-        base.print(string.Concat(new object[]
+        print(string.Concat(new object[]
         {
             "level loaded and skyno==",
             Menu.skyboxnumber,
@@ -155,7 +155,7 @@ public class LevelParser : MonoBehaviour
         Debug.Log("found all objects in XMl= " + LevelParser.allnodes.Count);
         if (prevCreated.lvledit)
         {
-            base.print("rrr");
+            print("rrr");
             loading.LoadTheLevel("LevelEditor");
         }
         else
@@ -192,11 +192,11 @@ public class LevelParser : MonoBehaviour
             GameObject.Find("LevelComplete_End").transform.position = GameObject.Find("Endpoint" + Menu.lvldistance).transform.position;
             Debug.Log(" levelEndPoint position has been set to " + Menu.lvldistance);
         }
-        LevelParser.mee.print(PlayerPrefs.GetString("ulevelss") + "...levelpath" + LevelParser.levelpath);
+        print(PlayerPrefs.GetString("ulevelss") + "...levelpath" + LevelParser.levelpath);
         if (!PlayerPrefs.GetString("ulevelss").Contains(LevelParser.levelpath))
         {
-            LevelParser.mee.print("loadMyObjectsAfterSceneLoad saved levelcodes in local database=" + PlayerPrefs.GetString("ulevelss"));
-            LevelParser.mee.print(PlayerPrefs.GetString("ulevelss").Length + "    Length");
+            print("loadMyObjectsAfterSceneLoad saved levelcodes in local database=" + PlayerPrefs.GetString("ulevelss"));
+            print(PlayerPrefs.GetString("ulevelss").Length + "    Length");
             if (PlayerPrefs.GetString("ulevelss").Length < 2)
             {
                 PlayerPrefs.SetString("ulevelss", PlayerPrefs.GetString("ulevelss") + LevelParser.levelpath);
@@ -226,11 +226,11 @@ public class LevelParser : MonoBehaviour
             }
             PlayerPrefs.SetString("lastlevel", PlayerPrefs.GetString("lastlevel") + "_" + LevelParser._FileName);
             MainView.mee.checkLevels();
-            base.print("xml saving done in server" + LevelParser._FileName);
+            print("xml saving done in server" + LevelParser._FileName);
             LevelEditorController.instance.ShowPublish(LevelParser._FileName + string.Empty);
             if (!PlayerPrefs.GetString("createulevels").Contains(LevelParser._FileName))
             {
-                base.print("saved level in local database=" + PlayerPrefs.GetString("createulevels"));
+                print("saved level in local database=" + PlayerPrefs.GetString("createulevels"));
                 if (PlayerPrefs.GetString("createulevels").Length < 2)
                 {
                     PlayerPrefs.SetString("createulevels", PlayerPrefs.GetString("createulevels") + LevelParser._FileName);
@@ -244,7 +244,7 @@ public class LevelParser : MonoBehaviour
                 PlayerPrefs.SetString(LevelParser._FileName + "uname", PlayerPrefs.GetString(PlayerPrefManager.Last_UserName));
             }
             PlayerPrefs.SetString(LevelParser._FileName + "ispublished", "true");
-            base.print(string.Concat(new string[]
+            print(string.Concat(new string[]
             {
                 "dev allcreatedlevels stored=",
                 PlayerPrefs.GetString("createulevels"),
@@ -252,7 +252,7 @@ public class LevelParser : MonoBehaviour
                 LevelParser._FileName,
                 "ispublished"
             }));
-            base.print("storeToServer success...");
+            print("storeToServer success...");
             GameConfigs2015.myClicksfun("PublishDone");
         }
         else if (this.UploadError)
@@ -278,19 +278,19 @@ public class LevelParser : MonoBehaviour
     {
         if (Application.loadedLevelName != "LevelEditor")
         {
-            base.print("you are not into LevelEditor saveToServer Not Works..");
+            print("you are not into LevelEditor saveToServer Not Works..");
             return;
         }
         this.XmlizedString = this.getallobj_str();
         if (prevCreated.lvledit)
         {
             LevelParser._FileName = prevCreated.overwriteLevelName;
-            base.print("Same file saving Overwrite...");
+            print("Same file saving Overwrite...");
         }
         else
         {
             LevelParser._FileName = this.randomIDGenerator();
-            base.print("New file saving..." + LevelParser._FileName);
+            print("New file saving..." + LevelParser._FileName);
         }
         if (local)
         {
@@ -311,7 +311,7 @@ public class LevelParser : MonoBehaviour
         PlayerPrefs.SetString(LevelParser._FileName, this.XmlizedString);
         if (!PlayerPrefs.GetString("createulevels").Contains(LevelParser._FileName))
         {
-            base.print("saved prev level in local database=" + PlayerPrefs.GetString("createulevels"));
+            print("saved prev level in local database=" + PlayerPrefs.GetString("createulevels"));
             if (PlayerPrefs.GetString("createulevels").Length < 2)
             {
                 PlayerPrefs.SetString("createulevels", PlayerPrefs.GetString("createulevels") + LevelParser._FileName);
@@ -327,7 +327,7 @@ public class LevelParser : MonoBehaviour
             prevCreated.overwriteLevelName = LevelParser._FileName;
             prevCreated.lvledit = true;
         }
-        base.print(string.Concat(new object[]
+        print(string.Concat(new object[]
         {
             "saved to local =",
             PlayerPrefs.GetString("createulevels"),
@@ -352,7 +352,7 @@ public class LevelParser : MonoBehaviour
     private string getallobj_str()
     {
         string text = "<levels skyno='" + Menu.skyboxnumber + "_" + Menu.lvldistance + "'>";
-        base.print(string.Concat(new object[]
+        print(string.Concat(new object[]
         {
             "getAllObjs=",
             MainView.allobjs,
@@ -524,7 +524,7 @@ public class LevelParser : MonoBehaviour
         yield return www;
         if (www.error == null)
         {
-            base.print("added play count +++");
+            print("added play count +++");
         }
         yield break;
     }
@@ -563,7 +563,7 @@ public class LevelParser : MonoBehaviour
         {
             if (int.Parse(this.mycurrentVerion) != int.Parse(www.text))
             {
-                base.print("dev got current version=" + www.text + "!==?? myveriosn=" + this.mycurrentVerion);
+                print("dev got current version=" + www.text + "!==?? myveriosn=" + this.mycurrentVerion);
                 Premenu.runWithOutStop = false;
                 iTween.MoveTo(this.UpdatePopup.gameObject, iTween.Hash(new object[]
                 {

@@ -27,7 +27,7 @@ public class Level_User : MonoBehaviour
 	bool publishit=false;
     void Start()
     {
-        Debug.print("Dailymode" + Menu.Isdialymode);
+        Debug.Log("Dailymode" + Menu.Isdialymode);
         Time.timeScale = 1.0f;
         Textfont = Resources.Load("calibrib") as Font;
         if (count == 0 && !Menu.Isdialymode)

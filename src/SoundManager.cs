@@ -44,6 +44,8 @@ public class SoundManager : MonoBehaviour
 
     // Param: Sound Clips OF source2
     public AudioClip[] source2clips = new AudioClip[0];
+    // Indexes into source2clips for PlaySource2Clip (1 is the crash sound, as RBike plays it).
+    public static class e_clip_types { public static readonly int CRASH = 1; public static readonly int Flag = 0; }
 
     // Param: Sound Clips OF source3
     public AudioClip[] source3clips = new AudioClip[0];

@@ -47,8 +47,13 @@ namespace UnityEngine
 			if (c.gameObject.activeInHierarchy) Activate(mb);
 		}
 
+		// While a scene is being built, Awake and OnEnable wait until the whole scene stands (as Unity
+		// loads a scene: every object deserialized first, then Awake and OnEnable).
+		internal static bool s_building;
+
 		static void Activate(MonoBehaviour mb)
 		{
+			if (s_building) return;
 			if (!mb.m_awoken) { mb.m_awoken = true; Call(mb, "Awake"); }
 			if (mb.m_enabled && mb.IsAlive() && mb.gameObject.activeInHierarchy) Call(mb, "OnEnable");
 		}
@@ -386,7 +391,11 @@ namespace UnityEngine
 				if ((object)go.transform.m_parent == null && !go.m_dontDestroy && !go.m_destroyed) DestroyNow(go);
 			Application.s_loadedLevelName = name;
 			Application.s_loadedLevel = Array.IndexOf(Host.Scenes, name);
-			SceneManager.RaiseLoaded(name);
+			s_building = true;
+			try { SceneManager.RaiseLoaded(name); }
+			finally { s_building = false; }
+			foreach (MonoBehaviour mb in s_behaviours.ToArray())
+				if (!mb.m_awoken && mb.IsAlive() && mb.gameObject.activeInHierarchy) Activate(mb);
 			if (s_pendingOp != null) { s_pendingOp.m_done = true; s_pendingOp = null; }
 			RunStarts();
 			foreach (MonoBehaviour mb in s_behaviours.ToArray())
