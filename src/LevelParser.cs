@@ -61,8 +61,9 @@ public class LevelParser : MonoBehaviour
         "Y",
         "Z"
     };
-    private string countPlayedURL = "http://levels.example/levels/totalplayed.php?levelname=";
-    private string versioncheckurl = "http://levels.example/levels/currentversion.php";
+    public static string baseUrl = "http://levels.example/levels/";
+    private string countPlayedURL = LevelParser.baseUrl + "totalplayed.php?levelname=";
+    private string versioncheckurl = LevelParser.baseUrl + "currentversion.php";
     private string mycurrentVerion = "21";
     public static bool startime = false;
     private void Start()
@@ -121,7 +122,24 @@ public class LevelParser : MonoBehaviour
         {
             this.ShowLoading();
             Debug.Log("started loading Serverrrrr level xml....w8");
+            base.StartCoroutine(this.getServerLevel(id));
         }
+    }
+    private IEnumerator getServerLevel(string id)
+    {
+        WWW www = new WWW(LevelParser.baseUrl + "getlevel.php?levelname=" + id);
+        yield return www;
+        this.HideLoading();
+        if (www.error != null)
+        {
+            gameConfigs.mee.jarToast("Level " + id + " not found..!");
+            yield break;
+        }
+        XmlDocument xmlDocument = new XmlDocument();
+        xmlDocument.XmlResolver = null;
+        xmlDocument.LoadXml(www.text);
+        base.StartCoroutine(this.hitCountPlay(id));
+        this.parseLevelXMAndLCreateObjs(xmlDocument);
     }
     private void ShowLoading()
     {
@@ -214,6 +232,18 @@ public class LevelParser : MonoBehaviour
         text = text.Replace(" ", string.Empty);
         this.UploadError = false;
         this.Uploaddone = false;
+        base.StartCoroutine(this.uploadLevel(text));
+    }
+    private IEnumerator uploadLevel(string uname)
+    {
+        WWWForm form = new WWWForm();
+        form.AddField("levelname", LevelParser._FileName);
+        form.AddField("uname", uname);
+        form.AddField("xml", this.XmlizedString);
+        WWW www = new WWW(LevelParser.baseUrl + "upload.php", form);
+        yield return www;
+        this.Uploaddone = www.error == null;
+        this.UploadError = www.error != null;
     }
     private void UpdateMeForUpLoadxMLParse()
     {
@@ -385,6 +415,10 @@ public class LevelParser : MonoBehaviour
     private void Update()
     {
         this.UpdateMeForUpLoadxMLParse();
+        if (Input.GetMouseButtonDown(0) && this.CloseBtn)
+        {
+            this.forerrorpop(Input.mousePosition);
+        }
         if (LevelParser.dialychallenge)
         {
             LevelParser.dialychallenge = false;

@@ -270,10 +270,11 @@ namespace UnityEngine
 			GameObject go = obj as GameObject;
 			if (go != null)
 			{
-				foreach (Transform t in go.GetComponentsInChildren<Transform>(true))
+				Transform[] all = go.GetComponentsInChildren<Transform>(true);
+				foreach (Transform t in all)
 					foreach (Component c in t.m_gameObject.m_components.ToArray()) Teardown(c);
 				if ((object)go.transform.m_parent != null) go.transform.m_parent.m_children.Remove(go.transform);
-				foreach (Transform t in go.GetComponentsInChildren<Transform>(true)) { t.m_gameObject.m_destroyed = true; s_objects.Remove(t.m_gameObject); }
+				foreach (Transform t in all) { t.m_gameObject.m_destroyed = true; s_objects.Remove(t.m_gameObject); }
 				return;
 			}
 			Component comp = obj as Component;
@@ -365,6 +366,7 @@ namespace UnityEngine
 					if (v == null) continue;
 					object to;
 					if (v is Object && map.TryGetValue(v, out to)) f.SetValue(c, to);
+					else if (v is Events.UnityEvent) f.SetValue(c, ((Events.UnityEvent)v).Remapped(map));
 					else if (v is Array && typeof(Object).IsAssignableFrom(v.GetType().GetElementType()))
 					{
 						Array a = (Array)((Array)v).Clone();
@@ -397,9 +399,9 @@ namespace UnityEngine
 			foreach (MonoBehaviour mb in s_behaviours.ToArray())
 				if (!mb.m_awoken && mb.IsAlive() && mb.gameObject.activeInHierarchy) Activate(mb);
 			if (s_pendingOp != null) { s_pendingOp.m_done = true; s_pendingOp = null; }
-			RunStarts();
 			foreach (MonoBehaviour mb in s_behaviours.ToArray())
 				if (Runs(mb) && HasMethod(mb, "OnLevelWasLoaded")) Invoke(mb, "OnLevelWasLoaded", Application.s_loadedLevel, true);
+			RunStarts();
 		}
 	}
 
@@ -475,6 +477,15 @@ namespace UnityEngine.Events
 		public void RemoveListener(UnityAction call) { m_calls.Remove(call); }
 		public void RemoveAllListeners() { m_calls.Clear(); }
 		public void Invoke() { foreach (UnityAction a in m_calls.ToArray()) a(); }
+		// A clone's own event: calls to components of the cloned objects go to their copies, as Unity remaps them.
+		internal UnityEvent Remapped(IDictionary<object, object> map)
+		{
+			UnityEvent e = (UnityEvent)Activator.CreateInstance(GetType());
+			object to;
+			foreach (UnityAction a in m_calls)
+				e.m_calls.Add(a.Target != null && map.TryGetValue(a.Target, out to) ? (UnityAction)Delegate.CreateDelegate(typeof(UnityAction), to, a.Method) : a);
+			return e;
+		}
 	}
 	public class UnityEvent<T0>
 	{

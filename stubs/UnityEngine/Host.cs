@@ -139,6 +139,8 @@ namespace UnityEngine
 		public static void PressKey(KeyCode key) { KeyDown(key); Frame(1f / 30f); KeyUp(key); Frame(1f / 30f); }
 		public static void SetTouches(params Touch[] touches) { Input.Queue(() => Input.s_touches = touches); }
 		public static void SetButton(string name, bool held) { Input.Queue(() => { if (held) Input.s_buttons.Add(name); else Input.s_buttons.Remove(name); }); }
+		// The app goes to the background (true) or comes back (false): OnApplicationPause to the active scripts.
+		public static void ApplicationPause(bool paused) { Engine.BroadcastAll("OnApplicationPause", paused); }
 	}
 
 	public static partial class Physics

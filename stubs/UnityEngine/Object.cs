@@ -54,7 +54,8 @@ namespace UnityEngine
 		{
 			List<Object> list = new List<Object>();
 			foreach (GameObject go in Engine.SceneObjects())
-				if (go.activeInHierarchy)
+				if (go.activeInHierarchy && type == typeof(GameObject)) list.Add(go);
+				else if (go.activeInHierarchy)
 					foreach (Component c in go.m_components)
 						if (type.IsInstanceOfType(c) && (!(c is Behaviour) || ((Behaviour)c).enabled)) list.Add(c);
 			return list.ToArray();
