@@ -19,6 +19,10 @@ public static class Program
 		string prefs = args.Length > 1 && args[0] == "--prefs" ? args[1] : Path.Combine(AppContext.BaseDirectory, "playerprefs.json");
 		Host.EchoLog = false;
 		Host.Reset(prefs);
+		// The game's servers: the stand-ins of stubs/Servers on this machine (README says how to start them).
+		LevelParser.baseUrl = MironoJsonListParser.baseUrl = "http://127.0.0.1:8080/levels/";
+		DemoGUI.serverHost = "127.0.0.1";
+		DemoGUI.serverPort = 4530;
 		Scenes.Install();
 		Host.LoadScene(Scenes.BuildOrder[0]);
 		Run(1f);

@@ -1,0 +1,307 @@
+// The "LevelEditor" scene: the track editor (MainView camera, piece panel, RT controller, tutorial
+// guide, level-complete / publish / pause pages) and its test ride with the bike prefab.
+// LEVEL_USERSScene shares its track, bike and page helpers.
+using UnityEngine;
+using UnityEngine.UI;
+
+public static class LevelEditorScene
+{
+	public static void Build()
+	{
+		Menu_and_Sdk();
+		GameObject bike = BikePrefab();
+		Pieces();
+
+		GameObject camGo = SceneKit.Obj("Main Camera");
+		camGo.tag = "MainCamera";
+		camGo.transform.position = new Vector3(22, 10, -20);
+		Camera cam = camGo.AddComponent<Camera>();
+		AudioSource audio = camGo.AddComponent<AudioSource>();
+		audio.clip = new AudioClip();
+		camGo.AddComponent<MainCamera>();
+		camGo.AddComponent<SmoothFollowCs>();
+		MainView view = camGo.AddComponent<MainView>();
+		RTCameraController rtCam = camGo.AddComponent<RTCameraController>();
+		rtCam.XLimit = -10;
+		camGo.AddComponent<PinchZoom>()._camera = cam;
+		view.camref = cam;
+		view.isloaded = true;
+		view.originalBikeRef = bike;
+		view.playareaSound = new[] { new AudioClip(), new AudioClip() };
+		view.deleteStyl = new GUIStyle();
+
+		Track(SceneKit.Obj("Track"));
+		SceneKit.Obj("Startpoint").transform.position = new Vector3(0, -3, 0);
+		SceneKit.Obj("Finishingpoint").transform.position = new Vector3(250, -4, 0);
+		SceneKit.Obj("Window");
+		GameObject completeCam = SceneKit.Obj("Completecamera");
+		completeCam.AddComponent<Camera>();
+		completeCam.AddComponent<Loopmove>();
+		GameObject controls = SceneKit.Obj("Playarecontrols");
+		SceneKit.GuiTexture("Playareaup", controls, 0.05f, 0.6f, 64, 64);
+		SceneKit.GuiTexture("Playareadown", controls, 0.05f, 0.4f, 64, 64);
+		SceneKit.GuiTexture("spublish", null, 0.9f, 0.9f, 100, 50);
+		view.NewlevelCompletesetup = SceneKit.Obj("NewlevelCompletesetup", null, false);
+		SceneKit.GuiTexture("NewlevelCompleteBg", view.NewlevelCompletesetup, 0.5f, 0.5f, 600, 400);
+
+		GameObject rtc = SceneKit.Obj("RTControllers");
+		rtc.AddComponent<RTController>().cameraUsing = cam;
+		Plane("TranslatingPlane", rtc, Vector3.forward * -0.5f, new Vector3(2, 2, 0.1f));
+		Plane("RotatingPlane", rtc, new Vector3(4, 0, -1), new Vector3(1.5f, 1.5f, 0.1f));
+
+		GameObject sound = SceneKit.Obj("Soundmanager");
+		sound.AddComponent<AudioSource>();
+		sound.AddComponent<Leveleditorsound>().Sounds = new[] { new AudioClip(), new AudioClip(), new AudioClip(), new AudioClip(), new AudioClip() };
+
+		GameObject canvas = SceneKit.Obj("Canvas");
+		Inventory inventory = SceneKit.Add<Inventory>("Inventory", canvas);
+		InventoryList list = SceneKit.Add<InventoryList>("InventoryList", canvas);
+		InventoryObjTypeList subList = SceneKit.Add<InventoryObjTypeList>("InventoryObjTypeList", canvas);
+		list.inventoryScript = inventory;
+		list.ListObject = SceneKit.Obj("InventoryPanel", canvas);
+		list.ListObject.transform.localPosition = new Vector3(0, 540, 0);
+		GameObject scroll = SceneKit.Obj("InventoryScroll", list.ListObject);
+		scroll.AddComponent<ScrollRect>();
+		GameObject content = SceneKit.Obj("InventoryContent", scroll);
+		list._scrollBar = SceneKit.Obj("InventoryScrollbar", list.ListObject).AddComponent<Scrollbar>();
+		list.ObjectHintText = SceneKit.Text("ObjectHintText", canvas, "Tap on the play area to place it").gameObject;
+		list.ListButton = SceneKit.Button("InventoryBtn", canvas, list.ShowInventoryList).gameObject;
+		list.ListButton2 = SceneKit.Button("InventoryBtn2", list.ListObject, list.ShowInventoryList).gameObject;
+
+		subList.ListObject = SceneKit.Obj("SubObjList", canvas);
+		subList.ObjImagesArr = new InventoryObjTypeList.INVObjTypes[InventoryList.objectNames.Length];
+		for (int i = 0; i < subList.ObjImagesArr.Length; i++)
+			subList.ObjImagesArr[i] = new InventoryObjTypeList.INVObjTypes { ObjImages = new Sprite[2] };
+		Button subItem = SceneKit.Button("SubObj", subList.ListObject, null);
+		InventoryObject subObj = subItem.gameObject.AddComponent<InventoryObject>();
+		subObj.inventoryRef = inventory;
+		subObj.inventoryListRef = list;
+		subItem.onClick.AddListener(subObj.selectObject);
+		subList.gob = subItem.GetComponent<Image>();
+		subList.items = new System.Collections.Generic.List<Image> { subList.gob };
+
+		Button item = SceneKit.Button("InventoryObj", content, null);
+		InventoryObjectBase itemBase = item.gameObject.AddComponent<InventoryObjectBase>();
+		itemBase.InvSubObjList = subList.ListObject;
+		itemBase.InvObjTypeListRef = subList;
+		item.onClick.AddListener(itemBase.OpenSubTypes);
+		list.gob = item.GetComponent<Image>();
+		list.items = new System.Collections.Generic.List<Image> { list.gob };
+		inventory.ObjImages = new Sprite[30];
+		for (int i = 0; i < InventoryList.objectNames.Length; i++)
+			inventory.ObjImages[i] = Sprite.Create(new Texture2D(64, 64) { name = InventoryList.objectNames[i] }, new Rect(0, 0, 64, 64), Vector2.zero);
+
+		view.testSceneBtn = SceneKit.Button("TestLevel", canvas, view.gotoTestScene).gameObject;
+		view.editSceneBtn = SceneKit.Button("EditLevel", canvas, view.gotoEditScene).gameObject;
+		view.startPointBtn = SceneKit.Button("StartPointBtn", canvas, () => view.SendMessage("gotoStartPoint")).gameObject;
+		view.endPointBtn = SceneKit.Button("EndPointBtn", canvas, () => view.SendMessage("gotoEndPoint")).gameObject;
+		view.editSceneBtn.SetActive(false);
+		view.startPointBtn.SetActive(false);
+		view.deleteBtn = SceneKit.Obj("DeleteBtn", canvas);
+		Button zoomIn = SceneKit.Button("ZoomInBtn", canvas, view.ZoomInStarts);
+		zoomIn.onClick.AddListener(view.ZoomIn);
+		zoomIn.onClick.AddListener(view.ZoomInEnds);
+		Button zoomOut = SceneKit.Button("ZoomOutBtn", canvas, view.ZoomOutStarts);
+		zoomOut.onClick.AddListener(view.ZoomOut);
+		zoomOut.onClick.AddListener(view.ZoomOutEnds);
+		SceneKit.Button("FitBtn", canvas, () => view.SendMessage("FitToScreen"));
+
+		SnapSwitch snap = SceneKit.Add<SnapSwitch>("SnapSwitch", canvas);
+		snap.btn = SceneKit.Button("SnapBtn", canvas, snap.SnapOnOrOff);
+		snap.snapBtn = snap.btn.gameObject;
+		snap.snapBtnSkin = new Sprite[2];
+		GameObject themes = SceneKit.Obj("ThemesList", canvas, false);
+		themes.AddComponent<ThemesList>();
+		Button themesBtn = SceneKit.Button("ThemesBtn", canvas, () => themes.SetActive(!themes.activeSelf));
+
+		LevelEditorController controller = Pages(canvas);
+		SceneKit.Button("PauseBtn", canvas, controller.pauseScriptRef.Open);
+		SceneKit.Button("EditorBackBtn", canvas, controller.CheckBack);
+
+		Tutorialhelp help = SceneKit.Add<Tutorialhelp>("Tutorialhelp", canvas);
+		help._Inventlist = list;
+		help._mainview = view;
+		help.Objlistpar = content;
+		help.Inventorylist = scroll;
+		help.Inventorybtn = list.ListButton;
+		help.Themebtn = help.Themesbtn = themesBtn.gameObject;
+		help.Themeslistpar = themes;
+		help.Snapbtn = snap.snapBtn;
+		help.Endpointbtn = view.endPointBtn;
+		help.Startpointbtn = view.startPointBtn;
+		help.Testlevelbtn = view.testSceneBtn;
+		help.Scorebar = SceneKit.Obj("Scorebar", canvas);
+		help.HelpHolder = SceneKit.Obj("HelpHolder", canvas);
+		help.Help_images = SceneKit.Image("HelpImage", help.HelpHolder).gameObject;
+		Sprite[] tut = new Sprite[7];
+		for (int i = 0; i < tut.Length; i++)
+			tut[i] = Sprite.Create(new Texture2D(400, 200) { name = "Help" + (i + 1) }, new Rect(0, 0, 400, 200), Vector2.zero);
+		help.Help_images.AddComponent<TutSprite>().tutImages = tut;
+		help.Arrow = SceneKit.Image("HelpArrow", help.HelpHolder).gameObject;
+		help.okBtn = SceneKit.Button("HelpOkBtn", help.HelpHolder, help.gotoEditor).gameObject;
+		help.okBtn.SetActive(false);
+
+		// Online: the publish page's Facebook share / invite use this scene's AdsManager; its unset arrays are empty.
+		SceneKit.Add<AdsManager>("AdsManager");
+		publishPop_BM pub = controller.publishScriptRef;
+		pub.objectsType1 = pub.objectsType2 = pub.objectsType3 = new GameObject[0];
+	}
+
+	// The SDK prefab and the menu's persistent level parser, present here when the scene is opened on its own.
+	public static void Menu_and_Sdk()
+	{
+		if (!gameConfigs.mee)
+			SceneKit.Add<gameConfigs>("gameConfigs");
+		if (LevelParser.mee)
+			return;
+		LevelParser parser = SceneKit.Add<LevelParser>("LevelParser");
+		SceneKit.GuiText("CountDowntimer", parser.gameObject, 0.9f, 0.95f);
+		parser.loadingscreen = SceneKit.Obj("LevelLoadingScreen", parser.gameObject);
+		parser.preloaderScreen = SceneKit.GuiTexture("preloaderScreen", parser.loadingscreen, 0.5f, 0.5f, 1280, 720);
+		parser.UpdatePopup = SceneKit.GuiTexture("UpdatePopup", parser.gameObject, 0.5f, -0.45f, 600, 300);
+		parser.updateBtn = SceneKit.GuiTexture("updateBtn", parser.gameObject, 0.5f, -0.48f, 200, 80);
+		parser.CloseBtn = SceneKit.GuiTexture("updateCloseBtn", parser.gameObject, 0.7f, -0.65f, 60, 60);
+		parser.spublishStyle = new GUIStyle();
+		parser.skybox = Skies();
+	}
+
+	public static Material[] Skies()
+	{
+		Material[] skies = new Material[6];
+		for (int i = 0; i < skies.Length; i++)
+			skies[i] = new Material((Shader)null) { name = "Sky" + (i + 1) };
+		return skies;
+	}
+
+	// The pieces a player places: Resources OBJECTS/<name>, each a track part with its box collider.
+	public static void Pieces()
+	{
+		foreach (string name in InventoryList.objectNames)
+			SceneKit.Prefab("OBJECTS/" + name).AddComponent<BoxCollider>().size = new Vector3(4, 0.5f, 1);
+	}
+
+	// The play area: markers, the three level lengths (250, 500, 1000), the finish, the fall-out floor.
+	public static void Track(GameObject root)
+	{
+		SceneKit.Obj("Playerpos", root).transform.position = new Vector3(0, -2, 0);
+		for (int i = 1; i <= 3; i++)
+			SceneKit.Obj("Endpoint" + i, root).transform.position = new Vector3(250 * (i == 3 ? 4 : i), -4, 0);
+		GameObject end = SceneKit.Obj("LevelComplete_End", root);
+		end.AddComponent<BoxCollider2D>().isTrigger = true;
+		end.AddComponent<LevelFinishTrigger>().isEditor = true;
+		GameObject crash = SceneKit.Obj("Crash", root);
+		crash.transform.position = new Vector3(0, -36, 0);
+		crash.AddComponent<BoxCollider>().size = new Vector3(5000, 1, 10);
+		SceneKit.Obj("Controls", root);
+		SceneKit.Obj("coinParticlesEffect", root);
+		SceneKit.Add<BodyTriggerCs>("BodyTrigger", root);
+		GameEffectsControler effects = SceneKit.Add<GameEffectsControler>("GameEffects", root);
+		effects.particleSystems = new[] { SceneKit.Prefab("Effects/LevelCompleteBlast") };
+		effects.EndParticleEffects = new[] { SceneKit.Prefab("Effects/Fireworks1"), SceneKit.Prefab("Effects/Fireworks2"), SceneKit.Prefab("Effects/Fireworks3") };
+		GameObject exit = SceneKit.Obj("ExitPage", root);
+		ExitPageImage exitPage = exit.AddComponent<ExitPageImage>();
+		exitPage.exitPop = SceneKit.Obj("exitPop", exit, false);
+		exitPage.moregamesPop = SceneKit.Obj("moregamesPop", exit, false);
+		exitPage.editorExitPop = SceneKit.Obj("editorExitPop", exit, false);
+		SceneKit.Button("editorExitNo", exitPage.editorExitPop, exitPage.ExitNo);
+	}
+
+	// LevelEditorController with its fail, complete, pause and publish pages.
+	public static LevelEditorController Pages(GameObject canvas)
+	{
+		LevelEditorController controller = SceneKit.Add<LevelEditorController>("LevelEditorController", canvas);
+		controller.GameOver = SceneKit.Obj("GameOver", canvas, false);
+		controller.summaryTxts = new[] { SceneKit.Text("LevelScoreTxt", canvas), SceneKit.Text("FlipsTxt", canvas), SceneKit.Text("TotalScoreTxt", canvas) };
+
+		GameObject fail = SceneKit.Obj("LevelFailPage", canvas, false);
+		controller.lvlFialScriptRef = fail.AddComponent<LevelFail_BikeMaster>();
+		controller.lvlFialScriptRef.textToShow = SceneKit.Text("LevelFailText", fail);
+		SceneKit.Button("LevelFailHome", fail, controller.lvlFialScriptRef.GoHome);
+		SceneKit.Button("LevelFailRetry", fail, controller.lvlFialScriptRef.Replay);
+
+		GameObject complete = SceneKit.Obj("LevelCompletePage", canvas, false);
+		LevelComplte_BikeMaster lc = complete.AddComponent<LevelComplte_BikeMaster>();
+		controller.lvlCompleteScriptRef = lc;
+		lc.textToShow = SceneKit.Text("BadgeText", complete);
+		lc.StuntPic = SceneKit.Image("StuntPic", complete);
+		lc.Lv_stars = new[] { SceneKit.Image("Star1", complete).gameObject, SceneKit.Image("Star2", complete).gameObject, SceneKit.Image("Star3", complete).gameObject };
+		lc.dailyChallangeObject = SceneKit.Obj("DailyChallengeDone", complete, false);
+		lc.objectsType2 = new[] { SceneKit.Obj("Badge1", complete), SceneKit.Obj("Badge2", complete), SceneKit.Obj("Badge3", complete) };
+		lc.HomeBtn = SceneKit.Button("CompleteHome", complete, lc.GoHome).gameObject;
+		lc.RetryBtn = SceneKit.Button("CompleteRetry", complete, lc.RetryLevelEditor).gameObject;
+		lc.NextBtn = SceneKit.Button("PublishBtn", complete, lc.Publish).gameObject;
+		lc.FbShare = SceneKit.Button("CompleteShare", complete, lc.Shareit).gameObject;
+		lc.canShare = SceneKit.Obj("CanShare", complete).AddComponent<Toggle>();
+
+		GameObject publish = SceneKit.Obj("PublishPop", canvas, false);
+		publishPop_BM pub = publish.AddComponent<publishPop_BM>();
+		controller.publishScriptRef = pub;
+		pub.publishTxt = SceneKit.Text("PublishCode", publish);
+		SceneKit.Button("PublishShare", publish, pub.Shareit);
+		SceneKit.Button("PublishFb", publish, pub.ShareFB);
+		SceneKit.Button("PublishInvite", publish, pub.InviteFriends);
+		SceneKit.Button("PublishHome", publish, pub.GoHome);
+		SceneKit.Button("PublishNext", publish, pub.NextLevel);
+
+		GameObject pause = SceneKit.Obj("PausePage", canvas, false);
+		controller.pauseScriptRef = pause.AddComponent<Pause_BikeMaster>();
+		SceneKit.Button("PauseResume", pause, controller.pauseScriptRef.Resume);
+		SceneKit.Button("PauseHome", pause, controller.pauseScriptRef.GoHome);
+		return controller;
+	}
+
+	static void Plane(string name, GameObject parent, Vector3 local, Vector3 size)
+	{
+		GameObject go = SceneKit.Obj(name, parent);
+		go.transform.localPosition = local;
+		go.AddComponent<MeshRenderer>().material = new Material((Shader)null) { name = name, color = new Color(1, 1, 1, 0.3f) };
+		go.AddComponent<BoxCollider>().size = size;
+	}
+
+	// The test-ride bike "modified_arj5_3_orgnew" (MainView and Crashsetup instantiate it) and the
+	// "UICamera(Controls)" its RBike loads.
+	public static GameObject BikePrefab()
+	{
+		GameObject ui = SceneKit.Prefab("UICamera(Controls)");
+		ui.AddComponent<Camera>();
+		GameObject root = SceneKit.Prefab("modified_arj5_3_orgnew");
+		GameObject body = SceneKit.Obj("BikeBody", root);
+		body.AddComponent<Rigidbody2D>();
+		SceneKit.Obj("BikeCollisionBody", body).AddComponent<BoxCollider2D>().size = new Vector2(2, 1);
+		RBike bike = body.AddComponent<RBike>();
+		bike.frontwheel = Wheel("frontwheel", body, 0.8f);
+		bike.backwheel = Wheel("backwheel", body, -0.8f);
+		bike.frontwheeljoint = body.AddComponent<WheelJoint2D>();
+		bike.backwheeljoint = body.AddComponent<WheelJoint2D>();
+		bike.COM = SceneKit.Obj("COM", body).transform;
+		bike.FSuspension = SceneKit.Obj("FSuspension", body);
+		bike.BWheelRod = SceneKit.Obj("BWheelRod", body);
+		bike.AnChar = SceneKit.Obj("AnChar", body);
+		bike.Hipp = SceneKit.Obj("Hipp", bike.AnChar);
+		bike.Hipp.AddComponent<Rigidbody>().useGravity = false;
+		bike.PhChar = SceneKit.Obj("PhChar", root);
+		SceneKit.Obj("Hips001", bike.PhChar).AddComponent<Rigidbody>().useGravity = false;
+		bike.rightLeg = Limb("RightLeg", bike.PhChar);
+		bike.leftleg = Limb("LeftLeg", bike.PhChar);
+		bike.righthand = Limb("RightHand", bike.PhChar);
+		bike.lefthand = Limb("LeftHand", bike.PhChar);
+		bike.bike3d_col = SceneKit.Obj("bike3d_col", root);
+		bike.bike3d_col.AddComponent<Rigidbody>().isKinematic = true;
+		return root;
+	}
+
+	static Rigidbody2D Wheel(string name, GameObject body, float x)
+	{
+		GameObject go = SceneKit.Obj(name, body);
+		go.transform.localPosition = new Vector3(x, -0.5f, 0);
+		go.AddComponent<CircleCollider2D>();
+		return go.AddComponent<Rigidbody2D>();
+	}
+
+	static GameObject Limb(string name, GameObject parent)
+	{
+		GameObject go = SceneKit.Obj(name, parent);
+		go.AddComponent<HingeJoint>();
+		return go;
+	}
+}
