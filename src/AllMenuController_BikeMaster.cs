@@ -40,7 +40,8 @@ public class AllMenuController_BikeMaster : MonoBehaviour {
 	public GameObject FreeCoinsPage;
 
 	/// <summary>
-	/// Static, so it outlives scene loads; Start puts it back to 0 whenever the menu scene opens.
+	/// Static, so it outlives scene loads; a scene going back to the menu sets it and Start opens that
+	/// page (1 level selection, 2 user levels, 3 multiplayer worlds), then puts it back to 0.
 	/// </summary>
 	public static int startwithPage = 0;
 	public Button multiplayerButton;
@@ -73,6 +74,9 @@ public class AllMenuController_BikeMaster : MonoBehaviour {
 		triggercheck.savepos = Vector3.zero;
 
 		Open (delayy);
+		if (startwithPage == 1 && !BS_Menu.Obj.All_Levels.activeSelf) BS_Menu.Obj.ShowLevels ();
+		else if (startwithPage == 2) menuScriptRef.OpenUserLevels ();
+		else if (startwithPage == 3) menuScriptRef.OpenWorldSelection (true);
 		startwithPage = 0;
 		GameController.savepoint = Vector3.one;
 		DailyChallangePage_BM.isDailyChalLevelPlaying = false;

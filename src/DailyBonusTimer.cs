@@ -38,7 +38,7 @@ public class DailyBonusTimer : MonoBehaviour
     }
 
     /// <summary>
-    /// Returns a zero span when no claim time is saved, and callers treat that as the first claim.
+    /// Returns a zero span when no claim time is saved.
     /// </summary>
     public static TimeSpan GetFromLastTimer()
     {
@@ -70,7 +70,7 @@ public class DailyBonusTimer : MonoBehaviour
         {
             return coin;
         }
-        if (remtime.Minutes == 0 && remtime.Seconds == 0 && remtime.Hours == 0 && remtime.Days == 0)
+        if (!PlayerPrefs.HasKey(keyy))
         {
             coin = daycoins[0];
         }
@@ -93,7 +93,7 @@ public class DailyBonusTimer : MonoBehaviour
         {
             return coin;
         }
-        if (remtime.Minutes == 0 && remtime.Seconds == 0 && remtime.Hours == 0 && remtime.Days == 0)
+        if (!PlayerPrefs.HasKey(keyy))
         {
             PlayerPrefs.SetInt("DayKey", 0);
             coin = daycoins[0];

@@ -216,6 +216,7 @@ public class GSConfig : MonoBehaviour {
     
     public static void ShowSavedGames()
     {
+        PlayGameServices.loadSnapshot(savedGameKey);
     }
 
     public static void SaveMyDataSavedGames()

@@ -65,6 +65,7 @@ public class Menu_BikeMaster : MonoBehaviour
 	void Start () 
     {
         DailyBonusPage.SetActive(false);
+        ShowDailyPage();
         signInFromLB = false;
         signInFromAch = false;
         moveValue = Screen.height * 0.2f;

@@ -50,7 +50,7 @@ public class RCCoins : MonoBehaviour
 				return coiners;
 		
 		// On First day
-		if (diff.Minutes == 0 && diff.Seconds == 0 && diff.Hours == 0 && diff.Days == 0) {
+		if (!PlayerPrefs.HasKey (keyy)) {
 			coiners = daycoins [0]; 
 		
 		}
@@ -80,7 +80,7 @@ public class RCCoins : MonoBehaviour
 						return coiners;
 
 				// On First day
-				if (diff.Minutes == 0 && diff.Seconds == 0 && diff.Hours == 0 && diff.Days == 0) {
+				if (!PlayerPrefs.HasKey (keyy)) {
 						
 						PlayerPrefs.SetInt ("BikeDay", 0);
 

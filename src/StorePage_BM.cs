@@ -242,9 +242,9 @@ public class StorePage_BM : MonoBehaviour
     }
     public void PurchaseAllLeveslAndBike()
     {
-        // After the levels text temp is 1, which buys SKU 11; after the bikes text it is 2, which
-        // buys SKU 12.
-        GoogleIAB.purchaseProduct(InAppPurchaseManager.allSkus[temp + 10]);
+        // After the levels text temp is 1, which buys SKU 5 (all levels); after the bikes text it
+        // is 2, which buys SKU 4 (all bikes).
+        GoogleIAB.purchaseProduct(InAppPurchaseManager.allSkus[6 - temp]);
         GameConfigs2015.myClicksfun("BUYSTORE");
         HideUnlockAllLevels();
     }
