@@ -30,19 +30,23 @@ public class LevelComplte_BikeMaster : MonoBehaviour {
 	int MaxLevelNo = 20;
 
 	void Start () {
-		
-		if( LevelsManager.levelToLoad+1  == PlayerPrefs.GetInt(StoreManager .LevelsData[SelectWorld_BM.selectedWorld-1])  &&  LevelsManager.levelToLoad+1 <  MaxLevelNo)    
-		{
-			int val = PlayerPrefs.GetInt(StoreManager .LevelsData[SelectWorld_BM.selectedWorld-1]);
-			val++;
-			PlayerPrefs.SetInt(StoreManager .LevelsData[SelectWorld_BM.selectedWorld-1], val);
-		}
+		UnlockInMenu ();
 		NextBtn.gameObject.SetActive(false);
 		HomeBtn.gameObject.SetActive(false);
 		RetryBtn.gameObject.SetActive(false);
 		if(RBike.obj)
 		{
 			RBike.obj.HideControls();
+		}
+	}
+
+	// Opens the next level in the menu ("BsLevelData<world>") when the last open level was passed.
+	public void UnlockInMenu () {
+		if( LevelsManager.levelToLoad+1  == PlayerPrefs.GetInt(StoreManager .LevelsData[SelectWorld_BM.selectedWorld-1])  &&  LevelsManager.levelToLoad+1 <  MaxLevelNo)    
+		{
+			int val = PlayerPrefs.GetInt(StoreManager .LevelsData[SelectWorld_BM.selectedWorld-1]);
+			val++;
+			PlayerPrefs.SetInt(StoreManager .LevelsData[SelectWorld_BM.selectedWorld-1], val);
 		}
     }
 
@@ -57,7 +61,7 @@ public class LevelComplte_BikeMaster : MonoBehaviour {
 			DailyChallengeTimer.DailyChallangeActive=false;
 		} 
 		if (Audiomanger.Obj) {
-			Audiomanger.Obj.Levelfailsound ();		
+			Audiomanger.Obj.Levelcompletesound ();
 		}
 	}
 	
@@ -226,7 +230,7 @@ public class LevelComplte_BikeMaster : MonoBehaviour {
 			//set stars
 			
 			char[] _array2 =PlayerPrefs.GetString(StoreManager .LevelStarsData[SelectWorld_BM.selectedWorld-1]).ToCharArray();
-			if(LevelsManager.levelToLoad>=0)
+			if(LevelsManager.levelToLoad>=0 && _array2.Length>LevelsManager.levelToLoad)
 			{
 				{
 					_array2[LevelsManager.levelToLoad]= '3';

@@ -157,7 +157,7 @@ public class Levelfail : MonoBehaviour
 
     public void PurchaseAllLeveslAndBike()
     {
-        GoogleIAB.purchaseProduct(InAppPurchaseManager.allSkus[temp+10]);
+        GoogleIAB.purchaseProduct(InAppPurchaseManager.allSkus[6 - temp]);
         GameConfigs2015.myClicksfun("BUYSTORE");
         HideUnlockAllLevels();
     }

@@ -26,6 +26,7 @@ public class RCollisionTester : MonoBehaviour
          
             return;
         }
+        collided = true;
      
         if (col.transform.parent != null && col.transform.parent.parent)
         {

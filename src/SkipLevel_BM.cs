@@ -79,6 +79,7 @@ public class SkipLevel_BM : MonoBehaviour
     {
         Close();
         gameControllerRef.UnlockNextLevel();
+        levelCompRef.UnlockInMenu();
         levelCompRef.NextLevel();
         Debug.Log("After skip success " + StoreManager.GetCoins());
     }

@@ -1,0 +1,197 @@
+using UnityEngine;
+using Xunit;
+
+// J16-J19: a race in the "InGameNew" scene, loaded directly with the menu's choices set.
+public class RacingTests : GameTest
+{
+	public RacingTests()
+	{
+		Menu_BikeMaster.IsMultiPlayer = BikeUpgrade.IsGamePaused = SoundManager.ismutesound = SoundManager.ismutemusic = false;
+		GameController.savepoint = Vector3.one;
+		GameController.starsCollected = GameController.totalFails = 0;
+		GameController.levelscores = (int[])GameController.fixedscores.Clone();
+		LevelComplte_BikeMaster.StarCount = 3;
+		gameConfigs.adRequests.Clear();
+		GoogleIAB.calls.Clear();
+		foreach (string e in new[] { "levelFailEvent", "levelCompleteEvent" })	// handlers of the races earlier tests left
+			typeof(GameController).GetField(e, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+		Scenes.Install();
+	}
+
+	static GameObject Race(int level, int bike = 1, int outfit = 1)
+	{
+		LevelSelection_BikeMaster.SelectedLevel = level;
+		LevelsManager.levelToLoad = level - 1;
+		BikeUpgrade.current_bike = bike;
+		BikeUpgrade.current_helmet = BikeUpgrade.current_jacket = BikeUpgrade.current_pant = outfit;
+		Host.LoadScene("InGameNew");
+		Host.Run(0.5f);
+		return RBike.obj.gameObject;
+	}
+
+	// Holds a finger on each named on-screen control.
+	static void Hold(params string[] controls)
+	{
+		Touch[] touches = new Touch[controls.Length];
+		for (int i = 0; i < controls.Length; i++)
+			touches[i].position = RBike.obj.UICamera.WorldToScreenPoint(GameObject.Find(controls[i]).transform.position);
+		Host.SetTouches(touches);
+	}
+
+	static void RideTo(GameObject bike, float x)
+	{
+		Assert.True(Host.RunUntil(() => bike.transform.position.x > x, 10f));
+	}
+
+	[Fact]
+	public void J16_a_race_starts_with_the_chosen_level_bike_and_outfit()
+	{
+		GameObject bike = Race(4, 2, 3);
+
+		Assert.NotNull(GameObject.Find("Level4(Clone)"));
+		Assert.Equal("Bike2", bike.name);
+		Assert.False(GameObject.Find("BikeSet").transform.Find("Bike1").gameObject.activeSelf);
+		Assert.Equal("Helmet3", bike.GetComponent<RBike>().anim_helmet.material.mainTexture.name);
+		Assert.True(GameObject.Find("UICamera(Controls)(Clone)").activeInHierarchy);
+		Assert.Equal(bike.transform, SmoothFollowCs.mee.player);
+		Assert.Contains("ingame:4:1", gameConfigs.adRequests);
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void J17_throttle_moves_the_bike_brake_slows_it_lean_rotates_it()
+	{
+		GameObject bike = Race(1);
+		Rigidbody2D body = bike.GetComponent<Rigidbody2D>();
+		Transform rider = CharController.obj.body;
+
+		Hold("ForwardInput");
+		Host.Run(1f);
+		float speed = body.velocity.x;
+		Assert.True(speed > 3f && bike.transform.position.x > 1f);
+		Assert.True(rider.localPosition.x > 0.05f);
+		Assert.InRange(Camera.main.transform.position.x, bike.transform.position.x, bike.transform.position.x + 4f);
+
+		Hold("LeftLean");
+		Host.Run(0.3f);
+		Assert.InRange(bike.transform.eulerAngles.z, 5f, 40f);
+		Assert.InRange(rider.localEulerAngles.z, 5f, 25f);
+
+		speed = body.velocity.x;
+		Hold("BackwardInput");
+		Host.Run(0.3f);
+		Assert.True(body.velocity.x < speed / 2f);
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void J18_the_track_objects_react_to_the_bike()
+	{
+		PlayerPrefs.SetInt("totalCoins_BM", 500);
+		GameObject bike = Race(1);
+		Rigidbody2D body = bike.GetComponent<Rigidbody2D>();
+		Hold("ForwardInput");
+
+		RideTo(bike, 7f);
+		Assert.Equal(new Vector3(6f, 0f, 0f), GameController.savepoint);
+		Assert.Equal("flag", SoundManager.obj.SOURCE2.clip.name);
+		RideTo(bike, 11f);
+		float unboosted = body.velocity.x;
+		RideTo(bike, 16f);
+		Assert.True(unboosted < 13f && body.velocity.x >= 16.9f);
+		RideTo(bike, 28f);
+		Assert.Equal(1, GameController.starsCollected);
+		Assert.Null(GameObject.Find("Star1"));
+		Assert.Equal(1500, PlayerPrefs.GetInt("totalCoins_BM"));
+		Assert.Contains("1000 Coins Added..!", Host.Toasts);
+		Assert.Equal(4.27f, GameObject.Find("InfoText").transform.localPosition.y, 2);
+		RideTo(bike, 35f);
+		Assert.True(SmoothFollowCs.mee.Islongview);
+		RideTo(bike, 58f);
+		Assert.True(GameObject.Find("Fire_trigger1a").GetComponent<ParticleSystem>().isPlaying);
+		RideTo(bike, 95f);
+		Assert.True(GameObject.Find("Lift").transform.position.y > 3f);
+		Assert.True(GameObject.Find("Truck").transform.position.x > 71f);
+		Assert.True(GameObject.Find("BridgePiece0").transform.position.y < 4f);
+
+		Host.Run(3f);
+		Assert.True(HostTap.Tap("Levelreplay"));
+		Host.Run(0.5f);
+		Assert.Equal(new Vector3(6f, 0f, 0f), RBike.obj.transform.parent.position);
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void J19_a_crash_fails_the_level_and_the_fail_page_offers_more_games_and_home()
+	{
+		GameController.savepoint = new Vector3(95f, 0f, 0f);
+		Race(1);
+		Hold("ForwardInput");
+		Host.Run(4f);
+
+		Assert.True(GameObject.Find("Levelfail").activeInHierarchy);
+		Assert.Equal(1, GameController.totalFails);
+		Assert.Equal(2, LevelComplte_BikeMaster.StarCount);
+		Assert.Equal(1400, GameController.levelscores[1]);
+		Assert.Equal("crash", SoundManager.obj.SOURCE2.clip.name);
+		Assert.Contains("levelfail:1:1", gameConfigs.adRequests);
+		Assert.Empty(Host.Errors);
+
+		Assert.True(HostTap.Tap("UnlockAllOffer"));
+		Assert.True(HostTap.Tap("BuyUnlockAll"));
+		Assert.Contains("purchaseProduct:" + InAppPurchaseManager.allSkus[5], GoogleIAB.calls);
+		Assert.True(HostTap.Tap("Moregames"));
+		Assert.Contains(gameConfigs.moreGamesUrl, Host.OpenedUrls);
+		Assert.True(HostTap.Tap("Home"));
+		Host.Frames(2);
+		Assert.Equal("MainMenu", Application.loadedLevelName);
+	}
+
+	[Theory]
+	[InlineData(120f)]
+	[InlineData(145f)]
+	public void J19_the_mine_and_the_wipeout_bar_crash_the_bike(float start)
+	{
+		GameController.savepoint = new Vector3(start, 0f, 0f);
+		Race(1);
+		Hold("ForwardInput");
+		Host.Run(3f);
+
+		Assert.Equal(1, GameController.totalFails);
+		Assert.True(GameObject.Find("Levelfail").activeInHierarchy);
+	}
+
+	[Fact]
+	public void J19_further_hits_after_a_crash_fail_the_level_only_once()
+	{
+		GameController.savepoint = new Vector3(95f, 0f, 0f);
+		GameObject bike = Race(1);
+		Hold("ForwardInput");
+		Assert.True(Host.RunUntil(() => Time.timeScale < 1f, 10f));
+		Transform log = GameObject.Find("Log").transform, head = bike.transform.Find("HeadCollision");
+		for (int i = 0; i < 3; i++)
+		{
+			log.position += Vector3.up * 10f;
+			Host.Frames(2);
+			log.position = head.position;
+			Host.Frames(2);
+		}
+		Host.Run(2f);
+
+		Assert.Equal(1, GameController.totalFails);
+		Assert.Equal(2, LevelComplte_BikeMaster.StarCount);
+	}
+
+	[Fact]
+	public void J19_each_fail_costs_a_star_down_to_one()
+	{
+		GameController.savepoint = new Vector3(95f, 0f, 0f);
+		for (int fails = 1; fails <= 3; fails++)
+		{
+			Race(1);
+			Hold("ForwardInput");
+			Host.Run(3f);
+			Assert.Equal(System.Math.Max(1, 3 - fails), LevelComplte_BikeMaster.StarCount);
+		}
+	}
+}
