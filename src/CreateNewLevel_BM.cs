@@ -96,6 +96,7 @@ public class CreateNewLevel_BM : MonoBehaviour
 		{
 				Debug.Log (" inputVal" + inputVal.text);
 				playerNametext = inputVal.text;
+				prevCreated.lvledit = false;
 				
 				PlayerPrefs.SetString (PlayerPrefManager.Last_UserName, playerNametext);
         // The flag is written before the prompt is shown, so the prompt appears only once per

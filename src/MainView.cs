@@ -165,6 +165,7 @@ public class MainView : MonoBehaviour {
 	{
 		makeCameMove = false;
         Editortarget.ispaused = false;
+		switchButtons();
 	}
 
 	void Update () 

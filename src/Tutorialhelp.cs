@@ -34,6 +34,7 @@ public class Tutorialhelp : MonoBehaviour {
     {
         HelpHolder.SetActive(false);
         Obj = this;
+        HelpMode = PlayerPrefs.GetInt("EditorHelpDone") == 0;
         if (HelpMode == true)
             Helpcount = 0;
         
@@ -111,6 +112,7 @@ public class Tutorialhelp : MonoBehaviour {
     }
 	public void gotoEditor()
 	{
+		PlayerPrefs.SetInt("EditorHelpDone", 1);
 		AllMenuController_BikeMaster.startwithPage = 2;
 		loading.LoadTheLevel ("MainMenu");
 	}
