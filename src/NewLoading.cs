@@ -12,9 +12,8 @@ public class NewLoading : MonoBehaviour
     
     }
 
-	// Use this for initialization
 	void Start () {
-
+		Application.LoadLevelAsync(loading.levelname);
 	}
     
 	// Update is called once per frame

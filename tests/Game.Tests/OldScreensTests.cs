@@ -1,0 +1,204 @@
+using UnityEngine;
+using Xunit;
+
+// J31 / J32: the old GUITexture front end (splash, menu and shop, level HUD, results).
+public class OldScreensTests : GameTest
+{
+	static string Text(string name) { return GameObject.Find(name).GetComponent<GUIText>().text; }
+	static string Tex(string name) { return GameObject.Find(name).GetComponent<GUITexture>().texture.name; }
+	static void Tap(string name, float wait = 1.5f) { Assert.True(HostTap.Tap(name), name); Host.Run(wait); }
+
+	static void OpenMenu(int cash, int levels)
+	{
+		Scenes.Install();
+		PlayerPrefs.SetInt(gameEnum.Earnedcash, cash);
+		PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, levels);
+		Host.LoadScene("Premenu");
+		Host.Run(4.1f);
+		Assert.Equal("Menu", Application.loadedLevelName);
+		Host.Run(2f);
+	}
+
+	[Fact]
+	public void J31_old_menu_picks_a_level_buys_a_bike_and_helmet_and_plays_through_Loading()
+	{
+		OpenMenu(20000, 3);
+		Tap("PlaylvlBtn");
+		Tap("Level2");
+		Assert.Equal(2, Menu.Levelnumber);
+
+		Tap("Bike2");
+		Assert.Equal("15000", Text("Cost"));
+		Assert.Equal("Bike2details", Tex("Bikedetails"));
+		Assert.Equal("Seat2", GameObject.Find("seat").GetComponent<Renderer>().material.mainTexture.name);
+		Tap("Buy");
+		Tap("chooseHelmets");
+		Tap("Helmet3");
+		Assert.Equal("Helmet3", GameObject.Find("RiderHelmet").GetComponent<Renderer>().material.mainTexture.name);
+		Tap("Buy");
+
+		Assert.Equal(4600, PlayerPrefs.GetInt(gameEnum.Earnedcash));
+		Assert.Equal("4600", Text("Earnedcash"));
+		Assert.Equal("110000000", PlayerPrefs.GetString(gameEnum.Bikesunlocked));
+		Assert.Equal("101000000", PlayerPrefs.GetString(gameEnum.Helmetsunlocked));
+		Assert.Equal(3, PlayerPrefs.GetInt("Helmetselected"));
+
+		System.Collections.Generic.List<string> loaded = new System.Collections.Generic.List<string>();
+		UnityEngine.SceneManagement.SceneManager.sceneLoaded += (scene, mode) => loaded.Add(scene.name);
+		Tap("upgradePlay", 0.1f);
+		Assert.Equal(new[] { "Loading", "LEVEL1" }, loaded);
+		Assert.Equal(1, LevelsManager.levelToLoad);
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void J31_old_menu_pages_open_and_return()
+	{
+		OpenMenu(0, 1);
+		Tap("OptionBtn");
+		Tap("SettingsBtn");
+		Assert.Equal(0.3f, GameObject.Find("SettingsPageBribevia").transform.position.y, 2);
+		Tap("backSettingsPage");
+		Tap("SetOptionBtn");
+		Assert.True(Menu_Vallavex.InMenuActive);
+		Assert.Equal(0f, GameObject.Find("MenuPage").transform.position.y, 2);
+		Assert.True(GameObject.Find("SettingsPage").transform.position.y < -0.3f);
+
+		Tap("PlaylvlBtn");
+		Tap("Level1");
+		Tap("choosePacks");
+		Tap("nextUpgradePacks");
+		Assert.Equal(0.39f, GameObject.Find("allPacksIn").transform.localPosition.x, 2);
+		Tap("backUpgradePage");
+		Assert.Equal(0.3f, GameObject.Find("SelectLevelPage").transform.position.y, 2);
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void J31_daily_challenge_opens_once_a_day()
+	{
+		OpenMenu(0, 1);
+		Tap("DialyChallengeBtn");
+		Tap("DialychallengePlaylvlBtn");
+		Assert.True(Menu.Isdialymode);
+
+		PlayerPrefs.SetInt("dailyDay", System.DateTime.Now.Day);
+		PlayerPrefs.SetInt("dailyTime", System.DateTime.Now.Hour);
+		Host.LoadScene("Menu");
+		Host.Run(2f);
+		Tap("DialyChallengeBtn");
+		Assert.StartsWith("Wait", Text("DailyChallangeTimer"));
+		Assert.Equal(0f, GameObject.Find("DialyChallengepopup").transform.localScale.x);
+		Assert.True(Menu_Vallavex.InMenuActive);
+	}
+
+	[Fact]
+	public void Old_shop_ignores_a_locked_level_and_buys_nothing_without_cash()
+	{
+		OpenMenu(300, 1);
+		Tap("PlaylvlBtn");
+		Tap("Level5");
+		Assert.Equal(1, Menu.Levelnumber);
+		Assert.Equal(-0.8f, GameObject.Find("upgradePage").transform.position.y, 2);
+
+		Tap("Level1");
+		Tap("chooseJackets");
+		Tap("Jacket3");
+		Tap("Buy");
+		Assert.Equal("NO CASH", Text("Cost"));
+		Assert.Equal(300, PlayerPrefs.GetInt(gameEnum.Earnedcash));
+		Assert.Equal("100000000", PlayerPrefs.GetString(gameEnum.Jerseyunlocked));
+	}
+
+	static void StartLevel()
+	{
+		Scenes.Install();
+		Motorcycle_Controller.crash = false;
+		Introcam.isskiped = Leveltarget.skipIt = false;
+		Host.LoadScene("LEVEL1");
+		Host.Frames(2);
+	}
+
+	[Fact]
+	public void J32_old_level_skips_the_intro_times_the_run_and_pauses()
+	{
+		StartLevel();
+		Assert.True(GameObject.Find("Skip").GetComponent<GUITexture>().enabled);
+		Assert.False(GameObject.Find("Accelerate").GetComponent<GUITexture>().enabled);
+		Tap("Skip", 3f);
+		Assert.True(GameObject.Find("Main Camera").GetComponent<Camera>().enabled);
+		Assert.False(GameObject.Find("IntroCamera").GetComponent<Camera>().enabled);
+		Assert.True(GameObject.Find("Accelerate").GetComponent<GUITexture>().enabled);
+		Assert.Contains("label: 00:03", GUI.Drawn);
+		Assert.Equal(0.25f, GameObject.Find("Accelhelp").transform.position.y, 2);
+
+		Tap("Pause");
+		Assert.Equal(0f, Time.timeScale);
+		Assert.False(GameObject.Find("Accelhelp").GetComponent<GUITexture>().enabled);
+		Tap("Pausecontinue");
+		Assert.Equal(1f, Time.timeScale);
+		Assert.True(GameObject.Find("Accelhelp").GetComponent<GUITexture>().enabled);
+
+		Tap("Pause");
+		GameObject.Find("Playerpos").transform.position = new Vector3(5f, 1f, 0f);
+		Tap("Pausereplay", 0.1f);
+		Assert.Equal(new Vector3(5f, 1f, 0f), triggercheck.savepos);
+		Assert.Equal(1f, Time.timeScale);
+		Assert.Null(GameObject.Find("IntroCamera").GetComponent<Introcam>());
+		Tap("Pause");
+		Tap("Pausehome", 0.1f);
+		Assert.Equal("Menu", Application.loadedLevelName);
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void J32_old_level_checkpoints_and_finish_lead_to_the_results()
+	{
+		StartLevel();
+		Tap("Skip", 0.5f);
+		Transform rider = GameObject.Find("Playerpos").transform;
+		rider.position = new Vector3(40f, 0f, 0f);
+		Host.Frames(3);
+		Assert.Equal(new Vector3(40f, 0f, 0f), triggercheck.savepos);
+		rider.position = new Vector3(199.5f, 0f, 0f);
+		Host.Frames(3);
+		Assert.True(Finishblast.isfinished);
+		Assert.False(GameObject.Find("body trigger").GetComponent<BoxCollider>().enabled);
+		Assert.Equal("Finish", GameObject.Find("Leveltarget").GetComponent<AudioSource>().clip.name);
+		Host.Run(4.5f);
+		Assert.Equal("NewLevelComplete", Application.loadedLevelName);
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void J32_user_level_result_adds_time_bonus_and_cash_then_goes_on()
+	{
+		Scenes.Install();
+		PlayerPrefs.SetInt(gameEnum.Earnedcash, 100);
+		Menu.Isdialymode = false;
+		Menu.lvldistance = 1;
+		Level_User.count = 0;
+		Motorcycle_Controller.score = 20;
+		Leveltarget.roundedRestSeconds = -35;
+		Host.LoadScene("Userlevelcomplete");
+		Host.Run(3.5f);
+		Assert.Equal("3000", Text("Timebonus"));
+		Assert.Equal("4700", Text("Totallevelscore"));
+		Assert.Equal(2450, PlayerPrefs.GetInt(gameEnum.Earnedcash));
+		Tap("Next");
+		Assert.Equal("Menu", Application.loadedLevelName);
+		Assert.Equal(0.3f, GameObject.Find("SelectLevelPage").transform.position.y, 2);
+
+		Menu.Isdialymode = true;
+		Motorcycle_Controller.score = 0;
+		Leveltarget.roundedRestSeconds = -75;
+		Host.LoadScene("Userlevelcomplete");
+		Host.Run(3.5f);
+		Assert.Equal("1000", Text("Timebonus"));
+		Assert.Equal(2450 + 1250, PlayerPrefs.GetInt(gameEnum.Earnedcash));
+		Assert.Contains("label: 1 : 15", GUI.Drawn);
+		Tap("Home");
+		Assert.Equal("Menu", Application.loadedLevelName);
+		Assert.Empty(Host.Errors);
+	}
+}
