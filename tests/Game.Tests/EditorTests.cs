@@ -8,11 +8,6 @@ public class EditorTests : GameTest
 	public EditorTests()
 	{
 		Scenes.Install();
-		prevCreated.lvledit = false;
-		MainView.allobjs.Clear();
-		RTController.InventortList.Clear();
-		Menu.lvldistance = 1;
-		Menu.skyboxnumber = 0;
 	}
 
 	static void Near(Vector3 expected, Vector3 actual) { Assert.True(Vector3.Distance(expected, actual) < 0.01f, expected + " != " + actual); }

@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using Prime31;
 using UnityEngine;
 using UnityEngine.UI;
@@ -13,29 +12,6 @@ public class MenuServicesTests : GameTest
 
 	public MenuServicesTests()
 	{
-		BS_Menu.isFromNextscene = BS_Menu.isNextLevelClicked = false;
-		AllMenuController_BikeMaster.startwithPage = 0;
-		SelectWorld_BM.selectedWorld = 1;
-		BackNavController.pageNavigationStr = string.Empty;
-		BackNavController.Totalobjs.Clear();
-		DailyChallangePage_BM.isDailyChalLevelPlaying = false;
-		MuteSounds.IsMute = MuteMusic.IsMute = false;
-		gameConfigs.isMultiPlayerFunRequire = false;
-		FB.IsLoggedIn = false;
-		AdsManager.myName = string.Empty;
-		GoogleIAB.testPaid = false;
-		GoogleIAB.calls.Clear();
-		GoogleIAB.owned.Clear();
-		gameConfigs.adRequests.Clear();
-		gameConfigs.shares.Clear();
-		FB.feeds.Clear();
-		FB.appRequests.Clear();
-		PlayGameServices.achievementsUnlocked.Clear();
-		PlayGameServices.scoresSubmitted.Clear();
-		PlayGameServices.snapshots.Clear();
-		// InAppPurchaseManager never lets go of the billing events: drop the handlers of earlier runs.
-		foreach (FieldInfo f in typeof(GoogleIABManager).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
-			f.SetValue(null, null);
 		PlayerPrefs.SetInt(Coins, 0);
 		Scenes.Install();
 	}

@@ -7,11 +7,6 @@ public class RaceResultTests : GameTest
 {
 	public RaceResultTests()
 	{
-		Menu_BikeMaster.IsMultiPlayer = DailyChallangePage_BM.isDailyChalLevelPlaying = false;
-		GameController.totalFails = 0;
-		GameController.levelscores[1] = GameController.fixedscores[1];
-		LevelComplte_BikeMaster.StarCount = 3;
-		gameConfigs.shares.Clear();
 		Scenes.Install();
 	}
 

@@ -6,15 +6,6 @@ public class RacingTests : GameTest
 {
 	public RacingTests()
 	{
-		Menu_BikeMaster.IsMultiPlayer = BikeUpgrade.IsGamePaused = SoundManager.ismutesound = SoundManager.ismutemusic = false;
-		GameController.savepoint = Vector3.one;
-		GameController.starsCollected = GameController.totalFails = 0;
-		GameController.levelscores = (int[])GameController.fixedscores.Clone();
-		LevelComplte_BikeMaster.StarCount = 3;
-		gameConfigs.adRequests.Clear();
-		GoogleIAB.calls.Clear();
-		foreach (string e in new[] { "levelFailEvent", "levelCompleteEvent" })	// handlers of the races earlier tests left
-			typeof(GameController).GetField(e, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
 		Scenes.Install();
 	}
 
