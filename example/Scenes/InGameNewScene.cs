@@ -60,13 +60,68 @@ public static class InGameNewScene
 			upgrade.pants[n - 1] = new Texture2D(64, 64) { name = "Pant" + n };
 		}
 
-		Pages(SceneKit.Add<GameController>("GameController"), cam, upgrade);
+		GameController game = SceneKit.Add<GameController>("GameController");
+		Pages(game, cam, upgrade);
 		SceneKit.Add<BackNavController>("BackNavController");
+		Multiplayer(game, upgrade, bikes);
+	}
+
+	// What a multiplayer race adds: the opponent's bike (tagged "Opponent", moved by the server's
+	// positions), the progress map with both pointers, and the finish page with Rematch / Home.
+	static void Multiplayer(GameController game, BikeUpgrade upgrade, GameObject bikes)
+	{
+		GameObject bike = SceneKit.Obj("OpponentBike", bikes, false);
+		bike.transform.localPosition = new Vector3(0f, 0.5f, 0f);
+		Rigidbody2D body = bike.AddComponent<Rigidbody2D>();
+		body.isKinematic = true;
+		RBikeOpponent opp = bike.AddComponent<RBikeOpponent>();
+		opp.COM = Part("OppCOM", bike, 0f, 0f).transform;
+		opp.backwheel = Wheel("opp_rear_wheel", bike, -0.9f);
+		opp.frontwheel = Wheel("opp_front_wheel", bike, 0.9f);
+		opp.backwheel.isKinematic = opp.frontwheel.isKinematic = true;
+		opp.FSuspension = Part("OppFSuspension", bike, 0.9f, 0f);
+		opp.BWheelRod = Part("OppBWheelRod", bike, -0.3f, 0.2f);
+		opp.AnChar = Part("OppAnChar", bike, 0f, 0.6f);
+		opp.Hipp = Part("OppHips", opp.AnChar, 0f, 0f);
+		opp.Hipp.AddComponent<Rigidbody>().isKinematic = true;
+		opp.PhChar = Part("OppPhChar", bike, 0f, 0.6f);
+		opp.oppPic = Part("OpponentPic", bike, 0f, 2f).AddComponent<MeshRenderer>();
+		opp.anim_helmet = SceneKit.Add<SkinnedMeshRenderer>("OppHelmet", opp.AnChar);
+		opp.anim_jacket = SceneKit.Add<SkinnedMeshRenderer>("OppJacket", opp.AnChar);
+		opp.anim_pant = SceneKit.Add<SkinnedMeshRenderer>("OppPant", opp.Hipp);
+		opp.ragdoll_helmet = SceneKit.Add<SkinnedMeshRenderer>("OppRagdollHelmet", opp.PhChar);
+		opp.ragdoll_jacket = SceneKit.Add<SkinnedMeshRenderer>("OppRagdollJacket", opp.PhChar);
+		opp.ragdoll_pant = SceneKit.Add<SkinnedMeshRenderer>("OppRagdollPant", opp.PhChar);
+		foreach (Transform t in bike.GetComponentsInChildren<Transform>(true))
+			t.gameObject.tag = "Opponent";
+		upgrade.OpponentBike = bike;
+
+		GameObject canvas = GameObject.Find("Canvas");
+		upgrade.MultiPlayerMap = SceneKit.Obj("MultiPlayerMap", canvas, false);
+		upgrade.PointerSelf = SceneKit.Image("PointerSelf", upgrade.MultiPlayerMap).gameObject;
+		upgrade.PointerOpponent = SceneKit.Image("PointerOpponent", upgrade.MultiPlayerMap).gameObject;
+
+		MultiPlayerFinish finish = SceneKit.Add<MultiPlayerFinish>("MultiPlayerFinish", canvas, false);
+		GameObject f = finish.gameObject;
+		finish.storePageRef = canvas.transform.Find("StorePage").GetComponent<StorePage_BM>();
+		finish.objectsType1 = finish.objectsType2 = finish.objectsType3 = new GameObject[0];
+		finish.Player = SceneKit.Image("PlayerPic", SceneKit.Obj("PlayerFrame", f));
+		finish.Opponent = SceneKit.Image("OpponentPic", SceneKit.Obj("OpponentFrame", f));
+		finish.YourName = SceneKit.Text("PlayerName", finish.Player.transform.parent.gameObject, "You");
+		finish.OpponentName = SceneKit.Text("OpponentName", finish.Opponent.transform.parent.gameObject);
+		finish.PlayerText = SceneKit.Text("PlayerResult", f);
+		finish.OpponentText = SceneKit.Text("OpponentResult", f);
+		finish.CoinsText = SceneKit.Text("MultiCoins", f);
+		finish.Prize = SceneKit.Obj("Prize", f, false);
+		SceneKit.Text("PrizeText", finish.Prize);
+		finish.RematchButton = SceneKit.Button("Rematch", f, finish.Rematch);
+		SceneKit.Button("MultiHome", f, finish.Home);
+		game.multiPlayerFinishRef = finish;
 	}
 
 	// The "UICamera(Controls)" prefab: an orthographic camera far below the track whose rays RBike casts
 	// from each touch against the control colliders.
-	static void Controls()
+	public static void Controls()
 	{
 		GameObject ui = SceneKit.Prefab("UICamera(Controls)");
 		ui.transform.position = new Vector3(0f, -1000f, 0f);

@@ -145,6 +145,34 @@ public static class LevelEditorScene
 		SceneKit.Add<AdsManager>("AdsManager");
 		publishPop_BM pub = controller.publishScriptRef;
 		pub.objectsType1 = pub.objectsType2 = pub.objectsType3 = new GameObject[0];
+		OldLevelComplete(view.NewlevelCompletesetup);
+	}
+
+	// The older result screen (Levelcomplete on Levelcompleteobj) that BodyTriggerCs.Levelcomplete shows with
+	// NewlevelCompletesetup: time bonus, cash, publish with the terms tick, share code; its texts and popups.
+	static void OldLevelComplete(GameObject setup)
+	{
+		foreach (string t in new[] { "Leveleditortexture/Select", "Leveleditortexture/Deselect", "Publish/Quit", "Publish/Publish", "Publish/NewlevelscoreGui", "Publish/Editlevel" })
+			Host.RegisterResource(t, new Texture2D(64, 64) { name = t.Substring(t.IndexOf('/') + 1) });
+		SceneKit.GuiTexture("Levelcompletesetup", setup, 0.5f, 0.5f, 1280, 720, -1f);
+		GameObject screen = SceneKit.Obj("Levelcompleteobj", setup);
+		screen.AddComponent<GUITexture>().texture = new Texture2D(1280, 720) { name = "Levelcompleteobj" };
+		screen.AddComponent<Levelcomplete>();
+		object[] items =
+		{
+			"LevelscoreGui", 0.05f, 0.85f, "Footerup", 0.2f, 0.85f, "Coins", 0.35f, 0.85f, "Moregames", 0.5f, 0.85f,
+			"Terms", 0.2f, 0.6f, "Selectbutton", 0.35f, 0.6f, "Fb", 0.5f, 0.5f, "Share", 0.65f, 0.5f, "Next", 0.5f, 0.7f,
+			"Replay", 0.65f, 0.7f, "Home", 0.8f, 0.7f, "Createnew", 0.9f, -0.5f
+		};
+		for (int i = 0; i < items.Length; i += 3)
+			SceneKit.GuiTexture((string)items[i], screen, (float)items[i + 1], (float)items[i + 2], 100, 60);
+		screen.transform.Find("Selectbutton").GetComponent<GUITexture>().texture.name = "Select";
+		SceneKit.GuiTexture("publishsuccses", null, 0.5f, -0.5f, 400, 200);
+		SceneKit.GuiTexture("ConfirmYes", SceneKit.Obj("Confirmpopup"), 0.5f, -0.5f, 100, 60);
+		SceneKit.GuiTexture("ConformationBg", SceneKit.Obj("conformationPage"), 0.5f, -0.5f, 400, 200);
+		GameObject texts = SceneKit.Obj("Levelcompletetexts");
+		foreach (string t in new[] { "lvlcode", "Scorelevel", "Flipsscore", "Timebonus", "Totallevelscore", "Cash" })
+			SceneKit.GuiText(t, texts, 1.5f, 0.5f);
 	}
 
 	// The SDK prefab and the menu's persistent level parser, present here when the scene is opened on its own.
@@ -180,14 +208,17 @@ public static class LevelEditorScene
 			SceneKit.Prefab("OBJECTS/" + name).AddComponent<BoxCollider>().size = new Vector3(4, 0.5f, 1);
 	}
 
-	// The play area: markers, the three level lengths (250, 500, 1000), the finish, the fall-out floor.
+	// The play area: markers, the three level lengths (250, 500, 1000), the finish line across the play area's
+	// height, the fall-out floor.
 	public static void Track(GameObject root)
 	{
 		SceneKit.Obj("Playerpos", root).transform.position = new Vector3(0, -2, 0);
 		for (int i = 1; i <= 3; i++)
 			SceneKit.Obj("Endpoint" + i, root).transform.position = new Vector3(250 * (i == 3 ? 4 : i), -4, 0);
 		GameObject end = SceneKit.Obj("LevelComplete_End", root);
-		end.AddComponent<BoxCollider2D>().isTrigger = true;
+		BoxCollider2D line = end.AddComponent<BoxCollider2D>();
+		line.isTrigger = true;
+		line.size = new Vector2(1, 40);
 		end.AddComponent<LevelFinishTrigger>().isEditor = true;
 		GameObject crash = SceneKit.Obj("Crash", root);
 		crash.transform.position = new Vector3(0, -36, 0);
@@ -216,6 +247,7 @@ public static class LevelEditorScene
 		GameObject fail = SceneKit.Obj("LevelFailPage", canvas, false);
 		controller.lvlFialScriptRef = fail.AddComponent<LevelFail_BikeMaster>();
 		controller.lvlFialScriptRef.textToShow = SceneKit.Text("LevelFailText", fail);
+		controller.lvlFialScriptRef.objectsType1 = controller.lvlFialScriptRef.objectsType2 = new GameObject[0];
 		SceneKit.Button("LevelFailHome", fail, controller.lvlFialScriptRef.GoHome);
 		SceneKit.Button("LevelFailRetry", fail, controller.lvlFialScriptRef.Replay);
 
@@ -259,14 +291,13 @@ public static class LevelEditorScene
 	}
 
 	// The test-ride bike "modified_arj5_3_orgnew" (MainView and Crashsetup instantiate it) and the
-	// "UICamera(Controls)" its RBike loads.
+	// "UICamera(Controls)" with the on-screen pedals its RBike loads (the race scene's prefab).
 	public static GameObject BikePrefab()
 	{
-		GameObject ui = SceneKit.Prefab("UICamera(Controls)");
-		ui.AddComponent<Camera>();
+		InGameNewScene.Controls();
 		GameObject root = SceneKit.Prefab("modified_arj5_3_orgnew");
 		GameObject body = SceneKit.Obj("BikeBody", root);
-		body.AddComponent<Rigidbody2D>();
+		body.AddComponent<Rigidbody2D>().gravityScale = 0;	// no contacts here: the bike floats and rides level, as in the race scene
 		SceneKit.Obj("BikeCollisionBody", body).AddComponent<BoxCollider2D>().size = new Vector2(2, 1);
 		RBike bike = body.AddComponent<RBike>();
 		bike.frontwheel = Wheel("frontwheel", body, 0.8f);
@@ -295,7 +326,9 @@ public static class LevelEditorScene
 		GameObject go = SceneKit.Obj(name, body);
 		go.transform.localPosition = new Vector3(x, -0.5f, 0);
 		go.AddComponent<CircleCollider2D>();
-		return go.AddComponent<Rigidbody2D>();
+		Rigidbody2D wheel = go.AddComponent<Rigidbody2D>();
+		wheel.gravityScale = 0;
+		return wheel;
 	}
 
 	static GameObject Limb(string name, GameObject parent)

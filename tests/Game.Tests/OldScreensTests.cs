@@ -201,4 +201,43 @@ public class OldScreensTests : GameTest
 		Assert.Equal("Menu", Application.loadedLevelName);
 		Assert.Empty(Host.Errors);
 	}
+
+	[Fact]
+	public void J32_old_editor_result_adds_time_bonus_and_cash_publishes_and_goes_on()
+	{
+		LevelParser.baseUrl = "http://127.0.0.1:" + LevelServer.Start(0) + "/levels/";
+		try
+		{
+			Scenes.Install();
+			PlayerPrefs.SetInt(gameEnum.Earnedcash, 100);
+			PlayerPrefs.SetInt("EditorHelpDone", 1);
+			Motorcycle_Controller.score = 20;
+			Leveltarget.roundedRestSeconds = -35;
+			Host.LoadScene("LevelEditor");
+			Host.Run(1f);
+			BodyTriggerCs.mee.Levelcomplete();
+			Host.Run(2.5f);
+			Assert.Equal("3000", Text("Timebonus"));
+			Assert.Equal("4200", Text("Totallevelscore"));
+			Assert.Equal(2200, PlayerPrefs.GetInt(gameEnum.Earnedcash));
+
+			Tap("Terms");
+			Assert.Contains("http://www.game-site.example/terms.html", Host.OpenedUrls);
+			Tap("Selectbutton");
+			Tap("Fb");
+			Assert.Empty(LevelServer.Levels);
+			Tap("Selectbutton");
+			Tap("Fb");
+			Assert.True(Host.RunUntil(() => PlayerPrefs.GetString(LevelParser._FileName + "ispublished") == "true", 10));
+			Assert.StartsWith("<levels", LevelServer.Levels[LevelParser._FileName].xml);
+			Tap("Share");
+			Tap("Createnew", 0.1f);
+			Assert.Equal("Menu", Application.loadedLevelName);
+			Assert.Empty(Host.Errors);
+		}
+		finally
+		{
+			LevelServer.Stop();
+		}
+	}
 }

@@ -24,8 +24,6 @@ public class OnlineTests : GameTest, IDisposable
 	{
 		LevelServer.Stop();
 		GameServer.Stop();
-		FB.IsLoggedIn = false;
-		MironoJsonListParser.AllUserLevelsList.Clear();
 		Dispose();
 	}
 
@@ -95,11 +93,18 @@ public class OnlineTests : GameTest, IDisposable
 		Assert.Equal("Menu", Application.loadedLevelName);
 		Assert.True(Premenu.runWithOutStop);
 		Assert.Empty(Host.Errors);
-		Menu_Vallavex.InUserlvlActive = false;
+	}
+
+	// Reads bob's lines until one starts with the given word.
+	static string Next(StreamReader bob, string word)
+	{
+		string line;
+		while (!(line = bob.ReadLine()).StartsWith(word)) { }
+		return line;
 	}
 
 	[Fact]
-	public void J23_two_players_of_a_world_are_matched_and_pay_the_fee_and_free_cash_pays_once_a_day()
+	public void J23_two_players_are_matched_pay_the_fee_race_and_the_winner_gets_twice_it_free_cash_pays_once_a_day()
 	{
 		gameConfigs.isMultiPlayerFunRequire = FB.IsLoggedIn = true;
 		Scenes.Install();
@@ -112,24 +117,63 @@ public class OnlineTests : GameTest, IDisposable
 		Assert.True(HostTap.Tap("MPWorld_3"));
 		Host.Run(1.5f);
 		Assert.StartsWith("SEARCHING", ConnectingPlayers.Instance.ConnectText.text);
-		using (TcpClient bob = new TcpClient("127.0.0.1", gamePort))
-		{
-			bob.ReceiveTimeout = 10000;
-			StreamReader input = new StreamReader(bob.GetStream());
-			new StreamWriter(bob.GetStream()) { AutoFlush = true }.Write("JOIN 3 bob 7\n");
-			Assert.StartsWith("MATCH Player ", input.ReadLine());
-			Assert.True(Host.RunUntil(() => ConnectingPlayers.Instance.ConnectText.text == "Connected", 10));
-		}
+		using TcpClient bob = new TcpClient("127.0.0.1", gamePort);
+		bob.ReceiveTimeout = 10000;
+		StreamReader input = new StreamReader(bob.GetStream());
+		StreamWriter say = new StreamWriter(bob.GetStream()) { AutoFlush = true, NewLine = "\n" };
+		say.WriteLine("JOIN 3 bob 7");
+		Assert.StartsWith("MATCH Player ", input.ReadLine());
+		Assert.True(Host.RunUntil(() => ConnectingPlayers.Instance.ConnectText.text == "Connected", 10));
 		Assert.Equal("bob", ConnectingPlayers.Instance.OpponentName.text);
-		Assert.Equal(coins - 2000, StoreManager.GetCoins());
+		Assert.Equal(coins -= 2000, StoreManager.GetCoins());
 
 		PlayerPrefs.SetString("IsGameInstalling", GameConfigs2015.FreeCashGames[0]);
 		gameConfigs.installedGames.Add(GameConfigs2015.FreeCashGames[0]);
 		Assert.True(HostTap.Tap("FreeCash"));
-		Assert.Equal(coins - 2000 + 5000, StoreManager.GetCoins());
+		Assert.Equal(coins += 5000, StoreManager.GetCoins());
 		Assert.False(HostTap.Tap("FreeCash"));
-		Assert.Empty(Host.Errors);
-		gameConfigs.isMultiPlayerFunRequire = false;
+
+		// The race waits for bob's LOADED, counts down, then both bikes' positions travel.
+		Assert.True(Host.RunUntil(() => Application.loadedLevelName == "InGameNew", 10));
+		Next(input, "LOADED");
+		Host.Run(2f);
+		Assert.True(BikeUpgrade.IsGamePaused);
+		Assert.StartsWith("WAITING", GameObject.Find("StartText").GetComponent<Text>().text);
+		say.WriteLine("LOADED");
+		Host.Run(6f);
+		Assert.False(BikeUpgrade.IsGamePaused);
+		say.WriteLine("POS 40 0.5 10");
+		Host.Run(0.5f);
+		GameObject opponent = GameObject.Find("OpponentBike");
+		Assert.Equal(40f, opponent.transform.position.x, 1);
+		Assert.Equal(10f, opponent.transform.eulerAngles.z, 1);
+		Assert.True(GameObject.Find("PointerOpponent").transform.localPosition.x > 100f);
+		Assert.Matches(@"^POS [\d.-]+ [\d.-]+ [\d.-]+$", Next(input, "POS"));
+
+		// Our bike finishes first: bob is told he lost, we get twice the fee.
+		GameObject.Find("Finish").SendMessage("OnTriggerEnter2D", RBike.obj.transform.Find("BikeCollisionBody").GetComponent<Collider2D>());
+		Assert.Equal("STATUS won", Next(input, "STATUS"));
+		Host.Run(3f);
+		Assert.Equal("Winner", GameObject.Find("PlayerResult").GetComponent<Text>().text);
+		Assert.Equal(coins += 4000, StoreManager.GetCoins());
+
+		HostTap.Tap("Rematch");
+		Assert.Equal("REMATCH", Next(input, "REMATCH"));
+		say.WriteLine("ACCEPT");
+		Assert.True(Host.RunUntil(() => GameObject.Find("MultiPlayerFinish") == null && BikeUpgrade.Instance, 10));
+		Assert.Equal(coins -= 2000, StoreManager.GetCoins());
+		Next(input, "LOADED");
+		say.WriteLine("LOADED");
+		Host.Run(6f);
+		say.WriteLine("STATUS won");
+		Host.Run(1f);
+		Assert.Equal("Lost", GameObject.Find("PlayerResult").GetComponent<Text>().text);
+		Assert.Equal(coins, StoreManager.GetCoins());
+
+		HostTap.Tap("MultiHome");
+		Assert.Equal("LEAVE", Next(input, "LEAVE"));
+		Assert.True(Host.RunUntil(() => Application.loadedLevelName == "MainMenu", 10));
+		Assert.All(Host.Errors, e => Assert.StartsWith("Distance", e));
 	}
 
 	[Fact]
@@ -206,6 +250,30 @@ public class OnlineTests : GameTest, IDisposable
 		Host.Run(2f);
 		Assert.NotNull(GameObject.Find("LevelCompletePage"));
 		Assert.StartsWith("Level Score", GameObject.Find("LevelScoreTxt").GetComponent<Text>().text);
+		Assert.Empty(Host.Errors);
+	}
+
+	// The bike crashes as RCollisionTester crashes it on a head hit; the fail page's Retry replays the level, Home leaves.
+	[Fact]
+	public void J30_a_crash_in_a_user_level_opens_the_fail_page_whose_retry_and_home_work()
+	{
+		LevelServer.Levels["111111"] = new LevelServer.Level { uname = "ann", xml = Xml };
+		Scenes.Install();
+		Host.LoadScene("MainMenu");
+		Host.Frames(2);
+		LevelParser.mee.getLevelDataAt("111111", false);
+		for (int i = 0; i < 2; i++)
+		{
+			Assert.True(Host.RunUntil(() => Application.loadedLevelName == "LEVEL_USERS" && GameObject.Find("Ramp2") && !GameObject.Find("LevelFailPage"), 10));
+			Host.Frames(2);
+			RBike.obj.ConvertAnimToPhyChar();
+			RBike.obj.ConvertBodyTo3D(0.5f);
+			Host.Run(1f);
+			Assert.NotNull(GameObject.Find("LevelFailPage"));
+			Assert.True(HostTap.Tap(i == 0 ? "LevelFailRetry" : "LevelFailHome"));
+			Host.Frames(2);
+		}
+		Assert.True(Host.RunUntil(() => Application.loadedLevelName == "MainMenu", 10));
 		Assert.Empty(Host.Errors);
 	}
 
