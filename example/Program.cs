@@ -11,7 +11,7 @@ using UnityEngine.UI;
 
 public static class Program
 {
-	const float FrameTime = 1f / 30f;
+	const float FrameTime = 1f / 30f, HoldTime = 1f;
 
 	public static void Main(string[] args)
 	{
@@ -71,7 +71,7 @@ public static class Program
 		switch (words[0])
 		{
 			case "tap":
-				if (words.Length < 2 || !HostTap.Tap(words[1])) Console.WriteLine("nothing named " + (words.Length < 2 ? "" : words[1]) + " to tap");
+				if (words.Length < 2 || !Tap(words[1])) Console.WriteLine("nothing named " + (words.Length < 2 ? "" : words[1]) + " to tap");
 				Run(0.5f);
 				PrintScreen();
 				return true;
@@ -101,6 +101,19 @@ public static class Program
 		}
 	}
 
+	// A tap; the on-screen pedals (colliders under their own camera, which the game reads as touches held)
+	// are held down for a while, as a finger would.
+	static bool Tap(string name)
+	{
+		GameObject go = GameObject.Find(name);
+		Camera cam = go != null && go.GetComponent<Collider>() != null ? go.GetComponentInParent<Camera>() : null;
+		if (cam == null || cam == Camera.main) return HostTap.Tap(name);
+		Host.SetTouches(new Touch { position = cam.WorldToScreenPoint(go.transform.position) });
+		Run(HoldTime);
+		Host.SetTouches();
+		return true;
+	}
+
 	static int urlsShown, toastsShown;
 
 	// Prints the active objects a player sees: texts, buttons, images and GUI textures, then what OnGUI drew.
@@ -109,6 +122,7 @@ public static class Program
 		Console.WriteLine("== " + Application.loadedLevelName + " ==");
 		foreach (GameObject go in UnityEngine.Object.FindObjectsOfType<Transform>().ConvertAll())
 			if (go.transform.parent == null) Print(go, 1);
+		Repeats();
 		foreach (string drawn in GUI.Drawn) Console.WriteLine("  [gui] " + drawn);
 		for (; urlsShown < Host.OpenedUrls.Count; urlsShown++) Console.WriteLine("  [opened] " + Host.OpenedUrls[urlsShown]);
 		for (; toastsShown < Host.Toasts.Count; toastsShown++) Console.WriteLine("  [toast] " + Host.Toasts[toastsShown]);
@@ -119,28 +133,56 @@ public static class Program
 		foreach (Transform t in all) yield return t.gameObject;
 	}
 
+	static string lastName, lastIndent;
+	static int repeats;
+
+	// A run of objects of one name (the items of a list) prints its first and a count.
+	static void Repeats()
+	{
+		if (repeats > 0) Console.WriteLine(lastIndent + "(and " + repeats + " more " + lastName + ")");
+		lastName = null;
+		repeats = 0;
+	}
+
 	static void Print(GameObject go, int depth)
 	{
 		if (!go.activeInHierarchy) return;
 		string what = Describe(go);
-		if (what != null) Console.WriteLine(new string(' ', depth * 2) + what);
+		if (what != null && go.name == lastName) repeats++;
+		else if (what != null)
+		{
+			Repeats();
+			lastName = go.name;
+			lastIndent = new string(' ', depth * 2);
+			Console.WriteLine(lastIndent + what);
+		}
 		foreach (Transform child in go.transform) Print(child.gameObject, what != null ? depth + 1 : depth);
 	}
 
 	static string Describe(GameObject go)
 	{
+		GUIElement element = go.GetComponent<GUIElement>();
+		if (element != null && !OnScreen(element.GetScreenRect())) return null;
 		Button button = go.GetComponent<Button>();
 		Toggle toggle = go.GetComponent<Toggle>();
 		Text text = go.GetComponent<Text>();
 		GUIText guiText = go.GetComponent<GUIText>();
 		TextMesh mesh = go.GetComponent<TextMesh>();
 		GUITexture guiTexture = go.GetComponent<GUITexture>();
-		if (button != null) return "[" + go.name + "]" + (button.interactable ? "" : " (off)");
+		InputField input = go.GetComponent<InputField>();
+		if (button != null) return "[" + go.name + "]" + (button.enabled && button.interactable ? "" : " (off)");
 		if (toggle != null) return "[" + go.name + "] " + (toggle.isOn ? "on" : "off");
-		if (text != null) return go.name + ": " + text.text;
-		if (guiText != null) return go.name + ": " + guiText.text;
-		if (mesh != null) return go.name + ": " + mesh.text;
+		if (text != null) return text.text != "" ? go.name + ": " + text.text : null;
+		if (guiText != null) return guiText.text != "" ? go.name + ": " + guiText.text : null;
+		if (mesh != null) return mesh.text != "" ? go.name + ": " + mesh.text : null;
+		if (input != null) return go.name + ": " + input.text;
 		if (guiTexture != null && guiTexture.enabled) return "<" + go.name + ">";
 		return null;
+	}
+
+	// The old GUI hides its elements by moving them off the screen.
+	static bool OnScreen(Rect r)
+	{
+		return r.xMax > 0 && r.xMin < Screen.width && r.yMax > 0 && r.yMin < Screen.height;
 	}
 }

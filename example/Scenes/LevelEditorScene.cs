@@ -220,6 +220,10 @@ public static class LevelEditorScene
 		line.isTrigger = true;
 		line.size = new Vector2(1, 40);
 		end.AddComponent<LevelFinishTrigger>().isEditor = true;
+		// The physics stand-in has no contacts: the floating bike rides on this line at the start point's height.
+		GameObject ground = SceneKit.Obj("Ground", root);
+		ground.transform.position = new Vector3(495, -3.5f, 0);
+		ground.AddComponent<BoxCollider2D>().size = new Vector2(1030, 1);
 		GameObject crash = SceneKit.Obj("Crash", root);
 		crash.transform.position = new Vector3(0, -36, 0);
 		crash.AddComponent<BoxCollider>().size = new Vector3(5000, 1, 10);

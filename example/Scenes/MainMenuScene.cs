@@ -331,7 +331,7 @@ public static class MainMenuScene
 			parser.loadingscreen = Obj("loadingscreen", parserGo);
 			Text("loading", parser.loadingscreen).gameObject.AddComponent<setLanguageText>();
 			GuiText("CountDowntimer", parserGo, 0.5f, 0.95f);
-			parser.preloaderScreen = GuiTexture("preloaderScreen", parserGo, 0.5f, 0.5f, 100, 100);
+			parser.preloaderScreen = GuiTexture("preloaderScreen", parser.loadingscreen, 0.5f, 0.5f, 100, 100);
 			parser.UpdatePopup = GuiTexture("UpdatePopup", parserGo, 0.5f, 2f, 300, 200);
 			parser.updateBtn = GuiTexture("updateBtn", parser.UpdatePopup.gameObject, 0.4f, 2f, 80, 40);
 			parser.CloseBtn = GuiTexture("UpdateClose", parser.UpdatePopup.gameObject, 0.6f, 2f, 80, 40);
@@ -679,9 +679,9 @@ public static class MainMenuScene
 		form.userLvlsScriptRef = hub;
 		form.createdLvlsScripRef = created;
 		form.inputVal = Add<InputField>("LevelName", form.gameObject);
+		form.inputVal.text = "My Level";	// the example cannot type: the name field comes filled, so Create is on
 		form.distanceBtns = new[] { Button("Distance_250", form.gameObject, () => form.SelectedDistance(250)), Button("Distance_500", form.gameObject, () => form.SelectedDistance(500)), Button("Distance_1000", form.gameObject, () => form.SelectedDistance(1000)) };
 		form.createLvlBtn = Button("CreateLevel", form.gameObject, form.OpenEditor);
-		form.createLvlBtn.interactable = false;
 		form.Seethetutobj = Obj("SeeTutorial", form.gameObject, false);
 		Button("WatchTutorial", form.Seethetutobj, form.Gototut);
 		Button("SkipTutorial", form.Seethetutobj, form.Closeseethetut);
