@@ -344,7 +344,7 @@ public static class InGameNewScene
 		return body;
 	}
 
-	static GameObject Limb(string name, GameObject hips)
+	public static GameObject Limb(string name, GameObject hips)
 	{
 		GameObject limb = SceneKit.Obj(name, hips);
 		limb.AddComponent<HingeJoint>();

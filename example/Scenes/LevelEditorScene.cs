@@ -316,10 +316,10 @@ public static class LevelEditorScene
 		bike.Hipp.AddComponent<Rigidbody>().useGravity = false;
 		bike.PhChar = SceneKit.Obj("PhChar", root);
 		SceneKit.Obj("Hips001", bike.PhChar).AddComponent<Rigidbody>().useGravity = false;
-		bike.rightLeg = Limb("RightLeg", bike.PhChar);
-		bike.leftleg = Limb("LeftLeg", bike.PhChar);
-		bike.righthand = Limb("RightHand", bike.PhChar);
-		bike.lefthand = Limb("LeftHand", bike.PhChar);
+		bike.rightLeg = InGameNewScene.Limb("RightLeg", bike.PhChar);
+		bike.leftleg = InGameNewScene.Limb("LeftLeg", bike.PhChar);
+		bike.righthand = InGameNewScene.Limb("RightHand", bike.PhChar);
+		bike.lefthand = InGameNewScene.Limb("LeftHand", bike.PhChar);
 		bike.bike3d_col = SceneKit.Obj("bike3d_col", root);
 		bike.bike3d_col.AddComponent<Rigidbody>().isKinematic = true;
 		return root;
@@ -333,12 +333,5 @@ public static class LevelEditorScene
 		Rigidbody2D wheel = go.AddComponent<Rigidbody2D>();
 		wheel.gravityScale = 0;
 		return wheel;
-	}
-
-	static GameObject Limb(string name, GameObject parent)
-	{
-		GameObject go = SceneKit.Obj(name, parent);
-		go.AddComponent<HingeJoint>();
-		return go;
 	}
 }
