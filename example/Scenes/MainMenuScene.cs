@@ -679,9 +679,10 @@ public static class MainMenuScene
 		form.userLvlsScriptRef = hub;
 		form.createdLvlsScripRef = created;
 		form.inputVal = Add<InputField>("LevelName", form.gameObject);
-		form.inputVal.text = "My Level";	// the example cannot type: the name field comes filled, so Create is on
+		form.inputVal.onValueChanged.AddListener(text => form.checkToactivateCreateBtn());
 		form.distanceBtns = new[] { Button("Distance_250", form.gameObject, () => form.SelectedDistance(250)), Button("Distance_500", form.gameObject, () => form.SelectedDistance(500)), Button("Distance_1000", form.gameObject, () => form.SelectedDistance(1000)) };
 		form.createLvlBtn = Button("CreateLevel", form.gameObject, form.OpenEditor);
+		form.createLvlBtn.interactable = false;
 		form.Seethetutobj = Obj("SeeTutorial", form.gameObject, false);
 		Button("WatchTutorial", form.Seethetutobj, form.Gototut);
 		Button("SkipTutorial", form.Seethetutobj, form.Closeseethetut);

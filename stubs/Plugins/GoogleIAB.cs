@@ -33,11 +33,13 @@ public class GoogleIAB
 		calls.Add("purchaseProduct:" + sku);
 		if (!testPaid)
 		{
+			calls.Add("purchaseFailed:" + sku + " (not paid)");
 			GoogleIABManager.purchaseFailed("User canceled. (not paid)", 1);
 			return;
 		}
 		GooglePurchase p = new GooglePurchase { productId = sku, orderId = "GPA.0000-" + (++orders) };
 		owned.Add(p);
+		calls.Add("purchased:" + sku);
 		GoogleIABManager.purchased(p);
 	}
 

@@ -1,8 +1,11 @@
 // Stands in for Prime31's Google Play Game Services plugin (PlayGameServices, GPGManager, saved-game snapshots, Utils).
-// Plain stand-in: answers at once, records the achievements unlocked and the scores submitted,
-// keeps the snapshots saved by name; loadSnapshot gives a saved one back.
+// Plain stand-in: answers at once, records the achievements unlocked, the scores submitted and every call
+// (calls), keeps the snapshots saved by name in a file beside the PlayerPrefs file (the cloud: a fresh
+// install with another PlayerPrefs file finds them); loadSnapshot gives a saved one back.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Text.Json;
 using UnityEngine;
 
 namespace Prime31
@@ -12,9 +15,14 @@ namespace Prime31
 		public static List<string> achievementsUnlocked = new List<string>();
 		public static List<string> scoresSubmitted = new List<string>(); // "leaderboardId:score"
 		public static Dictionary<string, GPGSnapshot> snapshots = new Dictionary<string, GPGSnapshot>();
+		public static List<string> calls = new List<string>();
+
+		// The cloud's file: name -> [data in base64, description].
+		static string CloudPath { get { return Path.Combine(Path.GetDirectoryName(Path.GetFullPath(PlayerPrefs.FilePath)), "playgames-cloud.json"); } }
 
 		public static void unlockAchievement(string achievementId, bool showsCompletionNotification)
 		{
+			calls.Add("achievement unlocked: " + achievementId);
 			if (!achievementsUnlocked.Contains(achievementId))
 				achievementsUnlocked.Add(achievementId);
 		}
@@ -22,21 +30,39 @@ namespace Prime31
 		public static void submitScore(string leaderboardId, long score, string scoreTag)
 		{
 			scoresSubmitted.Add(leaderboardId + ":" + score);
+			calls.Add("score submitted: " + score + " to " + leaderboardId);
 		}
 
 		public static void saveSnapshot(string snapshotName, bool createIfMissing, byte[] data, string description, GPGSnapshotConflictPolicy conflictPolicy)
 		{
+			ReadCloud();
 			if (!createIfMissing && !snapshots.ContainsKey(snapshotName))
 				return;
 			GPGSnapshotMetadata meta = new GPGSnapshotMetadata { name = snapshotName, description = description };
 			snapshots[snapshotName] = new GPGSnapshot { snapshotData = (byte[])data.Clone(), metadata = meta };
+			calls.Add("snapshot saved: " + snapshotName + " (" + description + ")");
+			Dictionary<string, string[]> cloud = new Dictionary<string, string[]>();
+			foreach (KeyValuePair<string, GPGSnapshot> p in snapshots)
+				cloud[p.Key] = new[] { Convert.ToBase64String(p.Value.snapshotData), p.Value.metadata.description };
+			File.WriteAllText(CloudPath, JsonSerializer.Serialize(cloud));
+		}
+
+		static void ReadCloud()
+		{
+			if (!File.Exists(CloudPath))
+				return;
+			foreach (KeyValuePair<string, string[]> p in JsonSerializer.Deserialize<Dictionary<string, string[]>>(File.ReadAllText(CloudPath)))
+				snapshots[p.Key] = new GPGSnapshot { snapshotData = Convert.FromBase64String(p.Value[0]), metadata = new GPGSnapshotMetadata { name = p.Key, description = p.Value[1] } };
 		}
 
 		// Loads the snapshot saved under that name: loadSnapshotSucceededEvent, or loadSnapshotFailedEvent when none.
 		public static void loadSnapshot(string snapshotName)
 		{
 			GPGSnapshot s;
-			if (snapshots.TryGetValue(snapshotName, out s))
+			ReadCloud();
+			bool found = snapshots.TryGetValue(snapshotName, out s);
+			calls.Add("snapshot loaded: " + snapshotName + (found ? "" : " (none saved)"));
+			if (found)
 				GPGManager.loaded(s);
 			else
 				GPGManager.loadFailed("No snapshot named " + snapshotName);

@@ -3,6 +3,7 @@
 // Compiled into Game.dll (it raises OnReceivedMessage with src's UniWebViewMessage).
 // Plain stand-in: keeps the loaded url or html, records Show; the host calls Navigate when a person
 // taps a link in the page.
+using System.Collections.Generic;
 using UnityEngine;
 
 public enum UniWebViewTransitionEdge { None, Top, Left, Bottom, Right }
@@ -16,6 +17,7 @@ public class UniWebView : MonoBehaviour
 
 	public string url { get; set; }
 	public bool toolBarShow { get; set; }
+	public static List<string> pagesShown = new List<string>(); // the url, or the html's base url, of each page shown
 	public string loadedUrl;
 	public string loadedHtml;
 	public bool shown;
@@ -35,6 +37,7 @@ public class UniWebView : MonoBehaviour
 	public void Show(bool fade = false, UniWebViewTransitionEdge direction = UniWebViewTransitionEdge.None, float duration = 0.4f, ShowAnimationFinshed finishAction = null)
 	{
 		shown = true;
+		pagesShown.Add(loadedHtml != null ? "html page " + (loadedUrl ?? "") : loadedUrl);
 		if (finishAction != null)
 			finishAction();
 	}

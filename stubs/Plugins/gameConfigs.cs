@@ -2,6 +2,7 @@
 // ads, toasts, shares, more games, custom popups.
 // Plain stand-in: answers at once and records what was asked in public static lists (adRequests,
 // shares, screenshots, popups; toasts go to the engine's Host.Toasts); no ad once PlayerPrefs NoAdsDone is "true".
+// The custom popup stays open (openPopup: its yes and no buttons) until the host answers it.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -14,7 +15,7 @@ public class gameConfigs : MonoBehaviour
 	public static string LEVELCOMPLETE_page = "levelcomplete";
 	public static string LEVELFAIL_page = "levelfail";
 	public static bool ismoreGamesShowing = false;
-	public static bool isMultiPlayerFunRequire = false;
+	public static bool isMultiPlayerFunRequire = true;
 	public static bool ForMobile = true;
 	public static float LcAdDelay = 1f;
 	public static float LfAdDelay = 1f;
@@ -33,7 +34,7 @@ public class gameConfigs : MonoBehaviour
 	public string rateText = "Enjoying Bike Rider? Rate us 5 stars and get 500 coins!";
 	public string DiscountText = "Special offer: 50000 coins at a discount!";
 	public string DiscountID = "com.example.bikerider.discount";
-	public string unlockAllBikeID = "com.timuzgames.wipeoutbikerider.unlockallbikes";
+	public string unlockAllBikeID = "com.example.bikerider.unlockallbikes";
 	public int RateCoins = 500;
 	public int DiscountCoins = 50000;
 	public List<int> ratingPopupInThisLevels = new List<int> { 3, 8, 15 };
@@ -44,6 +45,7 @@ public class gameConfigs : MonoBehaviour
 	public static List<string> shares = new List<string>(); // "link | title | body | subject"
 	public static List<Texture2D> screenshots = new List<Texture2D>();
 	public static List<string> popups = new List<string>(); // "title: message"
+	public static string[] openPopup; // the yes and no buttons of the popup shown, null when none
 
 	void Awake()
 	{
@@ -91,12 +93,14 @@ public class gameConfigs : MonoBehaviour
 	public void showCustomPopup(string message, string yes, string no, string title)
 	{
 		popups.Add(title + ": " + message);
+		openPopup = new[] { yes, no };
 	}
 
 	// The host calls this when the person answers the custom popup. Yes on a download-game popup opens
 	// that free-cash game's store page and marks it as installing (its claim follows once installed).
 	public void answerPopup(bool yes)
 	{
+		openPopup = null;
 		GameConfigs2015 c = GameConfigs2015.mee;
 		int next = PlayerPrefs.GetInt("CurrentFreeCashGame", 0);
 		if (!yes || c == null || c.PopupFor != PopupShownEvent.UrlOpenPopUp || next >= GameConfigs2015.FreeCashGames.Count)

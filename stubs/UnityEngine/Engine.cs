@@ -476,7 +476,8 @@ namespace UnityEngine.Events
 		public void AddListener(UnityAction call) { m_calls.Add(call); }
 		public void RemoveListener(UnityAction call) { m_calls.Remove(call); }
 		public void RemoveAllListeners() { m_calls.Clear(); }
-		public void Invoke() { foreach (UnityAction a in m_calls.ToArray()) a(); }
+		// A listener's exception is logged and the next listener still runs, as in Unity.
+		public void Invoke() { foreach (UnityAction a in m_calls.ToArray()) try { a(); } catch (Exception e) { Debug.LogException(e); } }
 		// A clone's own event: calls to components of the cloned objects go to their copies, as Unity remaps them.
 		internal UnityEvent Remapped(IDictionary<object, object> map)
 		{
@@ -493,6 +494,6 @@ namespace UnityEngine.Events
 		public void AddListener(UnityAction<T0> call) { m_calls.Add(call); }
 		public void RemoveListener(UnityAction<T0> call) { m_calls.Remove(call); }
 		public void RemoveAllListeners() { m_calls.Clear(); }
-		public void Invoke(T0 arg0) { foreach (UnityAction<T0> a in m_calls.ToArray()) a(arg0); }
+		public void Invoke(T0 arg0) { foreach (UnityAction<T0> a in m_calls.ToArray()) try { a(arg0); } catch (Exception e) { Debug.LogException(e); } }
 	}
 }

@@ -35,7 +35,7 @@ namespace UnityEngine
 			Application.s_loadedLevelName = ""; Application.s_loadedLevel = -1;
 			Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
 			AudioListener.volume = 1f;
-			Random.Seed(1);
+			Random.InitState(1);
 			PlayerPrefs.Load(prefsPath);
 		}
 

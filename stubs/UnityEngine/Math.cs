@@ -369,7 +369,7 @@ namespace UnityEngine
 	public static class Random
 	{
 		static System.Random rng = new System.Random();
-		internal static void Seed(int seed) { rng = new System.Random(seed); }
+		public static void InitState(int seed) { rng = new System.Random(seed); }
 		public static int Range(int min, int max) { return max > min ? rng.Next(min, max) : min; }
 		public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
 		public static float value { get { return (float)rng.NextDouble(); } }

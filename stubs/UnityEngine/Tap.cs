@@ -1,5 +1,6 @@
-// Stands in for a player's tap on the screen (host side): taps a named object the way the scene would
-// take it (uGUI Button / Toggle, a GUI element or a collider under the mouse, or an OnGUI button).
+// Stands in for a player's finger on the screen (host side): taps a named object the way the scene would
+// take it (uGUI Button / Toggle, a GUI element or a collider under the mouse, or an OnGUI button), and
+// drags from one screen point to another.
 using UnityEngine.UI;
 
 namespace UnityEngine
@@ -34,6 +35,30 @@ namespace UnityEngine
 				return true;
 			}
 			return false;
+		}
+
+		// A finger pressed at one screen point (pixels from the bottom-left), moved over a few frames and
+		// lifted at another, a click when both are equal: the mouse and one touch follow it, as on a device.
+		public static void Drag(Vector2 from, Vector2 to, int steps = 10)
+		{
+			if (from == to) steps = 0;
+			Host.MouseDown(from);
+			Host.SetTouches(new Touch { position = from, phase = TouchPhase.Began, tapCount = 1 });
+			Host.Frame(1f / 30f);
+			Vector2 last = from;
+			for (int i = 1; i <= steps; i++)
+			{
+				Vector2 p = Vector2.Lerp(from, to, (float)i / steps);
+				Host.MouseMove(p);
+				Host.SetTouches(new Touch { position = p, deltaPosition = p - last, phase = TouchPhase.Moved, tapCount = 1 });
+				Host.Frame(1f / 30f);
+				last = p;
+			}
+			Host.MouseUp(to);
+			Host.SetTouches(new Touch { position = to, phase = TouchPhase.Ended, tapCount = 1 });
+			Host.Frame(1f / 30f);
+			Host.SetTouches();
+			Host.Frame(1f / 30f);
 		}
 	}
 }

@@ -74,7 +74,9 @@ namespace UnityEngine.UI
 
 	public class InputField : Selectable
 	{
+		public class OnChangeEvent : UnityEvent<string> { }
 		public string text = "";
+		public OnChangeEvent onValueChanged = new OnChangeEvent();
 	}
 
 	public class ScrollRect : UIBehaviour { }

@@ -14,7 +14,8 @@ using Xunit;
 public abstract class GameTest : IDisposable
 {
 	static List<Action> restoreStatics;
-	readonly string prefsPath = Path.GetTempFileName();
+	// A folder of its own: the Play Games stand-in keeps its cloud file beside PlayerPrefs.
+	readonly string prefsPath = Path.Combine(Directory.CreateTempSubdirectory().FullName, "prefs.json");
 
 	protected GameTest()
 	{
@@ -28,7 +29,7 @@ public abstract class GameTest : IDisposable
 
 	public void Dispose()
 	{
-		File.Delete(prefsPath);
+		Directory.Delete(Path.GetDirectoryName(prefsPath), true);
 	}
 
 	static void RestoreStatics()

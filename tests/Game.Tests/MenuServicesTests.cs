@@ -93,9 +93,9 @@ public class MenuServicesTests : GameTest
 		Assert.All(StoreManager.LevelsData, key => Assert.Equal(20, PlayerPrefs.GetInt(key)));
 		Assert.All(PlayerPrefManager.getIntArrayVal(PlayerPrefManager.bikesUnlocked), locked => Assert.Equal(0, locked));
 		Assert.Equal("true", PlayerPrefs.GetString(gameConfigs.NoAdsDone));
-		for (int i = 0; i < 4; i++)
+		for (int i = 0; i < 6; i++)
 			Assert.Contains("consumeProduct:" + InAppPurchaseManager.allSkus[i], GoogleIAB.calls);
-		Assert.Single(GoogleIAB.owned, p => p.productId == InAppPurchaseManager.allSkus[4]);
+		Assert.Empty(GoogleIAB.owned);
 		Assert.Empty(Host.Errors);
 	}
 
