@@ -146,8 +146,8 @@ public class GameController : MonoBehaviour
         StopCamera();
         if (Menu_BikeMaster.IsMultiPlayer)
         {
-            DemoGUI.Instance.GameInstance.SendPlayerStatus(true);
-            MultiPlayerFinish(true);
+            if (DemoGUI.Instance.GameInstance.SendPlayerStatus(true))
+                MultiPlayerFinish(true);
         }
         else
         {

@@ -4,8 +4,9 @@
  * lines it reads; Service handles them on the main thread, as the engine is not thread-safe.
  * MATCH takes the entry fee and starts the coin count of ConnectingPlayers, which loads the race;
  * LOADED starts the countdown once both races are loaded; POS moves the opponent's bike; STATUS
- * ends the race; REMATCH / ACCEPT / DECLINE restart it; LEAVE, a dropped connection or a silent
- * opponent gives the race to the one left.
+ * (the opponent's, or the server's opposite answer to our own) ends the race, so the first finish
+ * the server relays wins on both devices; REMATCH / ACCEPT / DECLINE restart it; LEAVE, a dropped
+ * connection or a silent opponent gives the race to the one left.
  */
 using UnityEngine;
 using System;
@@ -23,7 +24,7 @@ public class MultiplayerGame {
 	StreamWriter writer;
 	ConcurrentQueue<string> lines = new ConcurrentQueue<string>();
 	int world;
-	bool closed, matched, loaded, rematchAsked;
+	bool closed, matched, loaded, rematchAsked, won;
 
 	public MultiplayerGame(int worldNo, string name, int profileIndex)
 	{
@@ -164,13 +165,17 @@ public class MultiplayerGame {
 			BikeUpgrade.Instance.StartGame();
 	}
 
-	// LevelsManager sets selectedWorld to 1; the finish page reads the fee by the world.
+	// LevelsManager sets selectedWorld to 1; the finish page reads the fee by the world. After the
+	// local finish GameController takes no more finish events, so the answer opens the page itself.
 	void Finish(bool won)
 	{
 		if (DemoGUI.Instance.IsDisconnectShown)
 			return;
 		SelectWorld_BM.selectedWorld = world;
-		if (won)
+		this.won = won;
+		if (GameController.isLevelCompleted)
+			GameController.Instance.MultiPlayerFinish(won);
+		else if (won)
 			GameConfigs2015.RaiseMultiPlayerWon();
 		else
 			GameConfigs2015.RaiseMultiPlayerFail();
@@ -197,6 +202,7 @@ public class MultiplayerGame {
 	{
 		rematchAsked = false;
 		loaded = false;
+		won = false;
 		GotMessageFromOpponent = false;
 		DemoGUI.Instance.IsDisconnectShown = false;
 		PayFee();
@@ -231,10 +237,12 @@ public class MultiplayerGame {
 		StartRematch();
 	}
 
-	public void SendPlayerStatus(bool status)
+	// True once the race is ours: the local finish only asks the server, whose answer decides.
+	public bool SendPlayerStatus(bool status)
 	{
 		SelectWorld_BM.selectedWorld = world;
 		Send("STATUS " + (status ? "won" : "lost"));
+		return won;
 	}
 
 	public void StartGameOnOpponentLoad()

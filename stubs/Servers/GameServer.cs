@@ -1,6 +1,9 @@
 // Stands in for the game's multiplayer server (TCP, one text line per message): "JOIN world name
 // profileIndex" waits for a second player of that world, then both get "MATCH opponentName
 // opponentIndex"; every later line of one player goes to the other; a dropped player sends LEAVE.
+// The first STATUS of a race decides it: the other player gets it and its sender the opposite
+// ("STATUS lost" for "STATUS won"), so both agree on one winner; later ones are dropped until both
+// have sent LOADED for the next race.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -10,7 +13,7 @@ using System.Threading;
 
 public static class GameServer
 {
-	class Player { public TcpClient tcp; public StreamWriter output; public string name, index; public Player other; }
+	class Player { public TcpClient tcp; public StreamWriter output; public string name, index; public Player other; public bool finished; }
 
 	static TcpListener listener;
 	static Dictionary<string, Player> waiting = new Dictionary<string, Player>();
@@ -73,8 +76,23 @@ public static class GameServer
 							waiting[p[1]] = me;
 					}
 				}
-				else if (me.other != null)
+				else if (me.other != null && p[0] == "STATUS")
+				{
+					lock (waiting)
+					{
+						if (me.finished || me.other.finished)
+							continue;
+						me.finished = me.other.finished = true;
+					}
 					Send(me.other, line);
+					Send(me, "STATUS " + (p[1] == "won" ? "lost" : "won"));
+				}
+				else if (me.other != null)
+				{
+					if (p[0] == "LOADED")
+						me.finished = false;
+					Send(me.other, line);
+				}
 			}
 		}
 		catch (Exception) { }

@@ -153,7 +153,7 @@ public class OnlineTests : GameTest, IDisposable
 		// Our bike finishes first: bob is told he lost, we get twice the fee.
 		GameObject.Find("Finish").SendMessage("OnTriggerEnter2D", RBike.obj.transform.Find("BikeCollisionBody").GetComponent<Collider2D>());
 		Assert.Equal("STATUS won", Next(input, "STATUS"));
-		Host.Run(3f);
+		Assert.True(Host.RunUntil(() => GameObject.Find("PlayerResult") != null, 10));
 		Assert.Equal("Winner", GameObject.Find("PlayerResult").GetComponent<Text>().text);
 		Assert.Equal(coins += 4000, StoreManager.GetCoins());
 
@@ -174,6 +174,61 @@ public class OnlineTests : GameTest, IDisposable
 		Assert.Equal("LEAVE", Next(input, "LEAVE"));
 		Assert.True(Host.RunUntil(() => Application.loadedLevelName == "MainMenu", 10));
 		Assert.All(Host.Errors, e => Assert.StartsWith("Distance", e));
+	}
+
+	// Both bikes finish together: bob's finish reaches the server first, so he wins on both devices
+	// though our bike crosses the line before our client has read his line.
+	[Fact]
+	public void J23_when_both_finish_together_the_first_finish_the_server_relays_wins()
+	{
+		gameConfigs.isMultiPlayerFunRequire = FB.IsLoggedIn = true;
+		Scenes.Install();
+		Host.LoadScene("MainMenu");
+		Host.Run(3f);
+		HostTap.Tap("Multiplayer");
+		Host.Frames(2);
+		HostTap.Tap("MPWorld_3");
+		using TcpClient bob = new TcpClient("127.0.0.1", gamePort);
+		bob.ReceiveTimeout = 10000;
+		StreamReader input = new StreamReader(bob.GetStream());
+		StreamWriter say = new StreamWriter(bob.GetStream()) { AutoFlush = true, NewLine = "\n" };
+		say.WriteLine("JOIN 3 bob 7");
+		Assert.True(Host.RunUntil(() => Application.loadedLevelName == "InGameNew", 10));
+		Next(input, "LOADED");
+		say.WriteLine("LOADED");
+		Host.Run(6f);
+		int coins = StoreManager.GetCoins();
+
+		say.WriteLine("STATUS won");
+		Assert.Equal("STATUS lost", Next(input, "STATUS"));
+		GameObject.Find("Finish").SendMessage("OnTriggerEnter2D", RBike.obj.transform.Find("BikeCollisionBody").GetComponent<Collider2D>());
+		Assert.Null(GameObject.Find("PlayerResult"));
+		Assert.True(Host.RunUntil(() => GameObject.Find("PlayerResult") != null, 10));
+		Assert.Equal("Lost", GameObject.Find("PlayerResult").GetComponent<Text>().text);
+		Assert.Equal(coins, StoreManager.GetCoins());
+
+		// Our late finish never reaches bob.
+		HostTap.Tap("MultiHome");
+		string line;
+		while ((line = input.ReadLine()).StartsWith("POS")) { }
+		Assert.Equal("LEAVE", line);
+	}
+
+	[Fact]
+	public void J23_too_few_coins_for_the_fee_open_the_store_and_take_nothing()
+	{
+		gameConfigs.isMultiPlayerFunRequire = FB.IsLoggedIn = true;
+		Scenes.Install();
+		Host.LoadScene("MainMenu");
+		Host.Run(3f);
+		int coins = StoreManager.GetCoins();
+		HostTap.Tap("Multiplayer");
+		Host.Frames(2);
+		Assert.True(HostTap.Tap("MPWorld_5"));
+		Host.Run(1f);
+		Assert.NotNull(GameObject.Find("StorePage"));
+		Assert.Null(DemoGUI.Instance.GameInstance);
+		Assert.Equal(coins, StoreManager.GetCoins());
 	}
 
 	[Fact]
