@@ -200,7 +200,8 @@ public static class Program
 	static Dictionary<object, int> shown = new Dictionary<object, int>();
 
 	// Prints the active objects a player sees: texts, buttons, images, GUI textures and tappable objects, then
-	// what OnGUI drew, the open SDK popup and what the device and the services were asked since the last print.
+	// what OnGUI drew, the open SDK popup, the multiplayer race map (where both bikes are) and what the device
+	// and the services were asked since the last print.
 	static void PrintScreen()
 	{
 		Console.WriteLine("== " + Application.loadedLevelName + " ==");
@@ -217,6 +218,9 @@ public static class Program
 		}
 		if (gameConfigs.openPopup != null)
 			Console.WriteLine("  [popup] " + gameConfigs.popups[gameConfigs.popups.Count - 1] + " [" + gameConfigs.openPopup[0] + "] [" + gameConfigs.openPopup[1] + "]");
+		BikeUpgrade race = BikeUpgrade.Instance;
+		if (race && race.MultiPlayerMap.activeInHierarchy)
+			Console.WriteLine("  [race map] you at x " + (int)race.Bike.transform.position.x + ", opponent at x " + (int)race.OpponentBike.transform.position.x);
 		Records("opened", Host.OpenedUrls);
 		Records("toast", Host.Toasts);
 		Records("ad asked", gameConfigs.adRequests, a => { string[] x = a.Split(':'); return x.Length == 3 ? x[0] + ", level " + x[1] + ", world " + x[2] : a; });
