@@ -319,8 +319,8 @@ public static class Program
 		return image != null && image.overrideSprite != null && image.overrideSprite.name != "" ? " " + image.overrideSprite.name : "";
 	}
 
-	// An object of the 3D stage that takes a finger (OnMouse* handlers, or an on-screen control under its own
-	// camera) and where it is on the screen.
+	// An object of the 3D stage that takes a finger (OnMouse* handlers, an on-screen control under its own
+	// camera, or a level editor's piece and the move / turn planes of its RTController) and where it is on the screen.
 	static string Tappable(GameObject go)
 	{
 		Collider c = go.GetComponent<Collider>();
@@ -331,7 +331,7 @@ public static class Program
 		if (!control)
 		{
 			cam = Camera.main;
-			bool handles = false;
+			bool handles = RTController.InventortList.Contains(go) || go.GetComponentInParent<RTController>() != null;
 			foreach (MonoBehaviour mb in go.GetComponents<MonoBehaviour>())
 				foreach (string m in new[] { "OnMouseDown", "OnMouseUp", "OnMouseUpAsButton", "OnMouseDrag" })
 					handles |= mb.GetType().GetMethod(m, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic) != null;

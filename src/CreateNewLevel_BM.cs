@@ -69,8 +69,8 @@ public class CreateNewLevel_BM : MonoBehaviour
 			iTween.MoveFrom(clone, iTween.Hash("y", clone.transform.position.y - val, "time", 0.5f, "delay", tempTime));
 			tempTime += 0.3f;
 		}
-		// A disabled button marks the chosen length, so the form opens with the first one shown as
-		// chosen.
+		// A disabled button marks the chosen length, so the form opens with the first one chosen.
+		Menu.lvldistance = 1;
 		distanceBtns[0].interactable = false;
 		distanceBtns[1].interactable = true;
 		distanceBtns[2].interactable = true;

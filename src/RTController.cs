@@ -104,7 +104,7 @@ public class RTController : MonoBehaviour {
 			
 			
 		 //  tutorial
-			if(Tutorialhelp.Obj)
+			if(Tutorialhelp.Obj && Tutorialhelp.HelpMode)
 					{
 						if (base.gameObject.transform.position.x>=20 && base.gameObject.transform.position.x<=30 &&
 						    base.gameObject.transform.position.y<=-2 &&  base.gameObject.transform.position.y>=-5 
@@ -404,7 +404,7 @@ public class RTController : MonoBehaviour {
 	
 	  //tut
 	   
-		if(Tutorialhelp.Obj)
+		if(Tutorialhelp.Obj && Tutorialhelp.HelpMode)
 		{
 		Vector3 tutrot =base.transform.eulerAngles;
 			

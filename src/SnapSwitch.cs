@@ -1,6 +1,7 @@
 /*
  * Shows the snap button while MainView reports editor mode and hides it in testing mode. It
- * listens to those static events only while enabled.
+ * listens to those static events only while enabled. The button switches RTController.SnapOn
+ * (pieces dragged to a grid) and its skin (snapBtnSkin: off, on).
  */
 using UnityEngine;
 
@@ -36,7 +37,8 @@ public class SnapSwitch : MonoBehaviour
 
 	public void SnapOnOrOff()
 	{
-		
+		RTController.SnapOn = !RTController.SnapOn;
+		btn.image.overrideSprite = snapBtnSkin[RTController.SnapOn ? 1 : 0];
 	}
 	#endregion
 }

@@ -14,11 +14,14 @@ public class EditorTests : GameTest
 
 	static Vector2 ScreenOf(Vector3 world) { return Camera.main.WorldToScreenPoint(world); }
 
-	static void Drag(Vector2 from, Vector2 to)
+	static void Drag(Vector2 from, Vector2 to) { HostTap.Drag(from, to); }
+
+	// A name typed in a text field, as the example's `type` gives it.
+	static void Type(string field, string text)
 	{
-		Host.MouseDown(from); Host.Frame(1f / 30f);
-		Host.MouseMove(to); Host.Frames(2);
-		Host.MouseUp(to); Host.Frames(2);
+		InputField input = GameObject.Find(field).GetComponent<InputField>();
+		input.text = text;
+		input.onValueChanged.Invoke(text);
 	}
 
 	// Picks category i of the panel, its variant, then taps the play area.
@@ -27,7 +30,7 @@ public class EditorTests : GameTest
 		Assert.True(HostTap.Tap(i == 0 ? "InventoryObj" : "InventoryObj" + (i - 1)));
 		Host.Run(0.3f);
 		Assert.True(HostTap.Tap("SubObj"));
-		Host.Click(at);
+		Drag(at, at);
 		Host.Run(0.2f);
 		return RTController.selectedObject;
 	}
@@ -76,15 +79,17 @@ public class EditorTests : GameTest
 	}
 
 	[Fact]
-	public void J25_a_new_level_opens_the_editor_empty_with_its_length()
+	public void J25_a_new_level_opens_the_editor_empty_with_the_length_shown()
 	{
 		OpenCreated();
 		Assert.True(HostTap.Tap("CreateNew"));
 		Assert.Equal(gameConfigs.TutorialVideo, CreatedLevels_BM.webView.loadedUrl);
-		CreateNewLevel_BM form = Object.FindObjectOfType<CreateNewLevel_BM>();
-		form.inputVal.text = "Hill Run";
-		form.checkToactivateCreateBtn();
 		Assert.True(HostTap.Tap("Distance_500"));
+		Assert.Equal(2, Menu.lvldistance);
+		Assert.True(HostTap.Tap("CreateLevelBack"));
+		Assert.True(HostTap.Tap("CreateNew"));
+		Assert.False(HostTap.Tap("Distance_250"));
+		Type("LevelName", "Hill Run");
 		Assert.True(HostTap.Tap("CreateLevel"));
 		Assert.True(HostTap.Tap("WatchTutorial"));
 		Assert.True(CreatedLevels_BM.webView.shown);
@@ -94,13 +99,13 @@ public class EditorTests : GameTest
 		Assert.Equal("LevelEditor", Application.loadedLevelName);
 		Assert.Equal("Hill Run", PlayerPrefs.GetString(PlayerPrefManager.Last_UserName));
 		Assert.Equal("true", PlayerPrefs.GetString("Onceshow"));
-		Assert.Equal(GameObject.Find("Endpoint2").transform.position, GameObject.Find("LevelComplete_End").transform.position);
+		Assert.Equal(GameObject.Find("Endpoint1").transform.position, GameObject.Find("LevelComplete_End").transform.position);
 		Assert.Empty(GameObject.FindGameObjectsWithTag("Inventory"));
 		Assert.Empty(Host.Errors);
 	}
 
 	[Fact]
-	public void J26_the_tutorial_guides_placing_moving_and_rotating_a_piece()
+	public void The_editor_tutorial_guides_placing_moving_and_rotating_a_piece()
 	{
 		GameObject rtc = OpenEditor(false);
 		GameObject piece = Place(0, new Vector2(700, 500));
@@ -133,19 +138,31 @@ public class EditorTests : GameTest
 	}
 
 	[Fact]
-	public void J26_pieces_are_placed_moved_deleted_and_the_view_zooms()
+	public void J26_a_piece_is_placed_moved_turned_snapped_deleted_and_the_view_pans_and_zooms()
 	{
-		OpenEditor();
+		GameObject rtc = OpenEditor();
 		GameObject piece = Place(3, new Vector2(500, 300));
 		Assert.Equal("Up1", piece.name);
 		Assert.Contains(piece, MainView.allobjs);
-		Drag(ScreenOf(piece.transform.position), ScreenOf(new Vector3(10, 4, 0)));
-		Near(new Vector3(10, 4, 0), piece.transform.position);
-		Host.Click(new Vector2(Screen.width * 0.95f, Screen.height * 0.45f));
+		// The view pans down to the tutorial's spot; there the piece turned to 22.5 degrees still takes the controller.
+		Camera cam = Camera.main;
+		float y = cam.transform.position.y;
+		Drag(new Vector2(640, 150), new Vector2(640, 450));
+		Assert.True(cam.transform.position.y < y - 5, y + " -> " + cam.transform.position.y);
+		Drag(ScreenOf(piece.transform.position), ScreenOf(new Vector3(25, -3, 0)));
+		Near(new Vector3(25, -3, 0), piece.transform.position);
+		Vector2 centre = ScreenOf(piece.transform.position);
+		Drag(ScreenOf(GameObject.Find("RotatingPlane").transform.position), centre + new Vector2(Mathf.Cos(0.39f), Mathf.Sin(0.39f)) * 150);
+		Assert.InRange(piece.transform.eulerAngles.z, 20f, 25f);
+		Assert.True(rtc.GetComponent<RTController>().enabled);
+		Assert.True(HostTap.Tap("SnapBtn"));
+		Assert.Equal("SnapOn", GameObject.Find("SnapBtn").GetComponent<Image>().overrideSprite.name);
+		Drag(centre, ScreenOf(new Vector3(30.4f, 1.3f, 0)));
+		Near(new Vector3(30, 1, 0), piece.transform.position);
+		Drag(GUI.DrawnButtons[0].Value.center, GUI.DrawnButtons[0].Value.center);
 		Assert.False(piece);
 		Assert.Empty(MainView.allobjs);
 
-		Camera cam = Camera.main;
 		Assert.True(HostTap.Tap("ZoomInBtn"));
 		Assert.Equal(59.8f, cam.fieldOfView, 3);
 		Host.SetTouches(new Touch { position = new Vector2(500, 300), deltaPosition = new Vector2(-10, 0) }, new Touch { position = new Vector2(700, 300), deltaPosition = new Vector2(10, 0) });
@@ -188,6 +205,32 @@ public class EditorTests : GameTest
 		Finish();
 		Assert.Equal(code, PlayerPrefs.GetString("createulevels"));
 		Assert.Contains("<el name='Long1' xx='40' yy='2'", PlayerPrefs.GetString(code));
+	}
+
+	[Fact]
+	public void Back_in_the_editor_asks_first_and_yes_leaves_for_the_menu()
+	{
+		OpenEditor();
+		Host.PressKey(KeyCode.Escape);
+		Assert.True(HostTap.Tap("editorExitYes"));
+		Host.Run(1);
+		Assert.Equal("MainMenu", Application.loadedLevelName);
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void The_older_result_screens_replay_goes_back_to_editing()
+	{
+		OpenEditor();
+		BodyTriggerCs.mee.Levelcomplete();
+		Host.Run(3);
+		Assert.True(HostTap.Tap("Replay"));
+		Host.Frames(2);
+		Assert.False(MainView.nowinTestMode);
+		Assert.True(Camera.main.enabled);
+		Assert.False(GameObject.Find("Completecamera").GetComponent<Camera>().enabled);
+		Assert.True(GameObject.Find("TestLevel"));
+		Assert.Empty(Host.Errors);
 	}
 
 	[Fact]
