@@ -107,9 +107,6 @@ public class LevelEditorController : MonoBehaviour {
     private void levelCompleted () 
     {
 		Debug.Log("editor complete....");
-        TotalScore = PlayerPrefManager.getIntVal(PlayerPrefManager.totalScore,0);
-		TotalScore += LvlScore;
-        PlayerPrefManager.setIntVal(PlayerPrefManager.totalScore,TotalScore);
 		if (SoundManager.obj) {
 			SoundManager.obj.StopBgM ();
 			SoundManager.obj.PlaySource1Clip (0, 1.0f  );
@@ -127,6 +124,9 @@ public class LevelEditorController : MonoBehaviour {
         if (Application.loadedLevelName == "LEVEL_USERS") {
 			DisplaySummary();
         }
+        TotalScore = PlayerPrefManager.getIntVal(PlayerPrefManager.totalScore,0);
+		TotalScore += LvlScore;
+        PlayerPrefManager.setIntVal(PlayerPrefManager.totalScore,TotalScore);
 
         Invoke ("RunActionsLC", gameConfigs.LcAdDelay);
 		

@@ -28,7 +28,7 @@ public static class LEVEL_USERSScene
 		SceneKit.Add<TimerScript>("Timer");
 
 		GameObject canvas = SceneKit.Obj("Canvas");
-		LevelEditorController controller = LevelEditorScene.Pages(canvas);
+		LevelEditorController controller = LevelEditorScene.Pages(canvas, true);
 		GameObject pauseBtn = SceneKit.Button("PauseBtn", canvas, controller.pauseScriptRef.Open).gameObject;
 
 		Levelfail fail = SceneKit.Add<Levelfail>("Levelfail");

@@ -12,7 +12,7 @@ public static class LevelEditorScene
 		GameObject bike = BikePrefab();
 		Pieces();
 
-		GameObject camGo = SceneKit.Obj("Main Camera");
+		GameObject camGo = SceneKit.Obj("Camera");
 		camGo.tag = "MainCamera";
 		camGo.transform.position = new Vector3(22, 10, -20);
 		Camera cam = camGo.AddComponent<Camera>();
@@ -110,11 +110,13 @@ public static class LevelEditorScene
 		snap.btn = SceneKit.Button("SnapBtn", canvas, snap.SnapOnOrOff);
 		snap.snapBtn = snap.btn.gameObject;
 		snap.snapBtnSkin = new Sprite[2];
+		for (int i = 0; i < 2; i++)
+			snap.snapBtnSkin[i] = Sprite.Create(new Texture2D(64, 64) { name = i == 0 ? "SnapOff" : "SnapOn" }, new Rect(0, 0, 64, 64), Vector2.zero);
 		GameObject themes = SceneKit.Obj("ThemesList", canvas, false);
 		themes.AddComponent<ThemesList>();
 		Button themesBtn = SceneKit.Button("ThemesBtn", canvas, () => themes.SetActive(!themes.activeSelf));
 
-		LevelEditorController controller = Pages(canvas);
+		LevelEditorController controller = Pages(canvas, false);
 		SceneKit.Button("PauseBtn", canvas, controller.pauseScriptRef.Open);
 		SceneKit.Button("EditorBackBtn", canvas, controller.CheckBack);
 
@@ -201,11 +203,15 @@ public static class LevelEditorScene
 		return skies;
 	}
 
-	// The pieces a player places: Resources OBJECTS/<name>, each a track part with its box collider.
+	// The pieces a player places: Resources OBJECTS/<name>, each a track part tagged "Inventory" with its box collider.
 	public static void Pieces()
 	{
 		foreach (string name in InventoryList.objectNames)
-			SceneKit.Prefab("OBJECTS/" + name).AddComponent<BoxCollider>().size = new Vector3(4, 0.5f, 1);
+		{
+			GameObject piece = SceneKit.Prefab("OBJECTS/" + name);
+			piece.tag = "Inventory";
+			piece.AddComponent<BoxCollider>().size = new Vector3(4, 0.5f, 1);
+		}
 	}
 
 	// The play area: markers, the three level lengths (250, 500, 1000), the finish line across the play area's
@@ -229,22 +235,28 @@ public static class LevelEditorScene
 		crash.AddComponent<BoxCollider>().size = new Vector3(5000, 1, 10);
 		SceneKit.Obj("Controls", root);
 		SceneKit.Obj("coinParticlesEffect", root);
-		SceneKit.Add<BodyTriggerCs>("BodyTrigger", root);
+		// The rider's body sensor: a thin trigger box, clear of the RT controller's planes in front of the pieces.
+		BoxCollider body = SceneKit.Add<BoxCollider>("BodyTrigger", root);
+		body.isTrigger = true;
+		body.size = new Vector3(0.6f, 1.2f, 0.2f);
+		body.gameObject.AddComponent<BodyTriggerCs>();
 		GameEffectsControler effects = SceneKit.Add<GameEffectsControler>("GameEffects", root);
 		effects.particleSystems = new[] { SceneKit.Prefab("Effects/LevelCompleteBlast") };
 		effects.EndParticleEffects = new[] { SceneKit.Prefab("Effects/Fireworks1"), SceneKit.Prefab("Effects/Fireworks2"), SceneKit.Prefab("Effects/Fireworks3") };
-		GameObject exit = SceneKit.Obj("ExitPage", root);
+	}
+
+	// LevelEditorController with its fail, complete, pause and publish pages and the exit popup; a user level's
+	// complete page replays it or continues to the user levels, the editor's goes back to editing or publishes.
+	public static LevelEditorController Pages(GameObject canvas, bool userLevel)
+	{
+		LevelEditorController controller = SceneKit.Add<LevelEditorController>("LevelEditorController", canvas);
+		GameObject exit = SceneKit.Obj("ExitPage", canvas);
 		ExitPageImage exitPage = exit.AddComponent<ExitPageImage>();
 		exitPage.exitPop = SceneKit.Obj("exitPop", exit, false);
 		exitPage.moregamesPop = SceneKit.Obj("moregamesPop", exit, false);
 		exitPage.editorExitPop = SceneKit.Obj("editorExitPop", exit, false);
+		SceneKit.Button("editorExitYes", exitPage.editorExitPop, controller.GoHome);
 		SceneKit.Button("editorExitNo", exitPage.editorExitPop, exitPage.ExitNo);
-	}
-
-	// LevelEditorController with its fail, complete, pause and publish pages.
-	public static LevelEditorController Pages(GameObject canvas)
-	{
-		LevelEditorController controller = SceneKit.Add<LevelEditorController>("LevelEditorController", canvas);
 		controller.GameOver = SceneKit.Obj("GameOver", canvas, false);
 		controller.summaryTxts = new[] { SceneKit.Text("LevelScoreTxt", canvas), SceneKit.Text("FlipsTxt", canvas), SceneKit.Text("TotalScoreTxt", canvas) };
 
@@ -264,8 +276,8 @@ public static class LevelEditorScene
 		lc.dailyChallangeObject = SceneKit.Obj("DailyChallengeDone", complete, false);
 		lc.objectsType2 = new[] { SceneKit.Obj("Badge1", complete), SceneKit.Obj("Badge2", complete), SceneKit.Obj("Badge3", complete) };
 		lc.HomeBtn = SceneKit.Button("CompleteHome", complete, lc.GoHome).gameObject;
-		lc.RetryBtn = SceneKit.Button("CompleteRetry", complete, lc.RetryLevelEditor).gameObject;
-		lc.NextBtn = SceneKit.Button("PublishBtn", complete, lc.Publish).gameObject;
+		lc.RetryBtn = SceneKit.Button("CompleteRetry", complete, userLevel ? lc.Replay : lc.RetryLevelEditor).gameObject;
+		lc.NextBtn = userLevel ? SceneKit.Button("CompleteContinue", complete, controller.Continue_UserLevel).gameObject : SceneKit.Button("PublishBtn", complete, lc.Publish).gameObject;
 		lc.FbShare = SceneKit.Button("CompleteShare", complete, lc.Shareit).gameObject;
 		lc.canShare = SceneKit.Obj("CanShare", complete).AddComponent<Toggle>();
 

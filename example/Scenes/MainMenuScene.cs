@@ -646,7 +646,7 @@ public static class MainMenuScene
 		return go;
 	}
 
-	// The user-levels hub (its page, the created and downloaded lists and the create-level form).
+	// The user-levels hub (its page, the created, downloaded and online lists and the create-level form).
 	static UserLevels_BM UserLevels(GameObject canvas, Menu_BikeMaster menu, SelectWorld_BM selectWorld,
 		out CreatedLevels_BM created, out CreateNewLevel_BM createNew, out DownloadLevels_BM downloaded)
 	{
@@ -698,7 +698,34 @@ public static class MainMenuScene
 		downloadedList.aa = createdList.aa;
 		downloadedList.refObj = DownloadedItem();
 		Button("DownloadedBack", downloaded.gameObject, downloaded.Back);
+
+		// The downloaded page also lists the level server's levels (toplevels.php, fetched when the page first
+		// opens) with top and new tabs; an item's play button fetches and plays its level.
+		Add<MironoJsonListParser>("OnlineLevelsParser", downloaded.gameObject);
+		SliderControlVertical online = Add<SliderControlVertical>("OnlineLevels", downloaded.gameObject);
+		online.rows = 2;
+		online.headTxt = Text("OnlineHead", online.gameObject, "Top user created levels");
+		online.sortListObject = Obj("OnlineTabs", online.gameObject);
+		Button("OnlineTop", online.sortListObject, () => online.ShowLevelsList(0));
+		Button("OnlineNew", online.sortListObject, () => online.ShowLevelsList(1));
+		online.sliderpage = Obj("OnlinePager", online.gameObject);
+		online.loadingAnim = Obj("OnlineLoading", online.gameObject);
+		online.dataErrorText = Text("OnlineError", online.gameObject);
+		online._scroller = Add<Scrollbar>("OnlineScroll", online.gameObject);
+		online.refObj = OnlineItem();
 		return hub;
+	}
+
+	static GameObject OnlineItem()
+	{
+		GameObject go = Prefab("UI/OnlineLevelItem");
+		UserLevel_BM item = go.AddComponent<UserLevel_BM>();
+		item.Name = Text("PlayerName", go);
+		item.Code = Text("LevelCode", go);
+		item.totalPlays = Text("Plays", go);
+		item.tick = Obj("PlayedTick", go, false);
+		Button("PlayOnline", go, item.LoadThisLevel);
+		return go;
 	}
 
 	static GameObject CreatedItem()

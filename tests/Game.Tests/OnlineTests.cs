@@ -177,7 +177,7 @@ public class OnlineTests : GameTest, IDisposable
 	}
 
 	[Fact]
-	public void J29_a_published_level_reaches_the_server_and_its_code_is_shown_and_shared()
+	public void J29_a_published_level_reaches_the_server_its_code_is_shown_and_shared_and_next_opens_the_map()
 	{
 		Scenes.Install();
 		Host.LoadScene("MainMenu");
@@ -208,54 +208,58 @@ public class OnlineTests : GameTest, IDisposable
 		Assert.Contains(FB.feeds, f => f["linkDescription"].Contains(code));
 		Assert.Contains(FB.appRequests, r => r["message"].Contains(code));
 
-		HostTap.Tap("PublishHome");
+		Assert.True(HostTap.Tap("PublishNext"));
 		Assert.True(Host.RunUntil(() => Application.loadedLevelName == "MainMenu", 10));
+		Host.Frames(2);
+		Assert.True(BS_Menu.Obj.All_Levels.activeSelf);
+		Assert.False(GameObject.Find("UserLevelsPage"));
 		Assert.Empty(Host.Errors);
 	}
 
+	static void FinishUserLevel()
+	{
+		RBike.obj.transform.position = GameObject.Find("LevelComplete_End").transform.position;
+		Host.Run(4f);
+		Assert.StartsWith("Total Score", GameObject.Find("TotalScoreTxt").GetComponent<Text>().text);
+		Assert.EndsWith(" " + PlayerPrefs.GetInt(PlayerPrefManager.totalScore), GameObject.Find("TotalScoreTxt").GetComponent<Text>().text);
+	}
+
 	[Fact]
-	public void J30_a_level_of_the_online_list_is_fetched_counted_remembered_and_finished()
+	public void J30_a_level_of_the_online_list_is_fetched_counted_remembered_finished_and_replayed()
 	{
 		LevelServer.Levels["111111"] = new LevelServer.Level { uname = "ann", xml = Xml };
 		LevelServer.Levels["222222"] = new LevelServer.Level { uname = "bob", xml = Xml, played = 5 };
 		Scenes.Install();
 		Host.LoadScene("MainMenu");
-		prevCreated.lvledit = false;
-		SceneKit.Add<MironoJsonListParser>("JsonParser");
-		SliderControlVertical slider = SceneKit.Add<SliderControlVertical>("OnlineLevels");
-		slider.rows = 2;
-		slider.sliderpage = SceneKit.Obj("OnlineList", slider.gameObject);
-		slider.loadingAnim = SceneKit.Obj("OnlineLoading", slider.gameObject);
-		slider.dataErrorText = SceneKit.Text("OnlineError", slider.gameObject);
-		slider._scroller = SceneKit.Obj("OnlineScroll", slider.gameObject).AddComponent<Scrollbar>();
-		UserLevel_BM item = SceneKit.Add<UserLevel_BM>("OnlineLevel", null, false);
-		item.Name = SceneKit.Text("Name", item.gameObject);
-		item.Code = SceneKit.Text("Code", item.gameObject);
-		item.totalPlays = SceneKit.Text("Plays", item.gameObject);
-		item.tick = SceneKit.Obj("Tick", item.gameObject, false);
-		SceneKit.Button("PlayOnline", item.gameObject, item.LoadThisLevel);
-		slider.refObj = item.gameObject;
-
-		Assert.True(Host.RunUntil(() => slider.sliderpage.transform.childCount == 2, 10));
-		UserLevel_BM ann = slider.sliderpage.GetComponentsInChildren<UserLevel_BM>()[1];
+		Host.Run(1f);
+		Assert.True(HostTap.Tap("UserLevels"));
+		Assert.True(HostTap.Tap("UL_Downloaded"));
+		Transform pager = GameObject.Find("OnlinePager").transform;
+		Assert.True(Host.RunUntil(() => pager.childCount == 2, 10));
+		UserLevel_BM ann = pager.GetChild(1).GetComponent<UserLevel_BM>();
 		Assert.Equal("111111", ann.Code.text);
-		HostTap.Tap(ann.transform.Find("PlayOnline").gameObject);
+		Assert.Equal("ann", ann.Name.text);
+		Assert.True(HostTap.Tap(ann.transform.Find("PlayOnline").gameObject));
 
 		Assert.True(Host.RunUntil(() => Application.loadedLevelName == "LEVEL_USERS" && LevelServer.Levels["111111"].played == 1, 10));
 		Host.Frames(2);
 		Assert.NotNull(GameObject.Find("Ramp2"));
 		Assert.Equal("111111", PlayerPrefs.GetString("ulevelss"));
-
-		GameObject.Find("LevelComplete_End").SendMessage("OnTriggerEnter2D", GameObject.Find("BikeCollisionBody").GetComponent<Collider2D>());
-		Host.Run(2f);
-		Assert.NotNull(GameObject.Find("LevelCompletePage"));
-		Assert.StartsWith("Level Score", GameObject.Find("LevelScoreTxt").GetComponent<Text>().text);
+		FinishUserLevel();
+		int total = PlayerPrefs.GetInt(PlayerPrefManager.totalScore);
+		Assert.True(HostTap.Tap("CompleteRetry"));
+		Assert.True(Host.RunUntil(() => GameObject.Find("Ramp2") && !GameObject.Find("LevelCompletePage"), 10));
+		Host.Frames(2);
+		FinishUserLevel();
+		Assert.True(PlayerPrefs.GetInt(PlayerPrefManager.totalScore) > total);
+		Assert.True(HostTap.Tap("CompleteContinue"));
+		Assert.True(Host.RunUntil(() => GameObject.Find("UserLevelsPage") != null, 10));
 		Assert.Empty(Host.Errors);
 	}
 
 	// The bike crashes as RCollisionTester crashes it on a head hit; the fail page's Retry replays the level, Home leaves.
 	[Fact]
-	public void J30_a_crash_in_a_user_level_opens_the_fail_page_whose_retry_and_home_work()
+	public void A_crash_in_a_user_level_opens_the_fail_page_whose_retry_and_home_work()
 	{
 		LevelServer.Levels["111111"] = new LevelServer.Level { uname = "ann", xml = Xml };
 		Scenes.Install();
