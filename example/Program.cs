@@ -187,9 +187,10 @@ public static class Program
 		for (int i = 0; i < names.Length; i++)
 		{
 			GameObject go = GameObject.Find(names[i]);
+			GUIElement pad = go != null ? go.GetComponent<GUIElement>() : null;
 			Camera cam = go != null ? go.GetComponentInParent<Camera>() ?? Camera.main : null;
-			if (cam == null) return false;
-			touches[i] = new Touch { fingerId = i, position = cam.WorldToScreenPoint(go.transform.position), phase = TouchPhase.Stationary };
+			if (cam == null && pad == null) return false;
+			touches[i] = new Touch { fingerId = i, position = pad != null ? pad.GetScreenRect().center : (Vector2)cam.WorldToScreenPoint(go.transform.position), phase = TouchPhase.Stationary };
 		}
 		Host.SetTouches(touches);
 		Run(seconds);

@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 public static class Scenes
 {
 	// Build order (Application.LoadLevel(int) and loadedLevel use it).
-	public static readonly string[] BuildOrder = { "MainMenu", "InGameNew", "LevelEditor", "LEVEL_USERS", "Menu", "Loading", "LEVEL1", "Userlevelcomplete", "Premenu" };
+	public static readonly string[] BuildOrder = { "MainMenu", "InGameNew", "LevelEditor", "LEVEL_USERS", "Menu", "Loading", "LEVEL1", "Userlevelcomplete", "Premenu", "NewLevelComplete", "Gamewin" };
 
 	// Makes SceneManager.sceneLoaded build each scene the game loads.
 	public static void Install()

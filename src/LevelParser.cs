@@ -258,6 +258,10 @@ public class LevelParser : MonoBehaviour
             MainView.mee.checkLevels();
             print("xml saving done in server" + LevelParser._FileName);
             LevelEditorController.instance.ShowPublish(LevelParser._FileName + string.Empty);
+            if (GameObject.Find("lvlcode"))
+            {
+                GameObject.Find("lvlcode").GetComponent<GUIText>().text = LevelParser._FileName;
+            }
             if (!PlayerPrefs.GetString("createulevels").Contains(LevelParser._FileName))
             {
                 print("saved level in local database=" + PlayerPrefs.GetString("createulevels"));
@@ -587,6 +591,10 @@ public class LevelParser : MonoBehaviour
                 "Can you Play my created level in stuntman 3D -New Bike Racing Game"
             }
         };
+        if (gameConfigs.mee)
+        {
+            gameConfigs.mee.ShareNativePopup((string)data["link"], (string)data["caption"], data["description"] + ". " + data["name"], levelcodee);
+        }
     }
     private IEnumerator getCurrentVerion()
     {

@@ -58,6 +58,7 @@ public class MenuBtns : MonoBehaviour {
 		if(GameObject.Find("DialychallengePlaylvlBtn").GetComponent<GUITexture>().GetScreenRect().Contains(position)){
 			print(" daily mode 1??");
 			Menu.Isdialymode = true;
+			Menu_Vallavex.mee.StoreTheTimings();
 		}
 	}
 }

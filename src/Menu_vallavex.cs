@@ -115,7 +115,8 @@ selectthemetexture;
      
 									if (GUI.Button(new Rect(Screen.width / 1.42f, Screen.height / morecoinposs , Screen.width / 3.5f, Screen.width / 18f), coinsformenu, moreCoins))
 									{
-          
+												MenuDown();
+												storePageUp();
      					}
 }
    

@@ -41,6 +41,9 @@ public static class LEVEL1Scene
 		intro.tag = "Cam2";
 		intro.transform.position = new Vector3(60f, 15f, -30f);
 		Introcam fly = intro.gameObject.AddComponent<Introcam>();
+		// The fly-over lands on its first waypoint, the main camera's place, and hands over there.
+		fly.speed = 8f;
+		fly.waypointRadius = 0f;
 		fly.waypoints = new Transform[3];
 		for (int i = 0; i < 3; i++)
 		{
@@ -54,6 +57,7 @@ public static class LEVEL1Scene
 		body.useGravity = false;
 		rider.AddComponent<BoxCollider>().isTrigger = true;
 		rider.AddComponent<triggercheck>();
+		rider.AddComponent<OldBikeRide>().accelerate = GameObject.Find("Accelerate").GetComponent<GUITexture>();
 		SceneKit.Add<BoxCollider>("body trigger", rider).isTrigger = true;
 		GameObject wheel = SceneKit.Obj("Frontwheel", rider);
 		wheel.tag = "Frontwheel";
@@ -77,5 +81,23 @@ public static class LEVEL1Scene
 		go.transform.position = new Vector3(x, 0f, 0f);
 		go.AddComponent<BoxCollider>().isTrigger = true;
 		return go;
+	}
+}
+
+// Stands in for the old bike's controller, which src does not hold (Motorcycle_Controller keeps only its
+// statics): while a finger holds the Accelerate pad, shown once the intro is over, the rider rides on.
+public class OldBikeRide : MonoBehaviour
+{
+	public GUITexture accelerate;
+	public float speed = 20f;
+
+	void Update()
+	{
+		foreach (Touch t in Input.touches)
+			if (accelerate.enabled && accelerate.HitTest(t.position))
+			{
+				transform.position += new Vector3(speed * Time.deltaTime, 0f, 0f);
+				return;
+			}
 	}
 }

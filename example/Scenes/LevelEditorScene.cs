@@ -172,7 +172,7 @@ public static class LevelEditorScene
 		SceneKit.GuiTexture("ConformationBg", SceneKit.Obj("conformationPage"), 0.5f, -0.5f, 400, 200);
 		GameObject texts = SceneKit.Obj("Levelcompletetexts");
 		foreach (string t in new[] { "lvlcode", "Scorelevel", "Flipsscore", "Timebonus", "Totallevelscore", "Cash" })
-			SceneKit.GuiText(t, texts, 1.5f, 0.5f);
+			SceneKit.GuiText(t, texts, t == "lvlcode" ? 0.5f : 1.5f, 0.5f);
 	}
 
 	// The SDK prefab and the menu's persistent level parser, present here when the scene is opened on its own.

@@ -333,8 +333,8 @@ public static class MainMenuScene
 			GuiText("CountDowntimer", parserGo, 0.5f, 0.95f);
 			parser.preloaderScreen = GuiTexture("preloaderScreen", parser.loadingscreen, 0.5f, 0.5f, 100, 100);
 			parser.UpdatePopup = GuiTexture("UpdatePopup", parserGo, 0.5f, 2f, 300, 200);
-			parser.updateBtn = GuiTexture("updateBtn", parser.UpdatePopup.gameObject, 0.4f, 2f, 80, 40);
-			parser.CloseBtn = GuiTexture("UpdateClose", parser.UpdatePopup.gameObject, 0.6f, 2f, 80, 40);
+			parser.updateBtn = GuiTexture("updateBtn", parserGo, 0.4f, 2f, 80, 40);
+			parser.CloseBtn = GuiTexture("UpdateClose", parserGo, 0.6f, 2f, 80, 40);
 			parser.publishpopup = GuiTexture("publishpopup", parserGo, 0.5f, 2f, 300, 200);
 			parser.publishpopupokbtn = GuiTexture("publishpopupokbtn", parser.publishpopup.gameObject, 0.5f, 2f, 80, 40);
 			parser.spublishStyle = new GUIStyle();

@@ -34,23 +34,23 @@ public static class MenuScene
 		vallavex.menu = Page("MenuPage", root, -1.0894f, "PlaylvlBtn", 0.5f, 0.55f, "UserlvlBtn", 0.5f, 0.35f, "OptionBtn", 0.1f, 0.12f, "DialyChallengeBtn", 0.9f, 0.12f);
 		vallavex.settings = Page("SettingsPage", root, -0.3972841f, "SetOptionBtn", 0.1f, 0.12f, "SettingsBtn", 0.3f, 0.2f, "AchivmentBtn", 0.5f, 0.2f, "LeaderboardBtn", 0.7f, 0.2f);
 		vallavex.settingsPage = Page("SettingsPageBribevia", root, -0.8f, "backSettingsPage", 0.1f, 0.55f);
-		vallavex.storePage = Page("StorePage", root, -0.8f, "backStorePage", 0.1f, 0.55f, "buyCoinsNewBtn", 0.3f, 0.5f, "buyCoinsFreeBtn", 0.6f, 0.5f);
+		vallavex.storePage = Page("StorePage", root, 0f, "backStorePage", 0.1f, 0.55f, "buyCoinsNewBtn", 0.3f, 0.5f, "buyCoinsFreeBtn", 0.6f, 0.5f);
 		SceneKit.GuiTexture("FreeCoinsNew", vallavex.storePage, 0.5f, 0.37f, 600, 200);
 		SceneKit.GuiTexture("BuyCoinsNew", vallavex.storePage, 0.5f, -0.4f, 600, 200);
-		vallavex.levelSelectionPage = Page("SelectLevelPage", root, -0.8f);
+		vallavex.levelSelectionPage = Page("SelectLevelPage", root, 0f);
 		for (int j = 1; j <= 13; j++)
-			SceneKit.GuiTexture("Level" + j, vallavex.levelSelectionPage, j <= 7 ? 0.2f + 0.1f * (j - 1) : 0.25f + 0.1f * (j - 8), j <= 7 ? 0.3f : 0.1f, 80, 80);
-		vallavex.downloadpage = Page("DownloadlvPage", root, -1.083333f);
+			SceneKit.GuiTexture("Level" + j, vallavex.levelSelectionPage, j <= 7 ? 0.2f + 0.1f * (j - 1) : 0.25f + 0.1f * (j - 8), j <= 7 ? 0.2f : 0f, 80, 80);
+		vallavex.downloadpage = Page("DownloadlvPage", root, 0f);
 		SceneKit.GuiTexture("Downloadblurbg", vallavex.downloadpage, 0.5f, 0.5f, 1280, 720, -0.5f);
+		// Their children are placed as on the page at the origin; the pages then sit hidden where they close to.
+		vallavex.storePage.transform.position = vallavex.levelSelectionPage.transform.position = new Vector3(0f, -0.8f, 0f);
+		vallavex.downloadpage.transform.position = new Vector3(0f, -1.083333f, 0f);
 		vallavex.createlvl1 = Page("CreatePage1", root, -1.08f);
 		vallavex.selectthemepage = Page("SelectThemePage", root, -1.4f);
 		vallavex.dailychallange = Page("DailyChallengePage", root, 0f, "DialychallengePlaylvlBtn", 0.5f, -0.3083245f, "dailypopupclose", 0.8f, -0.2450356f);
 		SceneKit.GuiTexture("DialyChallengepopup", vallavex.dailychallange, 0.5f, 0.5f, 400, 300, 1f);
 
-		vallavex.userlvlpage = Page("UserlvlPage", root, 0f);
-		SliderControlVertical slider = SceneKit.Add<SliderControlVertical>("sliderVertical", vallavex.userlvlpage);
-		slider.loadingAnim = SceneKit.Obj("loadingAnim", slider.gameObject);
-		slider.dataErrorText = SceneKit.Text("dataErrorText", slider.gameObject);
+		vallavex.userlvlpage = BuildUserLevels(root);
 
 		GameObject menu = SceneKit.Obj("Menu");
 		menu.AddComponent<AudioSource>();
@@ -112,6 +112,40 @@ public static class MenuScene
 		}
 		items.transform.localPosition = new Vector3(0f, 0.3f, 0f);
 		page.transform.position = new Vector3(0f, -0.8f, 0f);
+	}
+
+	// The online levels browser (UserlvlBtns): close, downloaded and created levels, ten tabs in two groups
+	// that slide in turn, and the level server's list (MironoJsonListParser) shown as Tile rows.
+	static GameObject BuildUserLevels(GameObject root)
+	{
+		GameObject page = Page("UserlvlPage", root, 0f, "uselvlpopupclose", 0.95f, 0.9f, "Download", 0.3f, 0.9f, "create", 0.5f, 0.9f, "prevDownTabs", 0.04f, 0.08f, "nextDownTabs", 0.96f, 0.08f);
+		page.AddComponent<UserlvlBtns>();
+		SceneKit.GuiTexture("popupTop", page, 0.5f, 0.9f, 1280, 100, -1f);
+		SceneKit.GuiTexture("popupDown", page, 0.5f, 0.5f, 1100, 420, -1f);
+		SceneKit.GuiTexture("popupBgBottom", page, 0.5f, 0.08f, 1280, 100, -1f);
+		for (int g = 0; g < 2; g++)
+		{
+			GameObject group = SceneKit.Obj("Group" + (g + 1), page);
+			for (int t = 1; t <= 5; t++)
+				SceneKit.GuiTexture("downTab" + (5 * g + t), group, 0.15f * t, 0.08f, 80, 60);
+			group.transform.position = new Vector3(g == 0 ? 0.1282493f : 1.19058f, 0f, 0f);
+		}
+		SliderControlVertical slider = SceneKit.Add<SliderControlVertical>("sliderVertical", page);
+		slider.rows = 2;
+		slider.sliderpage = SceneKit.Obj("sliderpage", slider.gameObject);
+		slider.loadingAnim = SceneKit.Obj("loadingAnim", slider.gameObject);
+		slider.dataErrorText = SceneKit.Text("dataErrorText", slider.gameObject);
+		slider._scroller = SceneKit.Add<Scrollbar>("scroller", slider.gameObject);
+		Tile tile = SceneKit.Add<Tile>("Tile", slider.gameObject, false);
+		tile.srNoTxt = SceneKit.GuiText("srNo", tile.gameObject, 0.1f, 0.6f);
+		tile.levelName = SceneKit.GuiText("levelName", tile.gameObject, 0.15f, 0.6f);
+		tile.playerName = SceneKit.GuiText("playerName", tile.gameObject, 0.45f, 0.6f);
+		tile.playedCount = SceneKit.GuiText("playedCount", tile.gameObject, 0.6f, 0.6f);
+		tile.playBtn = SceneKit.GuiTexture("playBtn", tile.gameObject, 0.85f, 0.6f, 120, 60);
+		tile.allStars = new GUITexture[0];
+		slider.refObj = tile.gameObject;
+		SceneKit.Add<MironoJsonListParser>("JsonParser");
+		return page;
 	}
 
 	// A page of GUITexture buttons (name, x, y as placed when the page is at the origin), then moved to y.

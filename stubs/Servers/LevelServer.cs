@@ -14,7 +14,7 @@ using System.Threading;
 
 public static class LevelServer
 {
-	public class Level { public string uname, xml; public int stars = 3, played; }
+	public class Level { public string uname, xml; public int played; }
 
 	public static string Version = "21";
 	public static Dictionary<string, Level> Levels = new Dictionary<string, Level>();
@@ -86,7 +86,7 @@ public static class LevelServer
 			return level.xml;
 		case "toplevels.php":
 			return JsonSerializer.Serialize(Levels.OrderByDescending(p => p.Value.played).Select(p => new Dictionary<string, object>
-			{ { "uname", p.Value.uname }, { "levelname", p.Key }, { "stars", p.Value.stars }, { "played", p.Value.played.ToString() } }));
+			{ { "uname", p.Value.uname }, { "levelname", p.Key }, { "played", p.Value.played.ToString() } }));
 		}
 		status = 404;
 		return "error";

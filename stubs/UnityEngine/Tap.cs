@@ -1,6 +1,6 @@
 // Stands in for a player's finger on the screen (host side): taps a named object the way the scene would
-// take it (uGUI Button / Toggle, a GUI element or a collider under the mouse, or an OnGUI button), and
-// drags from one screen point to another.
+// take it (uGUI Button / Toggle, a GUI element or a collider under the mouse, or an OnGUI button), only
+// where it shows on the screen, and drags from one screen point to another.
 using UnityEngine.UI;
 
 namespace UnityEngine
@@ -13,8 +13,16 @@ namespace UnityEngine
 			GameObject go = GameObject.Find(name);
 			if (go != null && Tap(go)) return true;
 			foreach (var b in GUI.DrawnButtons.ToArray())
-				if (b.Key == name) { Host.Click(b.Value.center); return true; }
+				if (b.Key == name) return Click(b.Value.center);
 			return false;
+		}
+
+		// A finger reaches only points on the screen.
+		static bool Click(Vector2 screenPoint)
+		{
+			if (screenPoint.x < 0f || screenPoint.x > Screen.width || screenPoint.y < 0f || screenPoint.y > Screen.height) return false;
+			Host.Click(screenPoint);
+			return true;
 		}
 
 		public static bool Tap(GameObject go)
@@ -25,14 +33,14 @@ namespace UnityEngine
 			Toggle toggle = go.GetComponent<Toggle>();
 			if (toggle != null) { if (!toggle.enabled || !toggle.interactable) return false; toggle.isOn = !toggle.isOn; return true; }
 			GUIElement element = go.GetComponent<GUIElement>();
-			if (element != null) { Host.Click(element.GetScreenRect().center); return true; }
+			if (element != null) return Click(element.GetScreenRect().center);
 			Collider c = go.GetComponent<Collider>();
 			Collider2D c2 = go.GetComponent<Collider2D>();
 			if ((c != null || c2 != null) && Camera.main != null)
 			{
 				Vector3 centre = c != null ? c.bounds.center : c2.bounds.center;
-				Host.Click(Camera.main.WorldToScreenPoint(centre));
-				return true;
+				Vector3 p = Camera.main.WorldToScreenPoint(centre);
+				return p.z > 0f && Click(p);
 			}
 			return false;
 		}

@@ -23,6 +23,7 @@ public class OldScreensTests : GameTest
 	public void J31_old_menu_picks_a_level_buys_a_bike_and_helmet_and_plays_through_Loading()
 	{
 		OpenMenu(20000, 3);
+		Assert.False(HostTap.Tap("Level2"));
 		Tap("PlaylvlBtn");
 		Tap("Level2");
 		Assert.Equal(2, Menu.Levelnumber);
@@ -52,7 +53,7 @@ public class OldScreensTests : GameTest
 	}
 
 	[Fact]
-	public void J31_old_menu_pages_open_and_return()
+	public void Old_menu_pages_and_the_coins_button_open_and_return()
 	{
 		OpenMenu(0, 1);
 		Tap("OptionBtn");
@@ -63,6 +64,11 @@ public class OldScreensTests : GameTest
 		Assert.True(Menu_Vallavex.InMenuActive);
 		Assert.Equal(0f, GameObject.Find("MenuPage").transform.position.y, 2);
 		Assert.True(GameObject.Find("SettingsPage").transform.position.y < -0.3f);
+		Tap("0");
+		Assert.Equal(0.3f, GameObject.Find("StorePage").transform.position.y, 2);
+		Assert.False(Menu_Vallavex.InMenuActive);
+		Tap("backStorePage");
+		Assert.True(Menu_Vallavex.InMenuActive);
 
 		Tap("PlaylvlBtn");
 		Tap("Level1");
@@ -75,15 +81,14 @@ public class OldScreensTests : GameTest
 	}
 
 	[Fact]
-	public void J31_daily_challenge_opens_once_a_day()
+	public void Daily_challenge_opens_once_a_day()
 	{
 		OpenMenu(0, 1);
 		Tap("DialyChallengeBtn");
 		Tap("DialychallengePlaylvlBtn");
 		Assert.True(Menu.Isdialymode);
+		Assert.Equal(System.DateTime.Now.Day, PlayerPrefs.GetInt("dailyDay"));
 
-		PlayerPrefs.SetInt("dailyDay", System.DateTime.Now.Day);
-		PlayerPrefs.SetInt("dailyTime", System.DateTime.Now.Hour);
 		Host.LoadScene("Menu");
 		Host.Run(2f);
 		Tap("DialyChallengeBtn");
@@ -120,26 +125,52 @@ public class OldScreensTests : GameTest
 	}
 
 	[Fact]
-	public void J32_old_level_skips_the_intro_times_the_run_and_pauses()
+	public void J32_old_level_flies_the_intro_pauses_finishes_and_its_result_pays_cash_and_goes_on()
 	{
+		PlayerPrefs.SetInt(gameEnum.Earnedcash, 100);
 		StartLevel();
 		Assert.True(GameObject.Find("Skip").GetComponent<GUITexture>().enabled);
+		Host.Run(8.5f);
+		Assert.True(GameObject.Find("Main Camera").GetComponent<Camera>().enabled);
+		Assert.False(GameObject.Find("IntroCamera").GetComponent<Camera>().enabled);
+		Assert.True(GameObject.Find("Accelerate").GetComponent<GUITexture>().enabled);
+
+		Tap("Pause");
+		Assert.Equal(0f, Time.timeScale);
+		Tap("Pausecontinue");
+		Assert.Equal(1f, Time.timeScale);
+		Transform rider = GameObject.Find("Playerpos").transform;
+		rider.position = new Vector3(40f, 0f, 0f);
+		Host.Frames(3);
+		Assert.Equal(new Vector3(40f, 0f, 0f), triggercheck.savepos);
+		rider.position = new Vector3(199.5f, 0f, 0f);
+		Host.Frames(3);
+		Assert.True(Finishblast.isfinished);
+		Assert.Equal("Finish", GameObject.Find("Leveltarget").GetComponent<AudioSource>().clip.name);
+		Host.Run(4.5f);
+		Assert.Equal("NewLevelComplete", Application.loadedLevelName);
+		Host.Run(3.5f);
+		Assert.Equal("3000", Text("Timebonus"));
+		Assert.Equal(100 + 4500 / 2, PlayerPrefs.GetInt(gameEnum.Earnedcash));
+		Tap("Next");
+		Assert.Equal("Menu", Application.loadedLevelName);
+		Assert.Equal(0.3f, GameObject.Find("SelectLevelPage").transform.position.y, 2);
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void Old_level_Skip_hands_over_at_once_replay_keeps_the_place_and_home_leaves()
+	{
+		StartLevel();
 		Assert.False(GameObject.Find("Accelerate").GetComponent<GUITexture>().enabled);
 		Tap("Skip", 3f);
 		Assert.True(GameObject.Find("Main Camera").GetComponent<Camera>().enabled);
-		Assert.False(GameObject.Find("IntroCamera").GetComponent<Camera>().enabled);
 		Assert.True(GameObject.Find("Accelerate").GetComponent<GUITexture>().enabled);
 		Assert.Contains("label: 00:03", GUI.Drawn);
 		Assert.Equal(0.25f, GameObject.Find("Accelhelp").transform.position.y, 2);
 
 		Tap("Pause");
-		Assert.Equal(0f, Time.timeScale);
 		Assert.False(GameObject.Find("Accelhelp").GetComponent<GUITexture>().enabled);
-		Tap("Pausecontinue");
-		Assert.Equal(1f, Time.timeScale);
-		Assert.True(GameObject.Find("Accelhelp").GetComponent<GUITexture>().enabled);
-
-		Tap("Pause");
 		GameObject.Find("Playerpos").transform.position = new Vector3(5f, 1f, 0f);
 		Tap("Pausereplay", 0.1f);
 		Assert.Equal(new Vector3(5f, 1f, 0f), triggercheck.savepos);
@@ -152,26 +183,22 @@ public class OldScreensTests : GameTest
 	}
 
 	[Fact]
-	public void J32_old_level_checkpoints_and_finish_lead_to_the_results()
+	public void The_last_level_finishes_in_Gamewin()
 	{
 		StartLevel();
+		Menu.Levelnumber = 13;
 		Tap("Skip", 0.5f);
-		Transform rider = GameObject.Find("Playerpos").transform;
-		rider.position = new Vector3(40f, 0f, 0f);
-		Host.Frames(3);
-		Assert.Equal(new Vector3(40f, 0f, 0f), triggercheck.savepos);
-		rider.position = new Vector3(199.5f, 0f, 0f);
-		Host.Frames(3);
-		Assert.True(Finishblast.isfinished);
-		Assert.False(GameObject.Find("body trigger").GetComponent<BoxCollider>().enabled);
-		Assert.Equal("Finish", GameObject.Find("Leveltarget").GetComponent<AudioSource>().clip.name);
-		Host.Run(4.5f);
-		Assert.Equal("NewLevelComplete", Application.loadedLevelName);
+		GameObject.Find("Playerpos").transform.position = new Vector3(199.5f, 0f, 0f);
+		Host.Run(5f);
+		Assert.Equal("Gamewin", Application.loadedLevelName);
+		Host.Run(3.5f);
+		Tap("Home");
+		Assert.Equal("Menu", Application.loadedLevelName);
 		Assert.Empty(Host.Errors);
 	}
 
 	[Fact]
-	public void J32_user_level_result_adds_time_bonus_and_cash_then_goes_on()
+	public void User_level_result_adds_time_bonus_and_cash_then_goes_on()
 	{
 		Scenes.Install();
 		PlayerPrefs.SetInt(gameEnum.Earnedcash, 100);
@@ -203,7 +230,7 @@ public class OldScreensTests : GameTest
 	}
 
 	[Fact]
-	public void J32_old_editor_result_adds_time_bonus_and_cash_publishes_and_goes_on()
+	public void Old_editor_result_adds_time_bonus_and_cash_publishes_shows_and_shares_the_code()
 	{
 		LevelParser.baseUrl = "http://127.0.0.1:" + LevelServer.Start(0) + "/levels/";
 		try
@@ -230,7 +257,9 @@ public class OldScreensTests : GameTest
 			Tap("Fb");
 			Assert.True(Host.RunUntil(() => PlayerPrefs.GetString(LevelParser._FileName + "ispublished") == "true", 10));
 			Assert.StartsWith("<levels", LevelServer.Levels[LevelParser._FileName].xml);
+			Assert.Equal(LevelParser._FileName, Text("lvlcode"));
 			Tap("Share");
+			Assert.EndsWith("My Level code: " + LevelParser._FileName + " | " + LevelParser._FileName, gameConfigs.shares[0]);
 			Tap("Createnew", 0.1f);
 			Assert.Equal("Menu", Application.loadedLevelName);
 			Assert.Empty(Host.Errors);

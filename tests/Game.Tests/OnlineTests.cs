@@ -54,44 +54,36 @@ public class OnlineTests : GameTest, IDisposable
 		LevelServer.Version = "22";
 		for (int i = 0; i < 120; i++)
 			LevelServer.Levels["L" + i] = new LevelServer.Level { uname = "u" + i, xml = Xml, played = 500 - i };
-		LevelParser parser = OldLevelParser();
-		SceneKit.Add<MironoJsonListParser>("JsonParser");
-		string[] names = { "uselvlpopupclose", "Download", "create", "nextDownTabs", "prevDownTabs", "popupDown", "popupTop", "popupBgBottom", "Group1", "Group2" };
-		for (int i = 0; i < names.Length; i++)
-			SceneKit.GuiTexture(names[i], null, 0.05f + i * 0.09f, 0.95f, 40, 40);
-		for (int i = 1; i <= 10; i++)
-			SceneKit.GuiTexture("downTab" + i, null, 0.05f + i * 0.08f, 0.05f, 40, 40);
-		SceneKit.Add<UserlvlBtns>("UserlvlBtns");
-		Menu_Vallavex.InUserlvlActive = true;
-		SliderControlVertical slider = SceneKit.Add<SliderControlVertical>("SliderControl");
-		slider.rows = 2;
-		slider.sliderpage = SceneKit.Obj("sliderpage");
-		slider.loadingAnim = SceneKit.Obj("loadingAnim");
-		slider.dataErrorText = SceneKit.Text("dataErrorText", null);
-		slider._scroller = SceneKit.Obj("scroller").AddComponent<Scrollbar>();
-		Tile tile = SceneKit.Add<Tile>("Tile", null, false);
-		tile.srNoTxt = SceneKit.GuiText("srNo", tile.gameObject, 0.1f, 0.5f);
-		tile.levelName = SceneKit.GuiText("levelName", tile.gameObject, 0.2f, 0.5f);
-		tile.playerName = SceneKit.GuiText("playerName", tile.gameObject, 0.3f, 0.5f);
-		tile.playedCount = SceneKit.GuiText("playedCount", tile.gameObject, 0.4f, 0.5f);
-		tile.playBtn = SceneKit.GuiTexture("playBtn", tile.gameObject, 0.8f, 0.5f, 40, 40);
-		tile.allStars = new GUITexture[0];
-		slider.refObj = tile.gameObject;
-
-		Assert.True(Host.RunUntil(() => slider.sliderpage.transform.childCount == 50 && parser.UpdatePopup.transform.position.y > 0.6f, 10));
-		Assert.Equal("LEVEL CODE: L0", slider.sliderpage.GetComponentsInChildren<Tile>()[0].levelName.text);
+		Scenes.Install();
+		Host.LoadScene("Premenu");
+		// The splash goes on at four seconds of game time; the answer comes in real time, before that on a device.
+		for (int i = 0; i < 5000 && Premenu.runWithOutStop; i++) { Host.Frame(0f); System.Threading.Thread.Sleep(1); }
 		Assert.False(Premenu.runWithOutStop);
+		Host.Run(1f);
+		Assert.True(HostTap.Tap("updateBtn"));
+		Host.Run(4.5f);
+		Assert.Equal("Premenu", Application.loadedLevelName);
+		Assert.Equal(new[] { "market://details?id=com.example.wipeoutbikerider" }, Host.OpenedUrls);
 
-		HostTap.Tap("downTab2");
+		Assert.True(HostTap.Tap("updateCloseBtn"));
+		Host.Run(3.5f);
+		Assert.Equal("Menu", Application.loadedLevelName);
+		Assert.True(HostTap.Tap("UserlvlBtn"));
+		Assert.True(Host.RunUntil(() => MironoJsonListParser.AllUserLevelsList.Count == 120, 10));
+		Host.Run(2.5f);
+		Assert.True(HostTap.Tap("downTab1"));
 		Host.Frames(2);
-		Tile[] page = slider.sliderpage.GetComponentsInChildren<Tile>();
+		Transform list = GameObject.Find("sliderpage").transform;
+		Assert.Equal(50, list.childCount);
+		Assert.Equal("LEVEL CODE: L1", list.GetComponentsInChildren<Tile>()[0].levelName.text);
+
+		Host.Run(2.5f);
+		Assert.True(HostTap.Tap("downTab2"));
+		Host.Frames(2);
+		Tile[] page = list.GetComponentsInChildren<Tile>();
 		Assert.Equal(19, page.Length);
 		Assert.Equal("Plays: 399", page[0].playedCount.text);
-
-		HostTap.Tap("CloseBtn");
-		Host.Run(1.5f);
-		Assert.Equal("Menu", Application.loadedLevelName);
-		Assert.True(Premenu.runWithOutStop);
+		Assert.Single(Host.OpenedUrls);
 		Assert.Empty(Host.Errors);
 	}
 
