@@ -57,6 +57,8 @@ public class AdsManager : MonoBehaviour {
 	/// friend data has arrived.
 	/// </summary>
 	public bool isFromInvite = false;
+	// The share and invite types asked while logged out, resumed after the login.
+	int shareType = 1, inviteType = 1;
 	public static string inviteText = string.Empty;
 	
 	void Awake()
@@ -174,12 +176,15 @@ public class AdsManager : MonoBehaviour {
 	}
 	public void Authenticate()
 	{
+		PlayGameServices.authenticate();
 	}
 	public void ShowAchievements()
 	{
+		PlayGameServices.showAchievements();
 	}
 	public void ShowLeaderBoard()
 	{
+		PlayGameServices.showLeaderboard(GSConfig.LeaderBoardID);
 	}
 	public void loadAdmobNow()
 	{
@@ -203,15 +208,14 @@ public class AdsManager : MonoBehaviour {
 	private void LoginCallback(FBResult result) {
 		Util.Log("LoginCallback");
 		
-		// OnLoggedIn runs before the share resumes. The resumed share always uses the default type
-		// 1, even if the original request was type 2.
+		// OnLoggedIn runs before the share resumes, with the type that was asked.
 		if (FB.IsLoggedIn) {
 			OnLoggedIn();
 		}
 		if(FB.IsLoggedIn && isFromShare)
 		{
 			isFromShare = false;
-			ShareFBMatch3();
+			ShareFBMatch3(shareType);
 		}
 	}
 	
@@ -324,7 +328,7 @@ public class AdsManager : MonoBehaviour {
 		if(FB.IsLoggedIn && isFromInvite)
 		{
 			isFromInvite = false;
-			InviteForLevelEditor();
+			InviteForLevelEditor(inviteType);
 			
 		}	
 		Dictionary<string, string> profile = Util.DeserializeJSONProfile(result.Text);
@@ -340,7 +344,7 @@ public class AdsManager : MonoBehaviour {
 	public void ShareFBMatch3(int type =1) 
 	{
 		isFromShare = true;
-		
+		shareType = type;
 		if (!FB.IsLoggedIn) 
 		{
 			// Stops here while the login dialog is open; LoginCallback resumes the share.
@@ -370,6 +374,7 @@ public class AdsManager : MonoBehaviour {
 	public void InviteForLevelEditor(int type =1)
 	{
 		isFromInvite = true;
+		inviteType = type;
 		if(!FB.IsLoggedIn)
 		{
 			Debug.Log("asking login..");

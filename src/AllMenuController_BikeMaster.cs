@@ -165,7 +165,7 @@ public class AllMenuController_BikeMaster : MonoBehaviour {
 		// Only the first active page in this chain handles the press, each through its own back
 		// method.
 		if(lvlScriptRef.gameObject.activeSelf){
-			lvlScriptRef.Close();
+			lvlScriptRef.OpenWorldSelection();
 		}
 		else if(settingsScriptRef.gameObject.activeSelf){
 			settingsScriptRef.OpenMenu();
@@ -177,7 +177,7 @@ public class AllMenuController_BikeMaster : MonoBehaviour {
 			dailyChallangeRef.OpenMenu();
 		}
 		else if(userLevelsRef.userLevelsPop.activeSelf){
-			userLevelsRef.OpenWorldSelection();
+			userLevelsRef.OpenMenu();
 		}
 		else if(createdLvlsRef.gameObject.activeSelf){
 			createdLvlsRef.Back();
@@ -222,6 +222,9 @@ public class AllMenuController_BikeMaster : MonoBehaviour {
 			return true;
 		}else if(profileScriptRef.gameObject.activeSelf){
 			profileScriptRef.Close();
+			return true;
+		}else if(FreeCoinsPage.activeSelf){
+			FreeCoinsPage.SetActive (false);
 			return true;
 		}
 		else if(selectWorldRef.gameObject.activeSelf){

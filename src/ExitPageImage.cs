@@ -2,10 +2,11 @@
  * The exit and more-games overlay, and the back key outside BackNavController's page stack. Its
  * popups (exitPop, moregamesPop, editorExitPop) are children shown over the current screen. One
  * Escape is handled once: while the page stack holds a page BackNavController closes it; else a
- * shown popup here is closed, the main menu steps back (at its root the exit popup opens), the
- * level editor scenes ask LevelEditorController.CheckBack, and anywhere else BackPressedEvent is
- * raised. In a single-player race the overlay hides itself after Start, so BackNavController shows
- * the in-game exit popup (Ingameexit), which it does only while this object is inactive.
+ * shown popup here is closed, the main menu steps back (on the bare menu, with no user-levels page
+ * over it, the exit popup opens with the more-games popup), the level editor scenes ask
+ * LevelEditorController.CheckBack, and anywhere else BackPressedEvent is raised. In a single-player
+ * race the overlay hides itself after Start, so BackNavController shows the in-game exit popup
+ * (Ingameexit), which it does only while this object is inactive.
  */
 using UnityEngine;
 
@@ -68,11 +69,14 @@ public class ExitPageImage : MonoBehaviour
 		AllMenuController_BikeMaster menu = (AllMenuController_BikeMaster)FindObjectOfType(typeof(AllMenuController_BikeMaster));
 		if (menu)
 		{
-			if (Menu_BikeMaster.instance && Menu_BikeMaster.instance.gameObject.activeInHierarchy)
+			bool userLevels = menu.userLevelsRef.userLevelsPop.activeSelf || menu.createdLvlsRef.gameObject.activeSelf
+				|| menu.createNewLvlRef.gameObject.activeSelf || menu.downloadLevelRef.gameObject.activeSelf;
+			if (Menu_BikeMaster.instance && Menu_BikeMaster.instance.gameObject.activeInHierarchy && !userLevels)
 			{
 				if (!menu.CheckAllPops())
 				{
 					exitPop.SetActive(true);
+					moregamesPop.SetActive(true);
 					gameConfigs.ismoreGamesShowing = true;
 				}
 			}

@@ -56,7 +56,7 @@ public class LevelButtonsCreator_BM : MonoBehaviour
         int levelsUnlocked = PlayerPrefManager.getIntVal(PlayerPrefManager.levelsUnlocked, totalLvls);
         if (SelectWorld_BM.selectedWorld == 1)
         {
-            levelsUnlocked = PlayerPrefManager.getIntVal(PlayerPrefManager.levels_Wa_Unlocked, totalLvls);
+            levelsUnlocked = PlayerPrefManager.getIntVal(PlayerPrefManager.levelsUnlocked, totalLvls);
         }
         else if (SelectWorld_BM.selectedWorld == 2)
         {

@@ -40,7 +40,7 @@ public class LevelSObject : MonoBehaviour
 		canCheck = true;
 	}
 
-	private void LateUpdateA()
+	private void LateUpdate()
 	{
 		if (!canCheck)
 		{

@@ -74,6 +74,7 @@ public class LevelSelection_BikeMaster : MonoBehaviour
 	public void OpenWorldSelection()
 	{
 		Close();
+		worldSelectionRef.Open();
 	}
 
 	public void OpenMenu()

@@ -69,9 +69,8 @@ public class Menu_BikeMaster : MonoBehaviour
         signInFromLB = false;
         signInFromAch = false;
         moveValue = Screen.height * 0.2f;
+        // OnEnable subscribes (and OnDisable unsubscribes) the skin to the sign-in events.
         changeSignInSkin();
-        GPGManager.userSignedOutEvent += changeSignInSkin;
-        GPGManager.authenticationSucceededEvent += changeSignInSkin;
         if (!BS_Menu.isFromNextscene)
         {
             Close();
@@ -213,19 +212,44 @@ public class Menu_BikeMaster : MonoBehaviour
         return gameObject.activeInHierarchy;
     }
 
+    // Shown when signed in; else the sign-in comes first and changeSignInSkin shows it once it succeeds.
     public void showAchivs()
     {
-      
+        if (PlayGameServices.isSignedIn())
+            AdsManager.mee.ShowAchievements();
+        else
+        {
+            signInFromAch = true;
+            AdsManager.mee.Authenticate();
+        }
     }
 
     public void showLBs()
     {
-    
+        if (PlayGameServices.isSignedIn())
+            AdsManager.mee.ShowLeaderBoard();
+        else
+        {
+            signInFromLB = true;
+            AdsManager.mee.Authenticate();
+        }
     }
 
     void changeSignInSkin(string obj = "" )
     {
-      
+        signInBtn.image.overrideSprite = gSignSkins[PlayGameServices.isSignedIn() ? 1 : 0];
+        if (!PlayGameServices.isSignedIn())
+            return;
+        if (signInFromAch)
+        {
+            signInFromAch = false;
+            AdsManager.mee.ShowAchievements();
+        }
+        if (signInFromLB)
+        {
+            signInFromLB = false;
+            AdsManager.mee.ShowLeaderBoard();
+        }
     }
 
     #endregion
@@ -234,7 +258,10 @@ public class Menu_BikeMaster : MonoBehaviour
     #region Toggle Social
     public void SignInOrOut()
     {
-   
+        if (PlayGameServices.isSignedIn())
+            PlayGameServices.signOut();
+        else
+            AdsManager.mee.Authenticate();
     }
     
     #endregion

@@ -3,9 +3,9 @@
  * setup object by an attribute key that defaults to the object's name. While enabled it listens
  * for the language-change event, and each change calls setText again after half a second. OnEnable
  * caches the component and its editor font size, then calls setText right away or after the same
- * delay. setTextOld does the lookup: it turns '_' into line breaks, picks a font, restores the
- * stored size with an 80% shrink for language indexes 7 and 9, and runs Arabic through
- * ArabicFixer.
+ * delay. setText does the lookup through setTextOld: it turns '_' into line breaks, picks a font,
+ * restores the stored size with an 80% shrink for language indexes 7 and 9, and runs Arabic
+ * through ArabicFixer.
  */
 using UnityEngine;
 using UnityEngine.UI;
@@ -112,6 +112,11 @@ public class setLanguageText : MonoBehaviour {
 
     public void setText() {
 
+        // OnEnable may run before Start has set the key from the object's name.
+        if(txtAttribute.Equals(string.Empty)) {
+            txtAttribute = this.gameObject.name;
+        }
+        setTextOld();
     }
 
     public void setTextOld() {

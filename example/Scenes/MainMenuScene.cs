@@ -13,6 +13,8 @@ public static class MainMenuScene
 
 	public static void Build()
 	{
+		// The language texts come first: the kept loading label reads them when it is built.
+		LanguageSetup();
 		Kept();
 
 		GameObject cam = Obj("Main Camera");
@@ -31,7 +33,8 @@ public static class MainMenuScene
 		// uGUI
 		GameObject canvas = Obj("Canvas");
 		GameObject topBar = Obj("TopBar", canvas);
-		Text coins = Text("Coins", topBar, StoreManager.GetCoins().ToString());
+		Text coins = Text("Coins", topBar);
+		coins.gameObject.AddComponent<CoinsStatus>();
 		GameObject set1 = Obj("Set1", topBar);
 
 		GameObject menuGo = Obj("MenuPage", canvas);
@@ -84,7 +87,8 @@ public static class MainMenuScene
 		mapLevels.menuScriptRef = menu;
 		mapLevels.rateScriptRef = rate;
 		mapLevels.shareRef = share;
-		mapLevels.Back = Button("LS_Back", mapLevels.gameObject, mapLevels.OpenMenu).gameObject;
+		// A page's own back button goes through the page stack, as Ingameexit's does.
+		mapLevels.Back = Button("LS_Back", mapLevels.gameObject, BackNavController.BackNavigationCheck).gameObject;
 		mapLevels.UnlockAllLevelsObj = Button("UnlockAllLevels", mapLevels.gameObject, mapLevels.UnlockAllLevels).gameObject;
 		Button("LS_Worlds", mapLevels.gameObject, () => { mapLevels.Close(); BS_Menu.Obj.ShowWorlds(); });
 
@@ -143,6 +147,7 @@ public static class MainMenuScene
 
 		selectWorld.menuScriptRef = menu;
 		selectWorld.lvlSelection = levels;
+		levels.worldSelectionRef = selectWorld;
 		for (int w = 1; w <= 2; w++)
 		{
 			int n = w;
@@ -253,6 +258,8 @@ public static class MainMenuScene
 		all.objectsType1 = new[] { topBar };
 		all.camAnimator = camAnimator;
 		all.titleObjs = new[] { Obj("Title_1", menuStage, false), Obj("Title_2", menuStage, false), Obj("Title_3", menuStage, false), Obj("Title_4", menuStage, false) };
+		// The title intro and the menu ad: an animation event of the camera's clip in the real scene.
+		all.StartCoroutine("cameraStartUp");
 
 		bs.Water_heavy = water;
 		bs.Camera = cam;
@@ -290,7 +297,6 @@ public static class MainMenuScene
 		Add<AdsManager>("AdsManager");
 		Add<RCCoins>("RCCoins");
 		Add<DailyBonusTimer>("DailyBonusTimer");
-		LanguageSetup();
 		foreach (GameObject root in new[] { canvas, stage, all.gameObject })
 			foreach (MonoBehaviour mb in root.GetComponentsInChildren<MonoBehaviour>(true)) EmptyArrays(mb);
 	}
@@ -427,7 +433,7 @@ public static class MainMenuScene
 		Button("BuyUnlockAll", store.UnLockAllLevelsAndBikesPage, store.PurchaseAllLeveslAndBike);
 		Button("UnlockAllClose", store.UnLockAllLevelsAndBikesPage, store.HideUnlockAllLevels);
 		Button("UnlockAllOffer", go, store.ShowUnlockAllLevels);
-		Button("StoreClose", go, store.Close);
+		Button("StoreClose", go, BackNavController.BackNavigationCheck);
 		store.objectsType1 = new[] { store.Slider };
 		return store;
 	}
@@ -445,7 +451,7 @@ public static class MainMenuScene
 		music.GetComponent<Button>().onClick.AddListener(music.OnClick);
 		music.muteTex = Skin("MusicOff");
 		music.unMuteTex = Skin("MusicOn");
-		Button("SettingsBack", go, settings.OpenMenu);
+		Button("SettingsBack", go, BackNavController.BackNavigationCheck);
 		settings.objectsType3 = new[] { sounds.gameObject, music.gameObject };
 
 		languagePanel panel = Add<languagePanel>("LanguagePanel", go);
@@ -524,9 +530,9 @@ public static class MainMenuScene
 		page.pantCamPos = Mark("PantsCamPos", stage, new Vector3(0, 1, -4)).transform;
 		page.bikeUpgradeEffect = Obj("BikeUpgradeEffect", stage, false);
 		page.UnlockAllBikesObj = Button("UnlockAllBikes", go, page.UnlockAllBikes).gameObject;
-		Button("GarageBack", go, page.OpenLvlSelection);
+		Button("GarageBack", go, BackNavController.BackNavigationCheck);
 
-		// The bike preview on the stage; Ride / Next_Bike / Prev_Bike are tapped there.
+		// The bike preview on the stage; Prev_Bike / Ride / Next_Bike are tapped there, left to right.
 		BikeUpgrade_Menu preview = Add<BikeUpgrade_Menu>("BikePreview", stage);
 		page.bikeObjectRef = preview.gameObject;
 		preview.bikes = new GameObject[Items];
@@ -545,8 +551,9 @@ public static class MainMenuScene
 		preview.helmets = Textures("Helmet");
 		preview.jackets = Textures("Jersey");
 		preview.pants = Textures("Pants");
-		foreach (string name in new[] { "Ride", "Next_Bike", "Prev_Bike" })
-			Obj(name, stage).AddComponent<BoxCollider>().gameObject.AddComponent<OnMouseDowns>();
+		string[] taps = { "Prev_Bike", "Ride", "Next_Bike" };
+		for (int i = 0; i < taps.Length; i++)
+			Mark(taps[i], stage, new Vector3((i - 1) * 4, 0, 0)).AddComponent<BoxCollider>().gameObject.AddComponent<OnMouseDowns>();
 		GameObject upgWater = Obj("UPG_WaterEffect", stage);
 		upgWater.AddComponent<ParticleEmitter>();
 
@@ -604,8 +611,9 @@ public static class MainMenuScene
 		return t;
 	}
 
-	// The level-selection page of worlds 1 and 2: the tiles strip (level 1 is the strip's own tile, its
-	// children 1..14 the others) and the play button that follows the selected level's lock.
+	// The level-selection page of worlds 1 and 2: the tiles strip, dragged sideways (level 1 is the strip's
+	// own tile, its children 1..14 the others), the still point where a tile is focused, and the play
+	// button that follows the focused level's lock.
 	static LevelButtonsCreator_BM Tiles(GameObject stage, LevelSelection_BikeMaster levels, UpgradePage_BikeMaster upgrade, Menu_BikeMaster menu)
 	{
 		GameObject page = levels.gameObject;
@@ -613,9 +621,10 @@ public static class MainMenuScene
 		LevelButtonsCreator_BM creator = strip.AddComponent<LevelButtonsCreator_BM>();
 		creator.sliderScriptRef = strip.AddComponent<SliderControllerNew>();
 		creator.sliderScriptRef.Slider = strip;
+		creator.sliderScriptRef.isReady = true;
 		creator.themsSkins = Skins("Theme", 10);
 		creator.themsSkins_W2 = Skins("ThemeW2", 7);
-		GameObject focus = Obj("TileFocus", strip);
+		GameObject focus = Obj("TileFocus", stage);
 		creator.tile = Tile(Obj("Tile_1", strip), 1, focus, creator);
 		for (int i = 2; i <= TileCount; i++) Tile(Obj("Tile_" + i, creator.tile), i, focus, creator);
 
@@ -636,7 +645,10 @@ public static class MainMenuScene
 	static GameObject Tile(GameObject go, int level, GameObject focus, LevelButtonsCreator_BM creator)
 	{
 		LevelSObject tile = go.AddComponent<LevelSObject>();
-		go.transform.localPosition = new Vector3((level - 1) * 5, 0, 0);
+		// Tiles rest at 8.1 times their size (LevelSObject): the others, children of level 1's tile, stand
+		// 5 units apart in its units.
+		go.transform.localPosition = new Vector3(level == 1 ? 0 : (level - 1) * 5 / 8.1f, 0, 0);
+		if (level == 1) go.transform.localScale = Vector3.one * 8.1f;
 		tile.objToCheck = focus.transform;
 		tile.lvlNumber = Obj("Number", go).AddComponent<TextMesh>();
 		tile.lvlNumber.text = level.ToString();

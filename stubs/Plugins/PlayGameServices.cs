@@ -1,7 +1,8 @@
 // Stands in for Prime31's Google Play Game Services plugin (PlayGameServices, GPGManager, saved-game snapshots, Utils).
-// Plain stand-in: answers at once, records the achievements unlocked, the scores submitted and every call
-// (calls), keeps the snapshots saved by name in a file beside the PlayerPrefs file (the cloud: a fresh
-// install with another PlayerPrefs file finds them); loadSnapshot gives a saved one back.
+// Plain stand-in: answers at once (a sign-in succeeds), records the achievements unlocked, the scores
+// submitted and every call (calls: sign-in and out, what was shown), keeps the snapshots saved by name in a
+// file beside the PlayerPrefs file (the cloud: a fresh install with another PlayerPrefs file finds them);
+// loadSnapshot gives a saved one back.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -16,6 +17,28 @@ namespace Prime31
 		public static List<string> scoresSubmitted = new List<string>(); // "leaderboardId:score"
 		public static Dictionary<string, GPGSnapshot> snapshots = new Dictionary<string, GPGSnapshot>();
 		public static List<string> calls = new List<string>();
+
+		static bool signedIn;
+
+		public static bool isSignedIn() { return signedIn; }
+
+		public static void authenticate()
+		{
+			signedIn = true;
+			calls.Add("signed in");
+			GPGManager.authenticated();
+		}
+
+		public static void signOut()
+		{
+			signedIn = false;
+			calls.Add("signed out");
+			GPGManager.signedOut();
+		}
+
+		public static void showAchievements() { calls.Add("achievements shown"); }
+
+		public static void showLeaderboard(string leaderboardId) { calls.Add("leaderboard shown: " + leaderboardId); }
 
 		// The cloud's file: name -> [data in base64, description].
 		static string CloudPath { get { return Path.Combine(Path.GetDirectoryName(Path.GetFullPath(PlayerPrefs.FilePath)), "playgames-cloud.json"); } }
@@ -78,6 +101,8 @@ namespace Prime31
 		public static event Action<GPGSnapshot> loadSnapshotSucceededEvent;
 		public static event Action<string> loadSnapshotFailedEvent;
 
+		internal static void authenticated() { authenticationSucceededEvent?.Invoke("local player"); }
+		internal static void signedOut() { userSignedOutEvent?.Invoke(""); }
 		internal static void loaded(GPGSnapshot s) { loadSnapshotSucceededEvent?.Invoke(s); }
 		internal static void loadFailed(string error) { loadSnapshotFailedEvent?.Invoke(error); }
 	}

@@ -232,6 +232,9 @@ public class MenuServicesTests : GameTest
 		Assert.Equal("spanish", PlayerPrefs.GetString("selectedLanguage"));
 		Assert.Equal("spanish", TextOf("MainLanguageText"));
 		Assert.Equal("Cargando ", languageSetup.langObj.getNsetText("loading"));
+		LevelParser.mee.loadingscreen.SetActive(true);
+		Assert.Equal("Cargando ", TextOf("loading"));
+		LevelParser.mee.loadingscreen.SetActive(false);
 
 		Tap("MainLanguage");
 		Tap("arabic");
@@ -310,12 +313,23 @@ public class MenuServicesTests : GameTest
 	}
 
 	[Fact]
+	public void A_share_or_invite_asked_while_logged_out_keeps_its_level_code_after_the_login()
+	{
+		OpenMenu();
+		LevelParser._FileName = "LVL42";
+		AdsManager.mee.ShareFBMatch3(2);
+		FB.IsLoggedIn = false;
+		AdsManager.mee.InviteForLevelEditor(2);
+
+		Assert.Contains("LVL42", Assert.Single(FB.feeds)["linkDescription"]);
+		Assert.Contains("LVL42", Assert.Single(FB.appRequests)["message"]);
+	}
+
+	[Fact]
 	public void J14_ads_are_asked_for_each_page_level_and_world_until_no_ads_is_bought()
 	{
 		OpenMenu();
-		// The title intro, started by the menu camera's animation (an animation event).
-		GameObject.Find("AllMenuController").SendMessage("cameraStartUp");
-		Host.Run(12f);
+		Host.Run(9f);
 		LevelSelection_BikeMaster.SelectedLevel = 4;
 		LevelsManager.levelToLoad = 3;
 		Load("InGameNew");
@@ -349,14 +363,34 @@ public class MenuServicesTests : GameTest
 		Assert.False(Shown("MoreGamesPage"));
 
 		Host.PressKey(KeyCode.Escape);
-		Assert.True(Shown("ExitPop"));
+		Assert.True(Shown("ExitPop") && Shown("MoreGamesPop"));
 		Tap("ExitNo");
-		Assert.False(Shown("ExitPop"));
+		Assert.False(Shown("ExitPop") || Shown("MoreGamesPop"));
 		Assert.False(Host.QuitRequested);
 
 		Host.PressKey(KeyCode.Escape);
 		Tap("ExitYes");
 		Assert.True(Host.QuitRequested);
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void Achievements_and_leaderboards_sign_in_first_and_show_after_and_the_sign_in_button_toggles()
+	{
+		OpenMenu();
+		Image signIn = GameObject.Find("SignIn").GetComponent<Image>();
+		Assert.Equal("SignIn", signIn.overrideSprite.name);
+		Tap("Achievements");
+		Assert.Equal(new[] { "signed in", "achievements shown" }, PlayGameServices.calls.ToArray());
+		Assert.Equal("SignOut", signIn.overrideSprite.name);
+		Tap("Leaderboards");
+		Assert.Equal("leaderboard shown: " + GSConfig.LeaderBoardID, PlayGameServices.calls[2]);
+
+		Tap("SignIn");
+		Assert.False(PlayGameServices.isSignedIn());
+		Assert.Equal("SignIn", signIn.overrideSprite.name);
+		Tap("Leaderboards");
+		Assert.Equal(new[] { "signed out", "signed in", "leaderboard shown: " + GSConfig.LeaderBoardID }, PlayGameServices.calls.GetRange(3, 3).ToArray());
 		Assert.Empty(Host.Errors);
 	}
 

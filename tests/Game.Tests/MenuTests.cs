@@ -148,6 +148,56 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
+	public void Back_from_a_page_over_the_menu_or_the_world_tiles_shows_the_page_under_it()
+	{
+		OpenMenu();
+		foreach (string page in new[] { "FreeCoins", "UserLevels" })
+		{
+			HostTap.Tap(page);
+			Back();
+			Assert.True(Shown("MenuPage"));
+			Assert.False(Shown("FreeCoinsPage") || Shown("UserLevelsPage") || Shown("ExitPop"));
+		}
+		HostTap.Tap("UserLevels");
+		HostTap.Tap("UL_Created");
+		Back();
+		Assert.True(Shown("UserLevelsPage"));
+
+		HostTap.Tap("Worlds");
+		HostTap.Tap("WorldBtn_1");
+		Back();
+		Assert.True(Shown("SelectWorldPage"));
+		Assert.False(Shown("LevelSelectionPage"));
+		Back();
+		Assert.True(Shown("MenuPage"));
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void A_page_closed_by_its_own_button_leaves_the_back_stack()
+	{
+		OpenMenu();
+		foreach (var (open, close) in new[] { ("Store", "StoreClose"), ("Settings", "SettingsBack"), ("Play", "LS_Back") })
+		{
+			HostTap.Tap(open);
+			Host.Run(0.5f);
+			HostTap.Tap(close);
+			Host.Run(0.5f);
+			Assert.True(Shown("MenuPage"), close);
+			Assert.Equal(string.Empty, BackNavController.pageNavigationStr);
+		}
+		HostTap.Tap("Play");
+		Touch("Level_1");
+		HostTap.Tap("GarageBack");
+		Host.Run(0.5f);
+		Back();
+		Assert.True(Shown("MenuPage"));
+		Back();
+		Assert.True(Shown("ExitPop"));
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
 	public void J03_a_world_and_an_unlocked_pin_on_the_map_open_the_garage()
 	{
 		PlayerPrefs.SetInt("BsLevelData2", 3);
@@ -211,27 +261,47 @@ public class MenuTests : GameTest
 		Assert.False(Shown("RatePop") || Shown("UnlockAllLevels"));
 	}
 
-	[Fact]
-	public void J04_level_tiles_follow_their_locks_and_only_an_unlocked_level_opens_the_garage()
+	static void Tiles()
 	{
-		PlayerPrefs.SetInt(PlayerPrefManager.levels_Wa_Unlocked, 3);
-		LevelSelection_BikeMaster.SelectedLevel = 4;
-		OpenMenu();
-		Menu.OpenLevelSelection();
+		HostTap.Tap("Worlds");
+		HostTap.Tap("WorldBtn_1");
 		Host.Run(1.5f);
+	}
+
+	[Fact]
+	public void J04_dragged_tiles_focus_a_level_only_an_unlocked_one_opens_the_garage_and_a_race_won_unlocks_the_next()
+	{
+		OpenMenu();
+		Tiles();
 		LevelButtonsCreator_BM tiles = Page("LevelTiles").GetComponent<LevelButtonsCreator_BM>();
-		Assert.Equal(new[] { 0, 0, 0, 1 }, tiles.lvlButtons.Take(4).Select(b => b.isLock));
 		Assert.Equal(15, tiles.lvlButtons.Count);
-		Assert.False(Page("LevelPlay").GetComponent<Button>().interactable);
+		Assert.Equal(new[] { 0, 1 }, tiles.lvlButtons.Take(2).Select(b => b.isLock));
+		Assert.Equal(1, LevelSelection_BikeMaster.SelectedLevel);
+
+		HostTap.Drag(new Vector2(640, 360), new Vector2(480, 360));
+		Host.Run(2f);
+		Assert.Equal(2, LevelSelection_BikeMaster.SelectedLevel);
+		Assert.False(HostTap.Tap("LevelPlay"));
 		Page("LevelSelectionPage").GetComponent<LevelSelection_BikeMaster>().OpenUpgrade();
 		Assert.False(Shown("UpgradePage"));
 
-		LevelSelection_BikeMaster.SelectedLevel = 3;
-		Host.Run(0.6f);
+		HostTap.Drag(new Vector2(480, 360), new Vector2(640, 360));
+		Host.Run(2f);
 		Assert.True(HostTap.Tap("LevelPlay"));
-		Host.Run(0.5f);
 		Assert.True(Shown("UpgradePage"));
 		Assert.False(Shown("LevelSelectionPage"));
+
+		// Level 1 won in the race; home, the tiles show level 2 open.
+		HostTap.Tap("UpgradePlay");
+		Host.Run(1f);
+		Vector3 line = Object.FindObjectOfType<LevelFinishTrigger>().transform.position;
+		RBike.obj.transform.position = new Vector3(line.x, RBike.obj.transform.position.y, 0f);
+		Host.Run(5f);
+		Assert.True(HostTap.Tap("HomeBtn"));
+		Host.Run(3f);
+		Assert.Equal("MainMenu", Application.loadedLevelName);
+		Tiles();
+		Assert.Equal(new[] { 0, 0, 1 }, Page("LevelTiles").GetComponent<LevelButtonsCreator_BM>().lvlButtons.Take(3).Select(b => b.isLock));
 		Assert.Empty(Host.Errors);
 	}
 
@@ -281,6 +351,28 @@ public class MenuTests : GameTest
 		Assert.Equal("Available", Page("ItemPrice2").GetComponent<Text>().text);
 		Assert.False(Shown("PrevItem"));
 		Assert.Equal("", string.Join("\n", Host.Errors.Where(e => !e.StartsWith("_"))));
+	}
+
+	[Fact]
+	public void The_garage_arrows_browse_the_bikes_without_riding()
+	{
+		Garage(0);
+		Assert.True(HostTap.Tap("Next_Bike"));
+		Host.Run(2f);
+		Assert.Equal("5000", Page("ItemPrice").GetComponent<Text>().text);
+		Assert.True(HostTap.Tap("Prev_Bike"));
+		Host.Run(2f);
+		Assert.Equal("Available", Page("ItemPrice2").GetComponent<Text>().text);
+		Assert.Equal("MainMenu", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void The_menu_coins_label_follows_the_coins()
+	{
+		OpenMenu();
+		HostTap.Tap("ClaimTheBonus");
+		Assert.Equal(StoreManager.GetCoins().ToString(), Page("Coins").GetComponent<Text>().text);
+		Assert.Equal(5500, StoreManager.GetCoins());
 	}
 
 	[Fact]
