@@ -1,8 +1,8 @@
 // The race scene "InGameNew": LevelsManager with the levels the menu selects (prefabs holding their track
 // objects), the seven bikes BikeUpgrade picks from and their rider outfits, the on-screen controls prefab
 // RBike loads, the following camera, GameController with its pages, and the sound managers.
-// The physics stand-in has no contacts: the bikes' bodies float (gravity scale 0) and ride on the flat
-// ground's line; their wheels, body and head colliders meet the track's triggers and obstacles.
+// The bikes stand on their wheels on the track's ground and ramps (the physics stand-in solves wheel
+// contacts only); their wheel, body and head colliders meet the track's triggers and obstacles.
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
@@ -182,7 +182,8 @@ public static class InGameNewScene
 
 	// One level: ground from the start (x 0) to the finish, then in riding order a checkpoint, booster,
 	// star, coin, camera zones, fire, the "Startnow" triggers (lift, carrier truck, falling bridge), the
-	// hazards (hanging log, mine, wipeout bar), a second checkpoint and star, the finish.
+	// hazards (hanging log, mine, wipeout bar), each after a ramp that a bike at speed jumps it from, a
+	// second checkpoint and star, the finish.
 	static GameObject Level(int n)
 	{
 		GameObject level = SceneKit.Prefab("Levels/Level" + n);
@@ -219,13 +220,16 @@ public static class InGameNewScene
 			Box("BridgePiece" + i, bridge, 72f + 2f * i, 4f, 2f, 0.3f, false).gameObject.AddComponent<Rigidbody2D>();
 		Action("BridgeTrigger", level, 80f, bridge);
 
-		Box("Log", level, 100f, 2.3f, 0.6f, 1f, false).gameObject.AddComponent<Rigidbody2D>().gravityScale = 0f;
-		Box("BombShape", Part("Mine1", level, 125f, 0f), 0f, 0.2f, 0.8f, 0.4f).gameObject.AddComponent<BikeTrigger>();
-		GameObject wipeout = Part("Wipeout", level, 150f, 1f);
+		Ramp("LogRamp", level, 88.3f, 5f, 20f);
+		Box("Log", level, 97f, 2.05f, 0.6f, 0.5f, false).gameObject.AddComponent<Rigidbody2D>().gravityScale = 0f;
+		Ramp("MineRamp", level, 121f, 3.5f, 15f);
+		Box("BombShape", Part("Mine1", level, 127f, 0f), 0f, 0.2f, 4f, 0.4f).gameObject.AddComponent<BikeTrigger>();
+		Ramp("WipeoutRamp", level, 146.5f, 3f, 15f);
+		GameObject wipeout = Part("Wipeout", level, 153f, 0.5f);
 		wipeout.tag = "Wipeout_Obs";
 		BoxCollider bar = wipeout.AddComponent<BoxCollider>();
 		bar.isTrigger = true;
-		bar.size = new Vector3(0.5f, 2f, 2f);
+		bar.size = new Vector3(0.5f, 1f, 2f);
 
 		SavePoint("Checkpoint2", level, end - 30f);
 		Star("Star2", level, end - 20f);
@@ -247,6 +251,14 @@ public static class InGameNewScene
 		box.size = new Vector2(w, h);
 		box.isTrigger = trigger;
 		return box;
+	}
+
+	// A ramp: a box 1 thick turned up by angle degrees, its top rising from the ground at x for length metres.
+	static void Ramp(string name, GameObject level, float x, float length, float angle)
+	{
+		float a = angle * Mathf.Deg2Rad;
+		BoxCollider2D ramp = Box(name, level, x + (length * Mathf.Cos(a) + Mathf.Sin(a)) / 2f, (length * Mathf.Sin(a) - Mathf.Cos(a)) / 2f, length, 1f, false);
+		ramp.transform.localEulerAngles = new Vector3(0f, 0f, angle);
 	}
 
 	// Track zones stand on the ground (y 0) and reach 6 up.
@@ -282,17 +294,16 @@ public static class InGameNewScene
 		Box("StarTrigger", Part(name, level, x, 1f), 0f, 0f, 1f, 1f).gameObject.AddComponent<BikeTrigger>().Type = BikeTrigger.triggerType.isStar;
 	}
 
-	// A bike: its floating 2D body with wheel, body and head colliders, the 3D body the crash turns it
+	// A bike: its 2D body with wheel, body and head colliders (its centre of mass ahead of the middle), the 3D body the crash turns it
 	// into, the animated rider (CharController) and the ragdoll rider (PhChar).
-	static GameObject Bike(int n, GameObject set)
+	public static GameObject Bike(int n, GameObject set)
 	{
 		GameObject bike = SceneKit.Obj("Bike" + n, set, false);
 		bike.transform.localPosition = new Vector3(0f, 0.5f, 0f);
-		Rigidbody2D body = bike.AddComponent<Rigidbody2D>();
-		body.mass = 200f;
-		body.gravityScale = 0f;
+		bike.AddComponent<Rigidbody2D>().mass = 200f;
 		RBike rbike = bike.AddComponent<RBike>();
-		rbike.COM = Part("COM", bike, 0f, 0f).transform;
+		rbike.BoostSpeed = 100f;
+		rbike.COM = Part("COM", bike, 0.3f, 0f).transform;
 		rbike.backwheel = Wheel("coll_rear_wheel", bike, -0.9f);
 		rbike.frontwheel = Wheel("coll_front_wheel", bike, 0.9f);
 		rbike.backwheeljoint = bike.AddComponent<WheelJoint2D>();
@@ -339,9 +350,7 @@ public static class InGameNewScene
 	{
 		GameObject wheel = Part(name, bike, x, 0f);
 		wheel.AddComponent<CircleCollider2D>().radius = 0.5f;
-		Rigidbody2D body = wheel.AddComponent<Rigidbody2D>();
-		body.gravityScale = 0f;
-		return body;
+		return wheel.AddComponent<Rigidbody2D>();
 	}
 
 	public static GameObject Limb(string name, GameObject hips)
@@ -440,9 +449,9 @@ public static class InGameNewScene
 		game.RateusReff = rate;
 
 		ExitPageImage exit = SceneKit.Add<ExitPageImage>("ExitPage", canvas);
-		exit.exitPop = SceneKit.Obj("ExitPop", exit.gameObject);
-		exit.moregamesPop = SceneKit.Obj("MoregamesPop", exit.gameObject);
-		exit.editorExitPop = SceneKit.Obj("EditorExitPop", exit.gameObject);
+		exit.exitPop = SceneKit.Obj("ExitPop", exit.gameObject, false);
+		exit.moregamesPop = SceneKit.Obj("MoregamesPop", exit.gameObject, false);
+		exit.editorExitPop = SceneKit.Obj("EditorExitPop", exit.gameObject, false);
 		IngameExit_BM exitBM = exit.gameObject.AddComponent<IngameExit_BM>();
 		exitBM.exitPgeScriptRef = exit;
 		SceneKit.Button("ExitYes", exit.exitPop, exitBM.ExitYes);

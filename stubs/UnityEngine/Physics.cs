@@ -1,7 +1,10 @@
-// Stands in for the Unity engine's physics and cameras. No contact simulation: rigidbodies move by their
-// velocities (gravity and forces change them), colliders are world-space boxes whose overlaps send the
-// trigger / collision messages (bodies pass through), raycasts and mouse picking test those boxes, and
-// cameras convert between screen, viewport and world points.
+// Stands in for the Unity engine's physics and cameras. Rigidbodies move by their velocities (gravity and
+// forces change them, 2D bodies turn about their centre of mass); colliders overlap as world-space boxes (a
+// circle with a box exactly) and send the trigger / collision messages, a 2D pair only with a moving body
+// in it, as in Box2D; raycasts and mouse picking test those shapes; cameras convert between screen,
+// viewport and world points. The only contacts solved are wheels: a 2D circle of a moving body rests on
+// and rolls over the 2D boxes of static and kinematic bodies; other bodies pass through each other.
+// Joints are not solved: a 2D body under a moving 2D body (a wheel under its bike) moves with it.
 using System;
 using System.Collections.Generic;
 
@@ -66,7 +69,7 @@ namespace UnityEngine
 
 		internal void Step(float dt)
 		{
-			if (!isKinematic)
+			if (Mover() == this)
 			{
 				Vector2 v = velocity + Physics2D.gravity * (gravityScale * dt) + m_force * (dt / mass);
 				float w = angularVelocity + m_torque * Mathf.Rad2Deg * dt / mass;
@@ -75,11 +78,64 @@ namespace UnityEngine
 				if ((constraints & RigidbodyConstraints2D.FreezeRotation) != 0) w = 0f;
 				velocity = v;
 				angularVelocity = w;
-				transform.position += (Vector3)(v * dt);
-				if (w != 0f) transform.rotation = Quaternion.AngleAxis(w * dt, Vector3.forward) * transform.rotation;
+				Vector3 move = v * dt, com = transform.TransformPoint(centerOfMass) + move;
+				transform.position += move;
+				if (w != 0f)
+				{
+					Quaternion q = Quaternion.AngleAxis(w * dt, Vector3.forward);
+					transform.rotation = q * transform.rotation;
+					transform.position = com + q * (transform.position - com);
+				}
 			}
 			m_force = Vector2.zero;
 			m_torque = 0f;
+		}
+
+		// The body that moves this one: itself, or the outermost moving body above it. Null while kinematic.
+		internal Rigidbody2D Mover()
+		{
+			if (isKinematic) return null;
+			Rigidbody2D mover = this;
+			for (Transform t = transform.parent; t != null; t = t.parent)
+			{
+				Rigidbody2D r = t.GetComponent<Rigidbody2D>();
+				if (r != null && !r.isKinematic) mover = r;
+			}
+			return mover;
+		}
+
+		// Unity works the inertia out from the body's colliders and its mass: here from their boxes about the
+		// centre of mass.
+		float Inertia()
+		{
+			if ((constraints & RigidbodyConstraints2D.FreezeRotation) != 0) return float.PositiveInfinity;
+			Vector3 com = transform.TransformPoint(centerOfMass);
+			float area = 0f, moment = 0f;
+			foreach (Collider2D c in GetComponentsInChildren<Collider2D>())
+			{
+				if (c.isTrigger || c.GetComponentInParent<Rigidbody2D>() != this) continue;
+				Vector3 s = c.bounds.size, d = c.bounds.center - com;
+				area += s.x * s.y;
+				moment += s.x * s.y * ((s.x * s.x + s.y * s.y) / 12f + d.x * d.x + d.y * d.y);
+			}
+			return mass * (area > 0f ? moment / area : 1f);
+		}
+
+		// A contact at a world point, the normal pointing out of the surface: the velocity into the surface
+		// there is taken away (no bounce, no friction) and the body moves out of it but for a sliver, as Box2D
+		// leaves it.
+		internal void Push(Vector2 point, Vector2 normal, float depth)
+		{
+			float inertia = Inertia(), w = angularVelocity * Mathf.Deg2Rad;
+			Vector2 r = point - (Vector2)transform.TransformPoint(centerOfMass);
+			float vn = Vector2.Dot(velocity + new Vector2(-w * r.y, w * r.x), normal), rn = r.x * normal.y - r.y * normal.x;
+			if (vn < 0f)
+			{
+				float j = -vn / (1f / mass + rn * rn / inertia);
+				velocity += normal * (j / mass);
+				angularVelocity += rn * j / inertia * Mathf.Rad2Deg;
+			}
+			if (depth > Physics2D.Sliver) transform.position += (Vector3)(normal * (depth - Physics2D.Sliver));
 		}
 	}
 
@@ -132,6 +188,26 @@ namespace UnityEngine
 	{
 		public Vector2 size { get; set; } = Vector2.one;
 		internal override Bounds World() { return Physics.Box(transform, offset, size); }
+
+		// How a circle overlaps this box: the box's point nearest to it, the normal out of the box, the depth.
+		internal bool Touch(CircleCollider2D circle, out Vector2 point, out Vector2 normal, out float depth)
+		{
+			Vector3 cs = circle.transform.lossyScale, bs = transform.lossyScale;
+			float r = circle.radius * Mathf.Max(Mathf.Abs(cs.x), Mathf.Abs(cs.y));
+			Vector2 c = circle.transform.TransformPoint(circle.offset), l = (Vector2)transform.InverseTransformPoint(c) - offset, h = size * 0.5f;
+			Vector2 q = new Vector2(Mathf.Clamp(l.x, -h.x, h.x), Mathf.Clamp(l.y, -h.y, h.y)), side = Vector2.zero;
+			bool inside = q.x == l.x && q.y == l.y;
+			if (inside)	// the centre is in the box: out through the nearest side
+			{
+				if ((h.x - Mathf.Abs(l.x)) * Mathf.Abs(bs.x) < (h.y - Mathf.Abs(l.y)) * Mathf.Abs(bs.y)) { q.x = Mathf.Sign(l.x) * h.x; side = new Vector2(Mathf.Sign(l.x), 0f); }
+				else { q.y = Mathf.Sign(l.y) * h.y; side = new Vector2(0f, Mathf.Sign(l.y)); }
+			}
+			point = transform.TransformPoint(q + offset);
+			Vector2 d = c - point;
+			normal = inside ? (Vector2)(transform.rotation * side) : d / d.magnitude;
+			depth = inside ? r + d.magnitude : r - d.magnitude;
+			return depth >= 0f;
+		}
 	}
 
 	public sealed class CircleCollider2D : Collider2D
@@ -311,7 +387,23 @@ namespace UnityEngine
 						else if (c is Rigidbody2D) ((Rigidbody2D)c).Step(dt);
 					}
 			Contacts(Colliders(false), false);
-			Contacts(Colliders(true), true);
+			List<Component> flat = Colliders(true);
+			Contacts(flat, true);
+			for (int pass = 0; pass < 4; pass++)
+				foreach (Component c in flat)
+				{
+					CircleCollider2D wheel = c as CircleCollider2D;
+					Rigidbody2D body = wheel != null && !wheel.isTrigger && Live(wheel) ? wheel.GetComponentInParent<Rigidbody2D>() : null;
+					if (body != null) body = body.Mover();
+					if (body == null) continue;
+					foreach (Component s in flat)
+					{
+						BoxCollider2D box = s as BoxCollider2D;
+						Vector2 p, n;
+						float depth;
+						if (box != null && !box.isTrigger && Live(box) && !Dynamic(BodyOf(box)) && box.Touch(wheel, out p, out n, out depth)) body.Push(p, n, depth);
+					}
+				}
 		}
 
 		static void Contacts(List<Component> cols, bool flat)
@@ -325,9 +417,9 @@ namespace UnityEngine
 					if (!Live(a) || !Live(b)) continue;
 					Component ra = BodyOf(a), rb = BodyOf(b);
 					bool trig = IsTrigger(a) || IsTrigger(b);
-					if ((object)ra == (object)rb || !trig && !Dynamic(ra) && !Dynamic(rb)) continue;
+					if ((object)ra == (object)rb || (flat || !trig) && !Dynamic(ra) && !Dynamic(rb)) continue;
 					Bounds ba = BoundsOf(a), bb = BoundsOf(b);
-					bool touch = flat ? ba.min.x <= bb.max.x && ba.max.x >= bb.min.x && ba.min.y <= bb.max.y && ba.max.y >= bb.min.y : ba.Intersects(bb);
+					bool touch = flat ? Overlap(a, b, ba, bb) && Overlap(b, a, bb, ba) : ba.Intersects(bb);
 					bool was = Touching(a).Contains(b);
 					if (!touch && !was) continue;
 					if (touch) { Touching(a).Add(b); Touching(b).Add(a); }
@@ -336,6 +428,15 @@ namespace UnityEngine
 					Send(a, ra, b, rb, msg, trig, flat);
 					Send(b, rb, a, ra, msg, trig, flat);
 				}
+		}
+
+		// 2D overlap: a circle with a box exactly, other pairs by their world boxes.
+		static bool Overlap(Component a, Component b, Bounds ba, Bounds bb)
+		{
+			Vector2 p, n;
+			float depth;
+			if (a is CircleCollider2D && b is BoxCollider2D) return ((BoxCollider2D)b).Touch((CircleCollider2D)a, out p, out n, out depth);
+			return ba.min.x <= bb.max.x && ba.max.x >= bb.min.x && ba.min.y <= bb.max.y && ba.max.y >= bb.min.y;
 		}
 
 		// The message goes to the collider's object and to its rigidbody's object; the argument describes the other.
@@ -368,22 +469,29 @@ namespace UnityEngine
 	public static class Physics2D
 	{
 		public static Vector2 gravity { get; set; } = new Vector2(0f, -9.81f);
+		internal const float Sliver = 0.01f;	// how deep a resting wheel stays in the ground (it keeps touching)
 
-		// Nearest 2D collider box along the ray within distance; a box holding the origin is hit at 0, as in Unity.
+		// Nearest 2D collider along the ray within distance; a collider holding the origin is hit at 0, as in
+		// Unity. A box is tested in its own frame (a turned box is hit where it lies), a circle by its box.
 		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance)
 		{
 			RaycastHit2D hit = new RaycastHit2D();
-			Ray ray = new Ray(origin, direction);
 			bool found = false;
 			foreach (Component c in Physics.Colliders(true))
 			{
-				Bounds b = ((Collider2D)c).bounds;
+				BoxCollider2D box = c as BoxCollider2D;
+				Transform t = box != null ? box.transform : null;
+				Vector3 o = t != null ? t.InverseTransformPoint(origin) : (Vector3)origin, e = t != null ? t.InverseTransformPoint(origin + direction) : (Vector3)(origin + direction);
+				Ray ray = new Ray(new Vector3(o.x, o.y, 0f), new Vector3(e.x - o.x, e.y - o.y, 0f));
+				Bounds b = box != null ? new Bounds(box.offset, box.size) : ((Collider2D)c).bounds;
 				b = new Bounds(new Vector3(b.center.x, b.center.y, 0f), new Vector3(b.size.x, b.size.y, 1f));
 				float d;
 				if (!b.IntersectRay(ray, out d)) continue;
-				d = Mathf.Max(d, 0f);
+				Vector3 p = ray.GetPoint(Mathf.Max(d, 0f));
+				if (t != null) p = t.TransformPoint(p);
+				d = Vector2.Distance(p, origin);
 				if (d > distance || found && d >= hit.distance) continue;
-				hit = new RaycastHit2D { m_collider = (Collider2D)c, point = ray.GetPoint(d), distance = d };
+				hit = new RaycastHit2D { m_collider = (Collider2D)c, point = p, distance = d };
 				found = true;
 			}
 			return hit;

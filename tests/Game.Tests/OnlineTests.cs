@@ -148,7 +148,7 @@ public class OnlineTests : GameTest, IDisposable
 		Assert.Equal(40f, opponent.transform.position.x, 1);
 		Assert.Equal(10f, opponent.transform.eulerAngles.z, 1);
 		Assert.True(GameObject.Find("PointerOpponent").transform.localPosition.x > 100f);
-		Assert.Matches(@"^POS [\d.-]+ [\d.-]+ [\d.-]+$", Next(input, "POS"));
+		Assert.Matches(@"^POS [\d.eE+-]+ [\d.eE+-]+ [\d.eE+-]+$", Next(input, "POS"));
 
 		// Our bike finishes first: bob is told he lost, we get twice the fee.
 		GameObject.Find("Finish").SendMessage("OnTriggerEnter2D", RBike.obj.transform.Find("BikeCollisionBody").GetComponent<Collider2D>());

@@ -133,6 +133,11 @@ public class RaceResultTests : GameTest
 	public void J22_pause_and_back_stop_time_resume_and_menu_exit_fails_and_returns_to_MainMenu()
 	{
 		Race(5000);
+		Touch[] throttle = new Touch[1];
+		throttle[0].position = RBike.obj.UICamera.WorldToScreenPoint(GameObject.Find("ForwardInput").transform.position);
+		Host.SetTouches(throttle);
+		Host.Run(3f);
+		Host.SetTouches();
 		Host.ApplicationPause(true);
 		GameObject pause = GameObject.Find("PausePage");
 		Assert.True(pause.activeSelf);
@@ -156,6 +161,8 @@ public class RaceResultTests : GameTest
 		Assert.True(GameObject.Find("Levelfail").activeSelf);
 		Assert.Equal(score - 100, GameController.levelscores[1]);
 		Assert.Equal(2, LevelComplte_BikeMaster.StarCount);
+		Host.Run(5f);	// the bike rolls to a stop behind the fail page
+		Assert.Equal(score - 100, GameController.levelscores[1]);
 		Assert.Empty(Host.Errors);
 		Host.PressKey(KeyCode.Escape);
 		Host.Frames(1);

@@ -86,10 +86,11 @@ public class RacingTests : GameTest
 		RideTo(bike, 7f);
 		Assert.Equal(new Vector3(6f, 0f, 0f), GameController.savepoint);
 		Assert.Equal("flag", SoundManager.obj.SOURCE2.clip.name);
-		RideTo(bike, 11f);
-		float unboosted = body.velocity.x;
+		// The booster takes over from the throttle for a moment, pushing on; then the throttle is back.
 		RideTo(bike, 16f);
-		Assert.True(unboosted < 13f && body.velocity.x >= 16.9f);
+		float boosted = body.velocity.x;
+		RideTo(bike, 19f);
+		Assert.InRange(body.velocity.x - boosted, 0.01f, 0.5f);
 		RideTo(bike, 28f);
 		Assert.Equal(1, GameController.starsCollected);
 		Assert.Null(GameObject.Find("Star1"));
@@ -101,11 +102,14 @@ public class RacingTests : GameTest
 		RideTo(bike, 58f);
 		Assert.True(GameObject.Find("Fire_trigger1a").GetComponent<ParticleSystem>().isPlaying);
 		RideTo(bike, 95f);
+		Assert.True(body.velocity.magnitude >= 16.9f);
 		Assert.True(GameObject.Find("Lift").transform.position.y > 3f);
 		Assert.True(GameObject.Find("Truck").transform.position.x > 71f);
 		Assert.True(GameObject.Find("BridgePiece0").transform.position.y < 4f);
 
-		Host.Run(3f);
+		Hold("ForwardInput", "LeftLean");
+		Assert.True(Host.RunUntil(() => GameObject.Find("Levelfail") != null, 10f));
+		Host.Run(2f);
 		Assert.True(HostTap.Tap("Levelreplay"));
 		Host.Run(0.5f);
 		Assert.Equal(new Vector3(6f, 0f, 0f), RBike.obj.transform.parent.position);
@@ -184,5 +188,45 @@ public class RacingTests : GameTest
 			Host.Run(3f);
 			Assert.Equal(System.Math.Max(1, 3 - fails), LevelComplte_BikeMaster.StarCount);
 		}
+	}
+
+	// From its start, with no saved checkpoint, throttle alone jumps the log, the mine and the wipeout bar
+	// from their ramps and reaches the finish; from level 6 on the throttle pushes harder.
+	[Theory]
+	[InlineData(1)]
+	[InlineData(6)]
+	public void Throttle_alone_rides_a_level_from_its_start_to_the_finish(int level)
+	{
+		new GameObject("BS_Menu").AddComponent<BS_Menu>();	// left by the menu; the race's save (GSConfig) reads it
+		Race(level);
+		Hold("ForwardInput");
+		Assert.True(Host.RunUntil(() => GameController.isLevelCompleted, 20f));
+		Host.Run(2f);
+
+		Assert.True(GameObject.Find("LevelComplete").activeSelf);
+		Assert.Null(GameObject.Find("Levelfail"));
+		Assert.Equal(0, GameController.totalFails);
+		Assert.Equal(2, GameController.starsCollected);
+		Assert.NotNull(GameObject.Find("Mine1"));
+		Assert.DoesNotContain(Host.Errors, e => e.Contains("Exception"));	// rain levels log their rain
+	}
+
+	// The head hits the log just before the finish: the wreck flies on through the finish line, which it
+	// no longer sets off, so the one crash is one fail and the level is not completed.
+	[Fact]
+	public void One_crash_is_one_fail_and_the_wreck_does_not_complete_the_level()
+	{
+		GameObject bike = Race(1);
+		Hold("ForwardInput");
+		RideTo(bike, 184f);
+		GameObject.Find("Log").transform.position = bike.transform.Find("HeadCollision").position;
+		Host.Run(5f);
+
+		Assert.Equal(1, GameController.totalFails);
+		Assert.Equal(2, LevelComplte_BikeMaster.StarCount);
+		Assert.Equal(1400, GameController.levelscores[1]);
+		Assert.False(GameController.isLevelCompleted);
+		Assert.Null(GameObject.Find("LevelComplete"));
+		Assert.True(GameObject.Find("Levelfail").activeInHierarchy);
 	}
 }
