@@ -72,6 +72,12 @@ public class RacingTests : GameTest
 		Hold("BackwardInput");
 		Host.Run(0.3f);
 		Assert.True(body.velocity.x < speed / 2f);
+
+		// Let go, the bike comes back down on both wheels and stays there.
+		Host.SetTouches();
+		Host.Run(2f);
+		Assert.InRange(Mathf.DeltaAngle(0f, bike.transform.eulerAngles.z), -3f, 3f);
+		Assert.InRange(body.angularVelocity, -10f, 10f);
 		Assert.Empty(Host.Errors);
 	}
 
