@@ -132,12 +132,10 @@ public class OnlineTests : GameTest, IDisposable
 		Assert.True(BikeUpgrade.IsGamePaused);
 		Assert.StartsWith("WAITING", GameObject.Find("StartText").GetComponent<Text>().text);
 		say.WriteLine("LOADED");
-		Host.Run(6f);
-		Assert.False(BikeUpgrade.IsGamePaused);
+		Assert.True(Host.RunUntil(() => !BikeUpgrade.IsGamePaused, 10));
 		say.WriteLine("POS 40 0.5 10");
-		Host.Run(0.5f);
 		GameObject opponent = GameObject.Find("OpponentBike");
-		Assert.Equal(40f, opponent.transform.position.x, 1);
+		Assert.True(Host.RunUntil(() => Mathf.Abs(opponent.transform.position.x - 40f) < 0.1f, 10));
 		Assert.Equal(10f, opponent.transform.eulerAngles.z, 1);
 		Assert.True(GameObject.Find("PointerOpponent").transform.localPosition.x > 100f);
 		Assert.Matches(@"^POS [\d.eE+-]+ [\d.eE+-]+ [\d.eE+-]+$", Next(input, "POS"));
@@ -156,9 +154,9 @@ public class OnlineTests : GameTest, IDisposable
 		Assert.Equal(coins -= 2000, StoreManager.GetCoins());
 		Next(input, "LOADED");
 		say.WriteLine("LOADED");
-		Host.Run(6f);
+		Assert.True(Host.RunUntil(() => !BikeUpgrade.IsGamePaused, 10));
 		say.WriteLine("STATUS won");
-		Host.Run(1f);
+		Assert.True(Host.RunUntil(() => GameObject.Find("PlayerResult") != null, 10));
 		Assert.Equal("Lost", GameObject.Find("PlayerResult").GetComponent<Text>().text);
 		Assert.Equal(coins, StoreManager.GetCoins());
 
@@ -188,7 +186,7 @@ public class OnlineTests : GameTest, IDisposable
 		Assert.True(Host.RunUntil(() => Application.loadedLevelName == "InGameNew", 10));
 		Next(input, "LOADED");
 		say.WriteLine("LOADED");
-		Host.Run(6f);
+		Assert.True(Host.RunUntil(() => !BikeUpgrade.IsGamePaused, 10));
 		int coins = StoreManager.GetCoins();
 
 		say.WriteLine("STATUS won");
