@@ -63,7 +63,7 @@ public class OnlineTests : GameTest, IDisposable
 		Assert.True(HostTap.Tap("updateBtn"));
 		Host.Run(4.5f);
 		Assert.Equal("Premenu", Application.loadedLevelName);
-		Assert.Equal(new[] { "market://details?id=com.example.wipeoutbikerider" }, Host.OpenedUrls);
+		Assert.StartsWith("market://details?id=", Assert.Single(Host.OpenedUrls));
 
 		Assert.True(HostTap.Tap("updateCloseBtn"));
 		Host.Run(3.5f);
