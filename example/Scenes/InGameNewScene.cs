@@ -245,7 +245,7 @@ public static class InGameNewScene
 		return go;
 	}
 
-	static BoxCollider2D Box(string name, GameObject parent, float x, float y, float w, float h, bool trigger = true)
+	public static BoxCollider2D Box(string name, GameObject parent, float x, float y, float w, float h, bool trigger = true)
 	{
 		BoxCollider2D box = Part(name, parent, x, y).AddComponent<BoxCollider2D>();
 		box.size = new Vector2(w, h);
@@ -254,7 +254,7 @@ public static class InGameNewScene
 	}
 
 	// A ramp: a box 1 thick turned up by angle degrees, its top rising from the ground at x for length metres.
-	static void Ramp(string name, GameObject level, float x, float length, float angle)
+	public static void Ramp(string name, GameObject level, float x, float length, float angle)
 	{
 		float a = angle * Mathf.Deg2Rad;
 		BoxCollider2D ramp = Box(name, level, x + (length * Mathf.Cos(a) + Mathf.Sin(a)) / 2f, (length * Mathf.Sin(a) - Mathf.Cos(a)) / 2f, length, 1f, false);
@@ -277,7 +277,7 @@ public static class InGameNewScene
 		box.gameObject.AddComponent<Checktriggeraction>().Refobj = receiver;
 	}
 
-	static void SavePoint(string name, GameObject level, float x)
+	public static void SavePoint(string name, GameObject level, float x)
 	{
 		BoxCollider2D box = Box(name, level, x, 0f, 1f, 4f);
 		box.offset = new Vector2(0f, 2f);
@@ -353,7 +353,7 @@ public static class InGameNewScene
 		return wheel.AddComponent<Rigidbody2D>();
 	}
 
-	public static GameObject Limb(string name, GameObject hips)
+	static GameObject Limb(string name, GameObject hips)
 	{
 		GameObject limb = SceneKit.Obj(name, hips);
 		limb.AddComponent<HingeJoint>();

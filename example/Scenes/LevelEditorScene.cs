@@ -203,14 +203,36 @@ public static class LevelEditorScene
 		return skies;
 	}
 
-	// The pieces a player places: Resources OBJECTS/<name>, each a track part tagged "Inventory" with its box collider.
+	// The pieces a player places: Resources OBJECTS/<name>, tagged "Inventory", centred on their pivot, with
+	// CollisionConverter and the 3D box the RT controller picks them by. The 2D collider the bike meets lies under
+	// "Model", two levels down as RCollisionTester looks the converter up: tracks, inclines and ramps (the race
+	// scene's ramps, their top rising from the left end), blocks, a checkpoint, the mine (BikeTrigger's BombShape,
+	// which destroys its Model) and a hanging chain (a swinging body, like the race's log, that the rider's head hits).
 	public static void Pieces()
 	{
+		// Tracks (length, degrees up; the others are flat, 8 long) and blocks (width, height).
+		object[] tracks = { "Long2", 12f, 0f, "Long3", 16f, 0f, "Up1", 8f, 15f, "Up2", 8f, 25f, "Up4", 8f, 35f, "Ramp10", 4f, 20f, "Ramp2", 4f, 12f };
+		object[] blocks = { "Pipe1", 6f, 1f, "Pipe2", 10f, 1f, "train bogi", 12f, 3f, "Container1", 6f, 2.5f };
 		foreach (string name in InventoryList.objectNames)
 		{
 			GameObject piece = SceneKit.Prefab("OBJECTS/" + name);
 			piece.tag = "Inventory";
-			piece.AddComponent<BoxCollider>().size = new Vector3(4, 0.5f, 1);
+			piece.AddComponent<CollisionConverter>();
+			GameObject model = SceneKit.Obj("Model", piece);
+			int t = System.Array.IndexOf(tracks, name), k = System.Array.IndexOf(blocks, name);
+			if (name == "SavePoint")
+				InGameNewScene.SavePoint("SavePoint", model, 0f);
+			else if (name == "Bomb1")
+				InGameNewScene.Box("BombShape", model, 0f, 0f, 2f, 0.6f).gameObject.AddComponent<BikeTrigger>();
+			else if (name == "Chain1")
+				InGameNewScene.Box("Chain", model, 0f, 0f, 0.3f, 4f, false).gameObject.AddComponent<Rigidbody2D>().gravityScale = 0f;
+			else if (k >= 0)
+				InGameNewScene.Box("Block", model, 0f, 0f, (float)blocks[k + 1], (float)blocks[k + 2], false);
+			else
+				InGameNewScene.Ramp("Track", model, 0f, t >= 0 ? (float)tracks[t + 1] : 8f, t >= 0 ? (float)tracks[t + 2] : 0f);
+			Bounds b = model.GetComponentsInChildren<Collider2D>(true)[0].bounds;
+			model.transform.localPosition = -b.center;
+			piece.AddComponent<BoxCollider>().size = new Vector3(b.size.x, b.size.y, 1f);
 		}
 	}
 
@@ -226,7 +248,7 @@ public static class LevelEditorScene
 		line.isTrigger = true;
 		line.size = new Vector2(1, 40);
 		end.AddComponent<LevelFinishTrigger>().isEditor = true;
-		// The physics stand-in has no contacts: the floating bike rides on this line at the start point's height.
+		// The ground the bike lands on from its start point and rides to the longest level's end.
 		GameObject ground = SceneKit.Obj("Ground", root);
 		ground.transform.position = new Vector3(495, -3.5f, 0);
 		ground.AddComponent<BoxCollider2D>().size = new Vector2(1030, 1);
@@ -306,44 +328,16 @@ public static class LevelEditorScene
 		go.AddComponent<BoxCollider>().size = size;
 	}
 
-	// The test-ride bike "modified_arj5_3_orgnew" (MainView and Crashsetup instantiate it) and the
+	// The test-ride bike "modified_arj5_3_orgnew" (MainView and Crashsetup instantiate it): the race scene's bike in
+	// its set, without the race's ladder helper (CheckCollider looks up the race's GameController), and the
 	// "UICamera(Controls)" with the on-screen pedals its RBike loads (the race scene's prefab).
 	public static GameObject BikePrefab()
 	{
 		InGameNewScene.Controls();
 		GameObject root = SceneKit.Prefab("modified_arj5_3_orgnew");
-		GameObject body = SceneKit.Obj("BikeBody", root);
-		body.AddComponent<Rigidbody2D>().gravityScale = 0;	// no contacts here: the bike floats and rides level, as in the race scene
-		SceneKit.Obj("BikeCollisionBody", body).AddComponent<BoxCollider2D>().size = new Vector2(2, 1);
-		RBike bike = body.AddComponent<RBike>();
-		bike.frontwheel = Wheel("frontwheel", body, 0.8f);
-		bike.backwheel = Wheel("backwheel", body, -0.8f);
-		bike.frontwheeljoint = body.AddComponent<WheelJoint2D>();
-		bike.backwheeljoint = body.AddComponent<WheelJoint2D>();
-		bike.COM = SceneKit.Obj("COM", body).transform;
-		bike.FSuspension = SceneKit.Obj("FSuspension", body);
-		bike.BWheelRod = SceneKit.Obj("BWheelRod", body);
-		bike.AnChar = SceneKit.Obj("AnChar", body);
-		bike.Hipp = SceneKit.Obj("Hipp", bike.AnChar);
-		bike.Hipp.AddComponent<Rigidbody>().useGravity = false;
-		bike.PhChar = SceneKit.Obj("PhChar", root);
-		SceneKit.Obj("Hips001", bike.PhChar).AddComponent<Rigidbody>().useGravity = false;
-		bike.rightLeg = InGameNewScene.Limb("RightLeg", bike.PhChar);
-		bike.leftleg = InGameNewScene.Limb("LeftLeg", bike.PhChar);
-		bike.righthand = InGameNewScene.Limb("RightHand", bike.PhChar);
-		bike.lefthand = InGameNewScene.Limb("LeftHand", bike.PhChar);
-		bike.bike3d_col = SceneKit.Obj("bike3d_col", root);
-		bike.bike3d_col.AddComponent<Rigidbody>().isKinematic = true;
+		GameObject bike = InGameNewScene.Bike(1, root);
+		bike.SetActive(true);
+		bike.transform.Find("CheckCollider").gameObject.SetActive(false);
 		return root;
-	}
-
-	static Rigidbody2D Wheel(string name, GameObject body, float x)
-	{
-		GameObject go = SceneKit.Obj(name, body);
-		go.transform.localPosition = new Vector3(x, -0.5f, 0);
-		go.AddComponent<CircleCollider2D>();
-		Rigidbody2D wheel = go.AddComponent<Rigidbody2D>();
-		wheel.gravityScale = 0;
-		return wheel;
 	}
 }

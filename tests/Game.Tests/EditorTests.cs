@@ -43,9 +43,10 @@ public class EditorTests : GameTest
 		return GameObject.Find("RTControllers");
 	}
 
+	// The bike put on the ground at the finish line.
 	static void Finish()
 	{
-		RBike.obj.transform.position = GameObject.Find("LevelComplete_End").transform.position;
+		RBike.obj.transform.position = GameObject.Find("LevelComplete_End").transform.position + Vector3.up * 1.5f;
 		Host.Frames(3);
 	}
 
@@ -173,38 +174,59 @@ public class EditorTests : GameTest
 		Assert.Empty(Host.Errors);
 	}
 
+	// A finger on the test ride's throttle (the race's on-screen pedal), or none.
+	static void Throttle(bool on)
+	{
+		if (on) Host.SetTouches(new Touch { position = RBike.obj.UICamera.WorldToScreenPoint(GameObject.Find("ForwardInput").transform.position) });
+		else Host.SetTouches();
+	}
+
+	// The bike jumps the ramp, rides on into the mine and is back in the editor; the mine has blown up, the next ride
+	// reaches the finish and saves the level, a later finish overwrites it.
 	[Fact]
-	public void J27_a_test_ride_fails_back_to_editing_and_a_finish_saves_the_level()
+	public void J27_a_test_ride_over_a_ramp_into_a_mine_goes_back_to_editing_and_a_finish_saves_the_level()
 	{
 		OpenEditor();
-		GameObject piece = Place(0, new Vector2(500, 300));
+		Drag(new Vector2(640, 150), new Vector2(640, 450));
+		GameObject ramp = Place(12, new Vector2(400, 400));
+		Drag(ScreenOf(ramp.transform.position), ScreenOf(new Vector3(15, -2.75f, 0)));
+		GameObject mine = Place(9, new Vector2(900, 400));
+		Drag(ScreenOf(mine.transform.position), ScreenOf(new Vector3(40, -2.7f, 0)));
 		Assert.True(HostTap.Tap("TestLevel"));
 		Host.Frames(2);
 		Assert.True(MainView.nowinTestMode);
 		Assert.False(GameObject.Find("SnapBtn"));
-		RBike.obj.ConvertBodyTo3D();
-		Host.Run(1);
-		Assert.False(MainView.nowinTestMode);
+		Throttle(true);
+		float top = -10;
+		Assert.True(Host.RunUntil(() => { if (RBike.obj) top = Mathf.Max(top, RBike.obj.transform.position.y); return !MainView.nowinTestMode; }, 10));
+		Throttle(false);
+		Assert.True(top > -1, "the bike rides at -2.5 and jumped to " + top);
+		Assert.False(mine.transform.Find("Model"));
+		Assert.Equal(new[] { "Explod---" }, Host.Errors);
 		Assert.True(GameObject.Find("TestLevel") && GameObject.Find("SnapBtn"));
 		Assert.False(GameObject.Find("modified_arj5_3_orgnew(Clone)"));
 
+		Host.Run(1);
 		Assert.True(HostTap.Tap("TestLevel"));
 		Host.Frames(2);
-		Finish();
+		Throttle(true);
+		Assert.True(Host.RunUntil(() => LevelEditorController.isLevelCompleted, 20));
+		Throttle(false);
 		string code = prevCreated.overwriteLevelName;
 		Assert.Equal(code, PlayerPrefs.GetString("createulevels"));
-		Assert.Contains("<el name='Long1' xx='" + piece.transform.position.x + "'", PlayerPrefs.GetString(code));
+		Assert.Contains("<el name='Ramp10' xx='" + ramp.transform.position.x + "'", PlayerPrefs.GetString(code));
+		Assert.Contains("<el name='Bomb1'", PlayerPrefs.GetString(code));
 		Assert.Equal("false", PlayerPrefs.GetString(code + "ispublished"));
-		Assert.Empty(Host.Errors);
+		Assert.Single(Host.Errors);
 
 		Host.Run(3);
 		Assert.True(HostTap.Tap("CompleteRetry"));
-		piece.transform.position = new Vector3(40, 2, 0);
+		ramp.transform.position = new Vector3(40, 2, 0);
 		Assert.True(HostTap.Tap("TestLevel"));
 		Host.Frames(2);
 		Finish();
 		Assert.Equal(code, PlayerPrefs.GetString("createulevels"));
-		Assert.Contains("<el name='Long1' xx='40' yy='2'", PlayerPrefs.GetString(code));
+		Assert.Contains("<el name='Ramp10' xx='40' yy='2'", PlayerPrefs.GetString(code));
 	}
 
 	[Fact]

@@ -265,7 +265,7 @@ public class OnlineTests : GameTest, IDisposable
 
 	static void FinishUserLevel()
 	{
-		RBike.obj.transform.position = GameObject.Find("LevelComplete_End").transform.position;
+		RBike.obj.transform.position = GameObject.Find("LevelComplete_End").transform.position + Vector3.up * 1.5f;
 		Host.Run(4f);
 		Assert.StartsWith("Total Score", GameObject.Find("TotalScoreTxt").GetComponent<Text>().text);
 		Assert.EndsWith(" " + PlayerPrefs.GetInt(PlayerPrefManager.totalScore), GameObject.Find("TotalScoreTxt").GetComponent<Text>().text);
@@ -304,23 +304,24 @@ public class OnlineTests : GameTest, IDisposable
 		Assert.Empty(Host.Errors);
 	}
 
-	// The bike crashes as RCollisionTester crashes it on a head hit; the fail page's Retry replays the level, Home leaves.
+	// The bike rides into the level's hanging chain, whose hit on the rider's head (RCollisionTester) crashes it; the
+	// fail page's Retry replays the level, Home leaves.
 	[Fact]
 	public void A_crash_in_a_user_level_opens_the_fail_page_whose_retry_and_home_work()
 	{
-		LevelServer.Levels["111111"] = new LevelServer.Level { uname = "ann", xml = Xml };
+		LevelServer.Levels["111111"] = new LevelServer.Level { uname = "ann", xml = "<levels skyno='2_1'><el name='Chain1' xx='12' yy='-1' rotz='0' /></levels>" };
 		Scenes.Install();
 		Host.LoadScene("MainMenu");
 		Host.Frames(2);
 		LevelParser.mee.getLevelDataAt("111111", false);
 		for (int i = 0; i < 2; i++)
 		{
-			Assert.True(Host.RunUntil(() => Application.loadedLevelName == "LEVEL_USERS" && GameObject.Find("Ramp2") && !GameObject.Find("LevelFailPage"), 10));
+			Assert.True(Host.RunUntil(() => Application.loadedLevelName == "LEVEL_USERS" && GameObject.Find("Chain1") && !GameObject.Find("LevelFailPage"), 10));
 			Host.Frames(2);
-			RBike.obj.ConvertAnimToPhyChar();
-			RBike.obj.ConvertBodyTo3D(0.5f);
-			Host.Run(1f);
-			Assert.NotNull(GameObject.Find("LevelFailPage"));
+			Host.SetTouches(new Touch { position = RBike.obj.UICamera.WorldToScreenPoint(GameObject.Find("ForwardInput").transform.position) });
+			Assert.True(Host.RunUntil(() => GameObject.Find("LevelFailPage"), 10));
+			Host.SetTouches();
+			Assert.True(GameObject.Find("PhChar").transform.position.x > 10f);
 			Assert.True(HostTap.Tap(i == 0 ? "LevelFailRetry" : "LevelFailHome"));
 			Host.Frames(2);
 		}
