@@ -108,10 +108,9 @@ public static class Program
 				break;
 			case "drag":
 				float[] p = new float[4];
-				if (parts.Length != 5 || !float.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out p[0])
-					|| !float.TryParse(parts[2], NumberStyles.Float, CultureInfo.InvariantCulture, out p[1])
-					|| !float.TryParse(parts[3], NumberStyles.Float, CultureInfo.InvariantCulture, out p[2])
-					|| !float.TryParse(parts[4], NumberStyles.Float, CultureInfo.InvariantCulture, out p[3]))
+				bool read = parts.Length == 5;
+				for (int i = 0; read && i < 4; i++) read = Number(parts[i + 1], out p[i]);
+				if (!read)
 				{
 					Console.WriteLine("drag X1 Y1 X2 Y2: screen pixels from the bottom-left");
 					return true;
@@ -127,7 +126,7 @@ public static class Program
 				input.onValueChanged.Invoke(input.text);
 				break;
 			case "hold":
-				if (parts.Length != 3 || !float.TryParse(parts[2], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds) || !Hold(parts[1].Split(','), seconds))
+				if (parts.Length != 3 || !Number(parts[2], out seconds) || !Hold(parts[1].Split(','), seconds))
 				{
 					Console.WriteLine("hold NAME[,NAME] SECONDS: the on-screen controls to hold down");
 					return true;
@@ -142,7 +141,7 @@ public static class Program
 				Host.ApplicationPause(words[0] == "pause");
 				break;
 			case "wait":
-				Run(words.Length > 1 && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds) ? seconds : 1f);
+				Run(words.Length > 1 && Number(words[1], out seconds) ? seconds : 1f);
 				PrintScreen();
 				return true;
 			case "screen":
@@ -162,6 +161,11 @@ public static class Program
 		Run(0.5f);
 		PrintScreen();
 		return true;
+	}
+
+	static bool Number(string text, out float value)
+	{
+		return float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out value);
 	}
 
 	// A tap: the open SDK popup takes it first; the on-screen pedals (colliders under their own camera, which
@@ -343,7 +347,7 @@ public static class Program
 			if (!handles || cam == null) return null;
 		}
 		Vector3 p = cam.WorldToScreenPoint(c != null ? c.bounds.center : c2.bounds.center);
-		if (p.z < 0f || p.x < 0f || p.x > Screen.width || p.y < 0f || p.y > Screen.height) return null;
+		if (p.z < 0f || !HostTap.OnScreen(p)) return null;
 		return "(" + go.name + ") at " + At(p);
 	}
 

@@ -389,21 +389,25 @@ namespace UnityEngine
 			Contacts(Colliders(false), false);
 			List<Component> flat = Colliders(true);
 			Contacts(flat, true);
+			// The wheels (circles of moving bodies) and the ground (boxes of static and kinematic bodies) they rest on.
+			List<KeyValuePair<CircleCollider2D, Rigidbody2D>> wheels = new List<KeyValuePair<CircleCollider2D, Rigidbody2D>>();
+			List<BoxCollider2D> ground = new List<BoxCollider2D>();
+			foreach (Component c in flat)
+			{
+				if (((Collider2D)c).isTrigger || !Live(c)) continue;
+				Rigidbody2D body = c is CircleCollider2D ? c.GetComponentInParent<Rigidbody2D>() : null;
+				if (body != null) body = body.Mover();
+				if (body != null) wheels.Add(new KeyValuePair<CircleCollider2D, Rigidbody2D>((CircleCollider2D)c, body));
+				else if (c is BoxCollider2D && !Dynamic(BodyOf(c))) ground.Add((BoxCollider2D)c);
+			}
 			for (int pass = 0; pass < 4; pass++)
-				foreach (Component c in flat)
-				{
-					CircleCollider2D wheel = c as CircleCollider2D;
-					Rigidbody2D body = wheel != null && !wheel.isTrigger && Live(wheel) ? wheel.GetComponentInParent<Rigidbody2D>() : null;
-					if (body != null) body = body.Mover();
-					if (body == null) continue;
-					foreach (Component s in flat)
+				foreach (KeyValuePair<CircleCollider2D, Rigidbody2D> wheel in wheels)
+					foreach (BoxCollider2D box in ground)
 					{
-						BoxCollider2D box = s as BoxCollider2D;
 						Vector2 p, n;
 						float depth;
-						if (box != null && !box.isTrigger && Live(box) && !Dynamic(BodyOf(box)) && box.Touch(wheel, out p, out n, out depth)) body.Push(p, n, depth);
+						if (box.Touch(wheel.Key, out p, out n, out depth)) wheel.Value.Push(p, n, depth);
 					}
-				}
 		}
 
 		static void Contacts(List<Component> cols, bool flat)

@@ -20,9 +20,14 @@ namespace UnityEngine
 		// A finger reaches only points on the screen.
 		static bool Click(Vector2 screenPoint)
 		{
-			if (screenPoint.x < 0f || screenPoint.x > Screen.width || screenPoint.y < 0f || screenPoint.y > Screen.height) return false;
+			if (!OnScreen(screenPoint)) return false;
 			Host.Click(screenPoint);
 			return true;
+		}
+
+		public static bool OnScreen(Vector2 screenPoint)
+		{
+			return screenPoint.x >= 0f && screenPoint.x <= Screen.width && screenPoint.y >= 0f && screenPoint.y <= Screen.height;
 		}
 
 		public static bool Tap(GameObject go)

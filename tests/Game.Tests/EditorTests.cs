@@ -174,13 +174,6 @@ public class EditorTests : GameTest
 		Assert.Empty(Host.Errors);
 	}
 
-	// A finger on the test ride's throttle (the race's on-screen pedal), or none.
-	static void Throttle(bool on)
-	{
-		if (on) Host.SetTouches(new Touch { position = RBike.obj.UICamera.WorldToScreenPoint(GameObject.Find("ForwardInput").transform.position) });
-		else Host.SetTouches();
-	}
-
 	// The bike jumps the ramp, rides on into the mine and is back in the editor; the mine has blown up, the next ride
 	// reaches the finish and saves the level, a later finish overwrites it.
 	[Fact]
@@ -196,10 +189,10 @@ public class EditorTests : GameTest
 		Host.Frames(2);
 		Assert.True(MainView.nowinTestMode);
 		Assert.False(GameObject.Find("SnapBtn"));
-		Throttle(true);
+		Hold("ForwardInput");
 		float top = -10;
 		Assert.True(Host.RunUntil(() => { if (RBike.obj) top = Mathf.Max(top, RBike.obj.transform.position.y); return !MainView.nowinTestMode; }, 10));
-		Throttle(false);
+		Hold();
 		Assert.True(top > -1, "the bike rides at -2.5 and jumped to " + top);
 		Assert.False(mine.transform.Find("Model"));
 		Assert.Equal(new[] { "Explod---" }, Host.Errors);
@@ -209,9 +202,9 @@ public class EditorTests : GameTest
 		Host.Run(1);
 		Assert.True(HostTap.Tap("TestLevel"));
 		Host.Frames(2);
-		Throttle(true);
+		Hold("ForwardInput");
 		Assert.True(Host.RunUntil(() => LevelEditorController.isLevelCompleted, 20));
-		Throttle(false);
+		Hold();
 		string code = prevCreated.overwriteLevelName;
 		Assert.Equal(code, PlayerPrefs.GetString("createulevels"));
 		Assert.Contains("<el name='Ramp10' xx='" + ramp.transform.position.x + "'", PlayerPrefs.GetString(code));

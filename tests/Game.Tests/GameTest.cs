@@ -27,6 +27,15 @@ public abstract class GameTest : IDisposable
 		DemoGUI.serverHost = "127.0.0.1";
 	}
 
+	// Fingers on the race's on-screen controls (RBike's UICamera), as the player holds them; none lets go.
+	protected static void Hold(params string[] controls)
+	{
+		Touch[] touches = new Touch[controls.Length];
+		for (int i = 0; i < controls.Length; i++)
+			touches[i].position = RBike.obj.UICamera.WorldToScreenPoint(GameObject.Find(controls[i]).transform.position);
+		Host.SetTouches(touches);
+	}
+
 	public void Dispose()
 	{
 		Directory.Delete(Path.GetDirectoryName(prefsPath), true);

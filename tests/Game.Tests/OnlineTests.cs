@@ -87,6 +87,17 @@ public class OnlineTests : GameTest, IDisposable
 		Assert.Empty(Host.Errors);
 	}
 
+	// The menu's multiplayer worlds page, the player logged in with Facebook.
+	static void OpenMultiplayerWorlds()
+	{
+		gameConfigs.isMultiPlayerFunRequire = FB.IsLoggedIn = true;
+		Scenes.Install();
+		Host.LoadScene("MainMenu");
+		Host.Run(3f);
+		HostTap.Tap("Multiplayer");
+		Host.Frames(2);
+	}
+
 	// Reads bob's lines until one starts with the given word.
 	static string Next(StreamReader bob, string word)
 	{
@@ -98,14 +109,9 @@ public class OnlineTests : GameTest, IDisposable
 	[Fact]
 	public void J23_two_players_are_matched_pay_the_fee_race_and_the_winner_gets_twice_it_free_cash_pays_once_a_day()
 	{
-		gameConfigs.isMultiPlayerFunRequire = FB.IsLoggedIn = true;
-		Scenes.Install();
-		Host.LoadScene("MainMenu");
+		OpenMultiplayerWorlds();
 		StoreManager.AddCoins(3000, false);
-		Host.Run(3f);
 		int coins = StoreManager.GetCoins();
-		HostTap.Tap("Multiplayer");
-		Host.Frames(2);
 		Assert.True(HostTap.Tap("MPWorld_3"));
 		Host.Run(1.5f);
 		Assert.StartsWith("SEARCHING", ConnectingPlayers.Instance.ConnectText.text);
@@ -171,12 +177,7 @@ public class OnlineTests : GameTest, IDisposable
 	[Fact]
 	public void J23_when_both_finish_together_the_first_finish_the_server_relays_wins()
 	{
-		gameConfigs.isMultiPlayerFunRequire = FB.IsLoggedIn = true;
-		Scenes.Install();
-		Host.LoadScene("MainMenu");
-		Host.Run(3f);
-		HostTap.Tap("Multiplayer");
-		Host.Frames(2);
+		OpenMultiplayerWorlds();
 		HostTap.Tap("MPWorld_3");
 		using TcpClient bob = new TcpClient("127.0.0.1", gamePort);
 		bob.ReceiveTimeout = 10000;
@@ -207,13 +208,8 @@ public class OnlineTests : GameTest, IDisposable
 	[Fact]
 	public void J23_too_few_coins_for_the_fee_open_the_store_and_take_nothing()
 	{
-		gameConfigs.isMultiPlayerFunRequire = FB.IsLoggedIn = true;
-		Scenes.Install();
-		Host.LoadScene("MainMenu");
-		Host.Run(3f);
+		OpenMultiplayerWorlds();
 		int coins = StoreManager.GetCoins();
-		HostTap.Tap("Multiplayer");
-		Host.Frames(2);
 		Assert.True(HostTap.Tap("MPWorld_5"));
 		Host.Run(1f);
 		Assert.NotNull(GameObject.Find("StorePage"));
@@ -316,9 +312,9 @@ public class OnlineTests : GameTest, IDisposable
 		{
 			Assert.True(Host.RunUntil(() => Application.loadedLevelName == "LEVEL_USERS" && GameObject.Find("Chain1") && !GameObject.Find("LevelFailPage"), 10));
 			Host.Frames(2);
-			Host.SetTouches(new Touch { position = RBike.obj.UICamera.WorldToScreenPoint(GameObject.Find("ForwardInput").transform.position) });
+			Hold("ForwardInput");
 			Assert.True(Host.RunUntil(() => GameObject.Find("LevelFailPage"), 10));
-			Host.SetTouches();
+			Hold();
 			Assert.True(GameObject.Find("PhChar").transform.position.x > 10f);
 			Assert.True(HostTap.Tap(i == 0 ? "LevelFailRetry" : "LevelFailHome"));
 			Host.Frames(2);

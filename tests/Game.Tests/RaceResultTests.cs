@@ -133,11 +133,9 @@ public class RaceResultTests : GameTest
 	public void J22_pause_and_back_stop_time_resume_and_menu_exit_fails_and_returns_to_MainMenu()
 	{
 		Race(5000);
-		Touch[] throttle = new Touch[1];
-		throttle[0].position = RBike.obj.UICamera.WorldToScreenPoint(GameObject.Find("ForwardInput").transform.position);
-		Host.SetTouches(throttle);
+		Hold("ForwardInput");
 		Host.Run(3f);
-		Host.SetTouches();
+		Hold();
 		Host.ApplicationPause(true);
 		GameObject pause = GameObject.Find("PausePage");
 		Assert.True(pause.activeSelf);

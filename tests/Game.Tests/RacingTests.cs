@@ -20,15 +20,6 @@ public class RacingTests : GameTest
 		return RBike.obj.gameObject;
 	}
 
-	// Holds a finger on each named on-screen control.
-	static void Hold(params string[] controls)
-	{
-		Touch[] touches = new Touch[controls.Length];
-		for (int i = 0; i < controls.Length; i++)
-			touches[i].position = RBike.obj.UICamera.WorldToScreenPoint(GameObject.Find(controls[i]).transform.position);
-		Host.SetTouches(touches);
-	}
-
 	static void RideTo(GameObject bike, float x)
 	{
 		Assert.True(Host.RunUntil(() => bike.transform.position.x > x, 10f));
