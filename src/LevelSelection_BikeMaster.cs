@@ -89,6 +89,7 @@ public class LevelSelection_BikeMaster : MonoBehaviour
 		if (levelButtonsCreatorRef.lvlButtons[SelectedLevel - 1].isLock == 0)
 		{
 			Close();
+			LevelsManager.levelToLoad = SelectedLevel - 1;
 			upgradeScriptRef.Open();
 		}
 	}

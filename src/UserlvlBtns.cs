@@ -3,7 +3,7 @@ using UnityEngine;
 public class UserlvlBtns : MonoBehaviour {
 	
 	bool _boolean;
-	int[] tabSeries = { 1, 101, 201, 301, 401, 501, 601, 701, 801, 901 };
+	int[] tabSeries = { 1, 51, 101, 151, 201, 251, 301, 351, 401, 451 };
 
 	// Use this for initialization
 	void Start () {

@@ -78,6 +78,7 @@ public static class MainMenuScene
 			pin.transform.localPosition = new Vector3(i * 10, 0, 0);
 			pin.AddComponent<BoxCollider>();
 			LoadLevel load = pin.AddComponent<LoadLevel>();
+			load.clevel = i;
 			load.myMat = pinMat;
 			Obj("New Text", pin).AddComponent<TextMesh>().text = i.ToString();
 			load.CylinderObj = Obj("Cylinder001", pin).AddComponent<MeshRenderer>();
@@ -269,14 +270,17 @@ public static class MainMenuScene
 		bs.All_Worlds = allWorlds;
 		bs.Menu_Set = menuStage;
 		bs.Upgrade_Stage = upgradeStage;
-		bs.LsCamPosi = Mark("LsCamPosi", stage, new Vector3(0, 5, -25));
+		// The map's view takes in six pins; its slider moves the camera along them.
+		bs.LsCamPosi = Mark("LsCamPosi", stage, new Vector3(0, 5, -60));
 		bs.UPCamPosi = Mark("UPCamPosi", stage, new Vector3(0, 2, -8));
 		bs.MenuPosi = Mark("MenuPosi", stage, new Vector3(0, 3, -15));
 		bs.Bike_Cam_pos1 = Mark("Bike_Cam_pos1", stage, new Vector3(-3, 2, -6));
 		bs.Bike_Cam_pos2 = Mark("Bike_Cam_pos2", stage, new Vector3(3, 2, -6));
 		bs.Bike_Cam_pos3 = Mark("Bike_Cam_pos3", stage, new Vector3(0, 4, -6));
 		bs.Title_Cam_pos = Mark("Title_Cam_pos", stage, new Vector3(0, 10, -30));
+		// The world view looks down on the five islands.
 		bs.World_posi = Mark("World_posi", stage, new Vector3(60, 30, -40));
+		bs.World_posi.transform.rotation = Quaternion.Euler(37, 0, 0);
 		bs.upgradeScriptRef = upgrade;
 		bs.Menu_Bike = Obj("Menu_Bike", menuStage);
 		bs.Anim_bike = Obj("Anim_bike", menuStage);
@@ -285,6 +289,7 @@ public static class MainMenuScene
 		bs.SnowFallEffect = Obj("SnowFallEffect", stage, false);
 		bs._sobj = allLevels.AddComponent<SliderControllerNew>();
 		bs._sobj.Slider = cam;
+		bs._sobj.isReady = true;
 		bs._sobj.maxRight = 200;
 		bs._sobj.maxLeft = -200;
 
@@ -769,8 +774,10 @@ public static class MainMenuScene
 	{
 		ExitPageImage exit = Add<ExitPageImage>("ExitPageImage", canvas);
 		exit.exitPop = Obj("ExitPop", exit.gameObject, false);
-		Button("ExitYes", exit.exitPop, Application.Quit);
-		Button("ExitNo", exit.exitPop, exit.ExitNo);
+		IngameExit_BM exitBM = exit.gameObject.AddComponent<IngameExit_BM>();
+		exitBM.exitPgeScriptRef = exit;
+		Button("ExitYes", exit.exitPop, exitBM.ExitYes);
+		Button("ExitNo", exit.exitPop, exitBM.ExitNo);
 		exit.moregamesPop = Obj("MoreGamesPop", exit.gameObject, false);
 		Button("MoreGamesYes", exit.moregamesPop, gameConfigs.moreGames);
 		Button("MoreGamesNo", exit.moregamesPop, exit.ExitNo);

@@ -197,19 +197,32 @@ public class MenuTests : GameTest
 		Assert.Empty(Host.Errors);
 	}
 
+	// World 2 is shown first (its pins 2..20 locked then); world 1 has all 20 open, its map starts at the newest
+	// level and is dragged back to level 3, which opens the garage for level 3.
 	[Fact]
 	public void J03_a_world_and_an_unlocked_pin_on_the_map_open_the_garage()
 	{
-		PlayerPrefs.SetInt("BsLevelData2", 3);
+		PlayerPrefs.SetInt("BsLevelData1", 20);
 		OpenMenu();
-
-		BS_Menu.Obj.ShowWorlds();
-		Touch("World_2");
+		Menu.BtnClick("playBtn");
+		HostTap.Tap("LS_Worlds");
+		Assert.True(HostTap.Tap("World_2"));
+		Host.Run(2f);
 		Assert.Equal(2, SelectWorld_BM.selectedWorld);
-		Assert.True(Shown("Level_3") && Shown("LevelSelection"));
+		Assert.True(Shown("Level_1") && Shown("LevelSelection"));
 		Assert.False(Shown("MenuPage"));
+		Assert.True(Page("Level_2").GetComponent<LoadLevel>().isLocked);
 
-		Touch("Level_3");
+		HostTap.Tap("LS_Worlds");
+		Assert.True(HostTap.Tap("World_1"));
+		Host.Run(2f);
+		Assert.False(HostTap.Tap("Level_3"));
+		for (int i = 0; i < 10 && !HostTap.Tap("Level_3"); i++)
+		{
+			HostTap.Drag(new Vector2(1000, 360), new Vector2(200, 360));
+			Host.Run(1f);
+		}
+		Host.Run(0.5f);
 		Assert.Equal(3, LevelSelection_BikeMaster.SelectedLevel);
 		Assert.Equal(2, LevelsManager.levelToLoad);
 		Assert.True(Shown("UpgradePage") && Shown("Upgrade_Stage"));
@@ -271,29 +284,33 @@ public class MenuTests : GameTest
 	[Fact]
 	public void J04_dragged_tiles_focus_a_level_only_an_unlocked_one_opens_the_garage_and_a_race_won_unlocks_the_next()
 	{
+		PlayerPrefs.SetInt(PlayerPrefManager.levelsUnlocked, 2);
+		PlayerPrefs.SetInt("BsLevelData1", 2);
 		OpenMenu();
 		Tiles();
 		LevelButtonsCreator_BM tiles = Page("LevelTiles").GetComponent<LevelButtonsCreator_BM>();
 		Assert.Equal(15, tiles.lvlButtons.Count);
-		Assert.Equal(new[] { 0, 1 }, tiles.lvlButtons.Take(2).Select(b => b.isLock));
+		Assert.Equal(new[] { 0, 0, 1 }, tiles.lvlButtons.Take(3).Select(b => b.isLock));
 		Assert.Equal(1, LevelSelection_BikeMaster.SelectedLevel);
 
-		HostTap.Drag(new Vector2(640, 360), new Vector2(480, 360));
+		HostTap.Drag(new Vector2(640, 360), new Vector2(320, 360));
 		Host.Run(2f);
-		Assert.Equal(2, LevelSelection_BikeMaster.SelectedLevel);
+		Assert.Equal(3, LevelSelection_BikeMaster.SelectedLevel);
 		Assert.False(HostTap.Tap("LevelPlay"));
 		Page("LevelSelectionPage").GetComponent<LevelSelection_BikeMaster>().OpenUpgrade();
 		Assert.False(Shown("UpgradePage"));
 
 		HostTap.Drag(new Vector2(480, 360), new Vector2(640, 360));
 		Host.Run(2f);
+		Assert.Equal(2, LevelSelection_BikeMaster.SelectedLevel);
 		Assert.True(HostTap.Tap("LevelPlay"));
 		Assert.True(Shown("UpgradePage"));
 		Assert.False(Shown("LevelSelectionPage"));
 
-		// Level 1 won in the race; home, the tiles show level 2 open.
+		// Level 2 raced and won; home, the tiles show level 3 open.
 		HostTap.Tap("UpgradePlay");
 		Host.Run(1f);
+		Assert.NotNull(GameObject.Find("Level2(Clone)"));
 		Vector3 line = Object.FindObjectOfType<LevelFinishTrigger>().transform.position;
 		RBike.obj.transform.position = new Vector3(line.x, RBike.obj.transform.position.y, 0f);
 		Host.Run(5f);
@@ -301,8 +318,9 @@ public class MenuTests : GameTest
 		Host.Run(3f);
 		Assert.Equal("MainMenu", Application.loadedLevelName);
 		Tiles();
-		Assert.Equal(new[] { 0, 0, 1 }, Page("LevelTiles").GetComponent<LevelButtonsCreator_BM>().lvlButtons.Take(3).Select(b => b.isLock));
-		Assert.Empty(Host.Errors);
+		Assert.Equal(new[] { 0, 0, 0, 1 }, Page("LevelTiles").GetComponent<LevelButtonsCreator_BM>().lvlButtons.Take(4).Select(b => b.isLock));
+		// The game's own log line for level 2's rain.
+		Assert.Equal(new[] { "levelToLoad ::RainParticlesActivated" }, Host.Errors);
 	}
 
 	static void Garage(int coins)

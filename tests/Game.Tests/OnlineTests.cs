@@ -81,8 +81,8 @@ public class OnlineTests : GameTest, IDisposable
 		Assert.True(HostTap.Tap("downTab2"));
 		Host.Frames(2);
 		Tile[] page = list.GetComponentsInChildren<Tile>();
-		Assert.Equal(19, page.Length);
-		Assert.Equal("Plays: 399", page[0].playedCount.text);
+		Assert.Equal(50, page.Length);
+		Assert.Equal("Plays: 449", page[0].playedCount.text);
 		Assert.Single(Host.OpenedUrls);
 		Assert.Empty(Host.Errors);
 	}
