@@ -10,7 +10,7 @@ public static class LEVEL1Scene
 		Leveltarget target = SceneKit.Add<Leveltarget>("Leveltarget");
 		target.gameObject.AddComponent<AudioSource>();
 		target.Targettime = 60;
-		target.Score = 1000;
+		target.Score = 1500;
 		target.Audiosounds = new[] { new AudioClip { name = "Race" }, new AudioClip { name = "Finish" } };
 		SceneKit.Add<Levelfail>("Levelfail");
 
@@ -57,7 +57,7 @@ public static class LEVEL1Scene
 		body.useGravity = false;
 		rider.AddComponent<BoxCollider>().isTrigger = true;
 		rider.AddComponent<triggercheck>();
-		rider.AddComponent<OldBikeRide>().accelerate = GameObject.Find("Accelerate").GetComponent<GUITexture>();
+		rider.AddComponent<Motorcycle_Controller>();
 		SceneKit.Add<BoxCollider>("body trigger", rider).isTrigger = true;
 		GameObject wheel = SceneKit.Obj("Frontwheel", rider);
 		wheel.tag = "Frontwheel";
@@ -81,23 +81,5 @@ public static class LEVEL1Scene
 		go.transform.position = new Vector3(x, 0f, 0f);
 		go.AddComponent<BoxCollider>().isTrigger = true;
 		return go;
-	}
-}
-
-// Stands in for the old bike's controller, which src does not hold (Motorcycle_Controller keeps only its
-// statics): while a finger holds the Accelerate pad, shown once the intro is over, the rider rides on.
-public class OldBikeRide : MonoBehaviour
-{
-	public GUITexture accelerate;
-	public float speed = 20f;
-
-	void Update()
-	{
-		foreach (Touch t in Input.touches)
-			if (accelerate.enabled && accelerate.HitTest(t.position))
-			{
-				transform.position += new Vector3(speed * Time.deltaTime, 0f, 0f);
-				return;
-			}
 	}
 }

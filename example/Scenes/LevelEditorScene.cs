@@ -12,6 +12,10 @@ public static class LevelEditorScene
 		GameObject bike = BikePrefab();
 		Pieces();
 
+		// The tutorial guide wakes before the editor's view, which asks it for the tutorial's short track.
+		GameObject canvas = SceneKit.Obj("Canvas");
+		Tutorialhelp help = SceneKit.Add<Tutorialhelp>("Tutorialhelp", canvas);
+
 		GameObject camGo = SceneKit.Obj("Camera");
 		camGo.tag = "MainCamera";
 		camGo.transform.position = new Vector3(22, 10, -20);
@@ -53,7 +57,6 @@ public static class LevelEditorScene
 		sound.AddComponent<AudioSource>();
 		sound.AddComponent<Leveleditorsound>().Sounds = new[] { new AudioClip(), new AudioClip(), new AudioClip(), new AudioClip(), new AudioClip() };
 
-		GameObject canvas = SceneKit.Obj("Canvas");
 		Inventory inventory = SceneKit.Add<Inventory>("Inventory", canvas);
 		InventoryList list = SceneKit.Add<InventoryList>("InventoryList", canvas);
 		InventoryObjTypeList subList = SceneKit.Add<InventoryObjTypeList>("InventoryObjTypeList", canvas);
@@ -120,7 +123,6 @@ public static class LevelEditorScene
 		SceneKit.Button("PauseBtn", canvas, controller.pauseScriptRef.Open);
 		SceneKit.Button("EditorBackBtn", canvas, controller.CheckBack);
 
-		Tutorialhelp help = SceneKit.Add<Tutorialhelp>("Tutorialhelp", canvas);
 		help._Inventlist = list;
 		help._mainview = view;
 		help.Objlistpar = content;

@@ -82,6 +82,8 @@ public class EditorTests : GameTest
 	[Fact]
 	public void J25_a_new_level_opens_the_editor_empty_with_the_length_shown()
 	{
+		// The editor's tutorial (its own short track) was seen before.
+		PlayerPrefs.SetInt("EditorHelpDone", 1);
 		OpenCreated();
 		Assert.True(HostTap.Tap("CreateNew"));
 		Assert.Equal(gameConfigs.TutorialVideo, CreatedLevels_BM.webView.loadedUrl);
@@ -109,6 +111,7 @@ public class EditorTests : GameTest
 	public void The_editor_tutorial_guides_placing_moving_and_rotating_a_piece()
 	{
 		GameObject rtc = OpenEditor(false);
+		Assert.Equal(new Vector3(48.5f, -4.03f, 0f), GameObject.Find("LevelComplete_End").transform.position);
 		GameObject piece = Place(0, new Vector2(700, 500));
 		Assert.Equal("Long1", piece.name);
 		Assert.Equal(2, Tutorialhelp.Helpcount);

@@ -124,10 +124,22 @@ public class OldScreensTests : GameTest
 		Host.Frames(2);
 	}
 
+	// A finger held on the Accelerate pad; the rider's x after it.
+	static float Accelerate(float seconds)
+	{
+		Host.SetTouches(new Touch { position = GameObject.Find("Accelerate").GetComponent<GUITexture>().GetScreenRect().center });
+		Host.Run(seconds);
+		Host.SetTouches();
+		return GameObject.Find("Playerpos").transform.position.x;
+	}
+
 	[Fact]
 	public void J32_old_level_flies_the_intro_pauses_finishes_and_its_result_pays_cash_and_goes_on()
 	{
 		PlayerPrefs.SetInt(gameEnum.Earnedcash, 100);
+		// As the last ride left them: the new ride starts controllable with no tricks.
+		Motorcycle_Controller.isControllable = false;
+		Motorcycle_Controller.score = 7;
 		StartLevel();
 		Assert.True(GameObject.Find("Skip").GetComponent<GUITexture>().enabled);
 		Host.Run(8.5f);
@@ -139,6 +151,14 @@ public class OldScreensTests : GameTest
 		Assert.Equal(0f, Time.timeScale);
 		Tap("Pausecontinue");
 		Assert.Equal(1f, Time.timeScale);
+		float x = Accelerate(1f);
+		Assert.InRange(x, 10f, 30f);
+		Motorcycle_Controller.crash = true;
+		Assert.Equal(x, Accelerate(0.5f));
+		Motorcycle_Controller.crash = false;
+		Motorcycle_Controller.isControllable = false;
+		Assert.Equal(x, Accelerate(0.5f));
+		Motorcycle_Controller.isControllable = true;
 		Transform rider = GameObject.Find("Playerpos").transform;
 		rider.position = new Vector3(40f, 0f, 0f);
 		Host.Frames(3);
@@ -152,6 +172,8 @@ public class OldScreensTests : GameTest
 		Host.Run(3.5f);
 		Assert.Equal("3000", Text("Timebonus"));
 		Assert.Equal(100 + 4500 / 2, PlayerPrefs.GetInt(gameEnum.Earnedcash));
+		// The total drawn is the sum of the lines: level 1500, no tricks, time bonus 3000.
+		Assert.Contains("label: 4500", GUI.Drawn);
 		Tap("Next");
 		Assert.Equal("Menu", Application.loadedLevelName);
 		Assert.Equal(0.3f, GameObject.Find("SelectLevelPage").transform.position.y, 2);
