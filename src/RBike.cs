@@ -491,7 +491,7 @@ public class RBike : MonoBehaviour
 
     IEnumerator AddBForce()
     {
-        for (int i = 0; i < BoostSpeed; i++)
+        for (int i = 0; i < 100; i++)
         {
             if (rayHit_back.collider != null)
             {
@@ -505,7 +505,7 @@ public class RBike : MonoBehaviour
 
     public IEnumerator Addangularforce()
     {
-        Time.timeScale = 0;
+        Time.timeScale = 1;
         for (int m = 0; m < 100; m++)
         {
             if (rayHit_back.collider != null)

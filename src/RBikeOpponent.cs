@@ -293,7 +293,7 @@ public class RBikeOpponent : MonoBehaviour
 	}
 	public IEnumerator Addangularforce ()
 	{
-		Time.timeScale = 0f;
+		Time.timeScale = 1f;
 		for (int i = 0; i < 100; i++) {
 			if (rayHit_back.collider != null) {
 				body.AddForce (transform.up * 12000f);
