@@ -78,6 +78,7 @@ public class LevelsManager : MonoBehaviour
            levelToLoad == 8 ||
            levelToLoad == 10 && !RainDrops)
         {
+            RainDrops = true;
             RainDropsEffect();
             Debug.LogError("levelToLoad ::RainParticlesActivated");
         }
@@ -88,6 +89,7 @@ public class LevelsManager : MonoBehaviour
            levelToLoad == 7 ||
            levelToLoad == 9 && !Snowfall)
         {
+            Snowfall = true;
             SnowFallEffect();
             Debug.LogError("levelToLoad ::SnowParticlesActivated");
         }

@@ -186,7 +186,7 @@ public class MenuServicesTests : GameTest
 		Assert.False(Shown("DailyYes"));
 		Assert.Matches(@"^2[23]:\d+:\d+$", TextOf("DailyTimeText"));
 		// LevelsManager logs the weather it turns on as errors.
-		Assert.All(Host.Errors, e => Assert.StartsWith("levelToLoad ::", e));
+		Assert.All(Host.Errors, e => Assert.Matches(@"^(levelToLoad|RainDropsEffect|SnowParticlesActivated) ::", e));
 	}
 
 	[Fact]

@@ -319,8 +319,8 @@ public class MenuTests : GameTest
 		Assert.Equal("MainMenu", Application.loadedLevelName);
 		Tiles();
 		Assert.Equal(new[] { 0, 0, 0, 1 }, Page("LevelTiles").GetComponent<LevelButtonsCreator_BM>().lvlButtons.Take(4).Select(b => b.isLock));
-		// The game's own log line for level 2's rain.
-		Assert.Equal(new[] { "levelToLoad ::RainParticlesActivated" }, Host.Errors);
+		// The game's own log lines for level 2's rain.
+		Assert.Equal(new[] { "RainDropsEffect ::levels_w1[2]", "levelToLoad ::RainParticlesActivated" }, Host.Errors);
 	}
 
 	static void Garage(int coins)

@@ -40,6 +40,17 @@ public class RacingTests : GameTest
 		Assert.Empty(Host.Errors);
 	}
 
+	// Level 3 snows: LevelsManager turns the snow on (its own log lines), the rain off.
+	[Fact]
+	public void J16_a_snow_level_turns_its_snow_on()
+	{
+		Race(3);
+
+		Assert.True(SmoothFollowCs.mee.SnowParticles.gameObject.activeSelf);
+		Assert.False(SmoothFollowCs.mee.RainParticles.gameObject.activeSelf);
+		Assert.Equal(new[] { "SnowParticlesActivated ::levels_w1[2]", "levelToLoad ::SnowParticlesActivated" }, Host.Errors);
+	}
+
 	[Fact]
 	public void J17_throttle_moves_the_bike_brake_slows_it_lean_rotates_it()
 	{
