@@ -1,6 +1,6 @@
 /*
  * Applies upward forces: right Control pushes this Rigidbody up by 10000, and each collision
- * pushes the object it touched up by 2000 every frame for three seconds.
+ * with a Rigidbody pushes the object it touched up by 2000 every frame for three seconds.
  */
 using UnityEngine;
 using System.Collections;
@@ -29,7 +29,8 @@ public class Bikejump : MonoBehaviour {
 	void OnCollisionEnter(Collision col){
        print("force");
 
-
+		if(!col.rigidbody)
+			return;
 		obj = col.gameObject;
 		StartCoroutine(waitforforce());
 	}
