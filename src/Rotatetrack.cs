@@ -1,6 +1,6 @@
 /*
  * Tilts every direct child of parent with iTween when a Rearwheel-tagged collider touches this
- * object, then snaps the children back to the stored rotation ten seconds after that collider
+ * object, then snaps each child back to its stored rotation ten seconds after that collider
  * leaves.
  */
 using UnityEngine;
@@ -13,12 +13,12 @@ public class Rotatetrack : MonoBehaviour {
 	public string axisname;
 	public float rotationvalue;
 	public float tweentime;
-	private Quaternion startrot;
+	private Dictionary<Transform, Quaternion> startrot = new Dictionary<Transform, Quaternion>();
 	
 	void Start () {
 		foreach (Transform child in parent) 
 		{
-			startrot = child.rotation;
+			startrot[child] = child.rotation;
 		}
 	}
 
@@ -48,7 +48,7 @@ public class Rotatetrack : MonoBehaviour {
 		yield return new WaitForSeconds(10);
 		foreach (Transform child in parent) 
 		{
-			child.rotation = startrot;
+			child.rotation = startrot[child];
 		}
 	}
 	
