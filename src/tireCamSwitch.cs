@@ -27,6 +27,8 @@ public class tireCamSwitch : MonoBehaviour {
 	void Start () {
 
 		obj = GameObject.Find("body");
+		if(explosion1)
+			objex = explosion1.gameObject;
 	
 	}
 
