@@ -78,7 +78,7 @@ public class BikeTrigger : MonoBehaviour {
 
                             // A green savePointLight2 marks a checkpoint already passed, so the
                             // flag sound plays only on the first pass.
-                            if(savePointLight && savePointLight2.color != Color.green) {
+                            if(savePointLight && (!savePointLight2 || savePointLight2.color != Color.green)) {
 
                                 savePointLight.material.color = Color.white;
 

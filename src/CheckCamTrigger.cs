@@ -63,7 +63,7 @@ public class Checkcamtrigger : MonoBehaviour {
             // Disabling the collider makes this zone fire only once until something re-enables it.
             gameObject.GetComponent<Collider2D>().enabled = false;
         }
-        if (coll.name == "coll_front_wheel" && coll.gameObject.name.Length >= 4)
+        if (coll.name == "coll_front_wheel" && this.gameObject.name.Length >= 4)
         {
             orginalName = this.gameObject.name;
             string fireCheck = this.gameObject.name.Substring(0, 4);
