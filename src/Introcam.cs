@@ -2,8 +2,9 @@
  * Flies the intro camera along a waypoint path at the start of a level, then hands control to the
  * main camera. Start hides the on-screen controls and shows a Skip button, or switches the cameras
  * and controls straight away when the static isskiped flag is already set. Update moves toward the
- * current waypoint. Once the camera is back on the first waypoint, or skip is set, it restores the
- * main camera, controls and timer, sets nowstart, and removes itself.
+ * current waypoint. Once the camera is back on the first waypoint, or without loop past the last
+ * one, or skip is set, it restores the main camera, controls and timer, sets nowstart, and removes
+ * itself.
  */
 using UnityEngine;
 
@@ -70,7 +71,7 @@ public class Introcam : MonoBehaviour
     void Update()
     {
         // Advances to the next waypoint once within waypointRadius. After the last waypoint the
-        // index wraps to 0, and without loop the component disables itself.
+        // index wraps to 0, and without loop the component disables itself, which hands over below.
         if ((Vector3.Distance(_transform.position, waypoints[targetwaypoint].position) <= waypointRadius))
         {
             targetwaypoint++;
@@ -98,8 +99,8 @@ public class Introcam : MonoBehaviour
 
 
         // Vector3 == compares with a small tolerance, so the handoff fires when the camera sits on
-        // waypoints[0] or when skip is set.
-        if (_transform.position == waypoints[0].transform.position || isskiped)
+        // waypoints[0], when the path has ended without loop, or when skip is set.
+        if (_transform.position == waypoints[0].transform.position || !enabled || isskiped)
         {
             GameObject.FindWithTag("MainCamera").GetComponent<Camera>().enabled = true;
             GameObject.FindWithTag("Cam2").GetComponent<Camera>().enabled = false;

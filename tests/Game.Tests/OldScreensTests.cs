@@ -205,6 +205,19 @@ public class OldScreensTests : GameTest
 	}
 
 	[Fact]
+	public void Old_level_intro_flown_to_its_last_waypoint_hands_over()
+	{
+		StartLevel();
+		// Each waypoint reached within the default radius: the camera flies the whole path.
+		GameObject.Find("IntroCamera").GetComponent<Introcam>().waypointRadius = 1f;
+		Host.Run(17f);
+		Assert.True(GameObject.Find("Main Camera").GetComponent<Camera>().enabled);
+		Assert.True(GameObject.Find("Accelerate").GetComponent<GUITexture>().enabled);
+		Assert.False(GameObject.Find("Skip").GetComponent<GUITexture>().enabled);
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
 	public void The_last_level_finishes_in_Gamewin()
 	{
 		StartLevel();
