@@ -253,6 +253,7 @@ public class Leveltarget: MonoBehaviour
 
             Time.timeScale = 1f;
             ispaused = false;
+            CancelInvoke("Pause");
             GameObject.Find("Pausebg").GetComponent<GUITexture>().pixelInset = new Rect (0, 0, Screen.width, Screen.height);
             iTween.FadeTo(GameObject.Find("Pausebg"), iTween.Hash("alpha", 0, "time", 0.1, "delay", 0.1, "easetype", "easeOutExpo"));
             iTween.FadeTo(GameObject.Find("Pausebox"), iTween.Hash("alpha", 0, "time", 0.1, "delay", 0.1, "easetype", "easeOutExpo"));

@@ -151,6 +151,10 @@ public class OldScreensTests : GameTest
 		Assert.Equal(0f, Time.timeScale);
 		Tap("Pausecontinue");
 		Assert.Equal(1f, Time.timeScale);
+		// Continue within a second of Pause: the game goes on.
+		Tap("Pause", 0.8f);
+		Tap("Pausecontinue");
+		Assert.Equal(1f, Time.timeScale);
 		float x = Accelerate(1f);
 		Assert.InRange(x, 10f, 30f);
 		Motorcycle_Controller.crash = true;
