@@ -14,6 +14,7 @@ public class Leveltarget: MonoBehaviour
     public int Targettime;
 	public static int Timetoassign;
 	private GameObject helpobj;
+	private int shownhelp = -1;
     public static int levelcount;
 
     public AudioClip[] Audiosounds;
@@ -134,6 +135,8 @@ public class Leveltarget: MonoBehaviour
 
 
 		if (Application.loadedLevelName.Substring(5)=="1"&&Introcam.isskiped) {
+			if (count != shownhelp) {
+				shownhelp = count;
 				if (count == 0) {
 						iTween.MoveTo (GameObject.Find ("Accelhelp"), iTween.Hash ("y", 0.25, "time", 0.5f, "delay", 2, "easeType", "easeOutExpo"));
 				}
@@ -153,6 +156,7 @@ public class Leveltarget: MonoBehaviour
 				if (count == 4) {
 						iTween.MoveTo (GameObject.Find ("Lefthelp"), iTween.Hash ("y", -1.5, "time", 0.5f, "delay", 0.5, "easeType", "easeInExpo"));
 				}
+			}
 				if (isboost == true) {
 						iTween.MoveTo (GameObject.Find ("Boosthelp"), iTween.Hash ("y", 0.25f, "time", 0.5f, "delay", 0.5, "easeType", "easeOutExpo"));
 						iTween.MoveTo (GameObject.Find ("Boosthelp"), iTween.Hash ("y", -1.5f, "time", 0.5f, "delay", 4.5, "easeType", "easeInExpo"));

@@ -194,6 +194,8 @@ public class OldScreensTests : GameTest
 		Assert.True(GameObject.Find("Accelerate").GetComponent<GUITexture>().enabled);
 		Assert.Contains("label: 00:03", GUI.Drawn);
 		Assert.Equal(0.25f, GameObject.Find("Accelhelp").transform.position.y, 2);
+		// The help moved in once: no further moves of it wait.
+		Assert.Empty(GameObject.Find("Accelhelp").GetComponents<iTween>());
 
 		Tap("Pause");
 		Assert.False(GameObject.Find("Accelhelp").GetComponent<GUITexture>().enabled);
