@@ -88,7 +88,7 @@ public class Level_User : MonoBehaviour
                     }
                     break;
                 case 2:
-                    if (Mathf.Abs(Leveltarget.roundedRestSeconds / 60) < 2 && Mathf.Abs(Leveltarget.roundedRestSeconds % 60) < 50)
+                    if (Mathf.Abs(Leveltarget.roundedRestSeconds) < 2 * 60 + 50)
                     {
                         GameObject.Find("Timebonus").GetComponent<GUIText>().text = "3000";
                         timebonus = 3000;
@@ -100,7 +100,7 @@ public class Level_User : MonoBehaviour
                     }
                     break;
                 case 3:
-                    if (Mathf.Abs(Leveltarget.roundedRestSeconds / 60) < 4 && Mathf.Abs(Leveltarget.roundedRestSeconds % 60) < 54)
+                    if (Mathf.Abs(Leveltarget.roundedRestSeconds) < 4 * 60 + 54)
                     {
                         GameObject.Find("Timebonus").GetComponent<GUIText>().text = "3000";
                         timebonus = 3000;

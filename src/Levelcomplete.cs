@@ -155,7 +155,8 @@ publishtext.fontSize=Screen.width/45;
 
 		GameObject.Find("Cash").GetComponent<GUIText>().fontSize=Screen.width/35;
 
-         if(Finalminutes<Mathf.Abs(Leveltarget.roundedRestSeconds/60))
+         bool slower=Finalminutes*60+Finalseconds<Mathf.Abs(Leveltarget.roundedRestSeconds);
+         if(slower)
          {
          	Finalminutes=Finalminutes;
          }
@@ -164,7 +165,7 @@ publishtext.fontSize=Screen.width/45;
 		Finalminutes=Mathf.Abs(Leveltarget.roundedRestSeconds/60);
 		 }
 
-		 if(Finalseconds<Mathf.Abs(Leveltarget.roundedRestSeconds%60))
+		 if(slower)
          {
          	Finalseconds=Finalseconds;
          }
@@ -186,7 +187,7 @@ publishtext.fontSize=Screen.width/45;
 
 			case 2:
 
-			timebonus=Mathf.Floor(Mathf.Abs(Leveltarget.roundedRestSeconds/60))<2&&Mathf.Floor(Mathf.Abs(Leveltarget.roundedRestSeconds%60))<50?3000:1000;
+			timebonus=Mathf.Abs(Leveltarget.roundedRestSeconds)<2*60+50?3000:1000;
 
 			GameObject.Find("Timebonus").GetComponent<GUIText>().text=timebonus.ToString();
 
@@ -194,7 +195,7 @@ publishtext.fontSize=Screen.width/45;
 
 			case 3:
 			
-			timebonus=Mathf.Floor(Mathf.Abs(Leveltarget.roundedRestSeconds/60))<4&&Mathf.Floor(Mathf.Abs(Leveltarget.roundedRestSeconds%60))<54?3000:1000;
+			timebonus=Mathf.Abs(Leveltarget.roundedRestSeconds)<4*60+54?3000:1000;
 
 			GameObject.Find("Timebonus").GetComponent<GUIText>().text=timebonus.ToString();
 

@@ -267,6 +267,34 @@ public class OldScreensTests : GameTest
 		Assert.Contains("label: 1 : 15", GUI.Drawn);
 		Tap("Home");
 		Assert.Equal("Menu", Application.loadedLevelName);
+
+		// A distance-2 level finished in 0 : 55, within its 1 : 50.
+		Menu.lvldistance = 2;
+		Leveltarget.roundedRestSeconds = -55;
+		Host.LoadScene("Userlevelcomplete");
+		Host.Run(3.5f);
+		Assert.Equal("3000", Text("Timebonus"));
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void Old_editor_result_takes_each_runs_time_whole()
+	{
+		Scenes.Install();
+		PlayerPrefs.SetInt("EditorHelpDone", 1);
+		// A distance-2 level ridden in 0 : 55 (within its 1 : 50), edited, ridden again in 1 : 10: the best stays 0 : 55.
+		foreach (int seconds in new[] { 55, 70 })
+		{
+			Menu.lvldistance = 2;
+			Leveltarget.roundedRestSeconds = -seconds;
+			Host.LoadScene("LevelEditor");
+			Host.Run(1f);
+			BodyTriggerCs.mee.Levelcomplete();
+			Host.Run(2.5f);
+			Assert.Equal("3000", Text("Timebonus"));
+			Assert.Contains("label: 0 : 55", GUI.Drawn);
+			Tap("Next");
+		}
 		Assert.Empty(Host.Errors);
 	}
 
