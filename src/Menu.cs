@@ -106,7 +106,7 @@ public class Menu : MonoBehaviour {
 
 
 		if(PlayerPrefs.GetInt(gameEnum.LevelsUnlocked) <= 14){
-			Levelnumber = PlayerPrefs.GetInt(gameEnum.LevelsUnlocked);	
+			Levelnumber = PlayerPrefs.GetInt(gameEnum.LevelsUnlocked, 1);	
 		}
 
 	

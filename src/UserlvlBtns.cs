@@ -7,7 +7,7 @@ public class UserlvlBtns : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		iTween.FadeTo (GameObject.Find ("Group2").gameObject,iTween.Hash("alpha",0,"time",0.5f,"delay",0.01,"easytype","easeInExpo"));
+		iTween.FadeTo (GameObject.Find ("Group2").gameObject,iTween.Hash("alpha",0,"time",0.5f,"delay",0.01,"easetype","easeInExpo"));
 		
 	}
 	
@@ -45,14 +45,14 @@ public class UserlvlBtns : MonoBehaviour {
 
 			if(GameObject.Find ("nextDownTabs").GetComponent<GUITexture>().HitTest (Input.mousePosition)) {
 
-				iTween.MoveTo (GameObject.Find ("Group1").gameObject,iTween.Hash("x",-1.0f,"time",0.8f,"delay",0.05,"easytype","easeInExpo"));
-				iTween.MoveTo (GameObject.Find ("Group2").gameObject,iTween.Hash("x",0.1282493f,"time",0.8f,"delay",0.05,"easytype","easeOutExpo"));
-				iTween.FadeTo (GameObject.Find ("Group2").gameObject,iTween.Hash("alpha",1,"time",0.5f,"delay",0.05,"easytype","easeInExpo"));
+				iTween.MoveTo (GameObject.Find ("Group1").gameObject,iTween.Hash("x",-1.0f,"time",0.8f,"delay",0.05,"easetype","easeInExpo"));
+				iTween.MoveTo (GameObject.Find ("Group2").gameObject,iTween.Hash("x",0.1282493f,"time",0.8f,"delay",0.05,"easetype","easeOutExpo"));
+				iTween.FadeTo (GameObject.Find ("Group2").gameObject,iTween.Hash("alpha",1,"time",0.5f,"delay",0.05,"easetype","easeInExpo"));
 			}			if(GameObject.Find ("prevDownTabs").GetComponent<GUITexture>().HitTest (Input.mousePosition)) {
 
-				iTween.MoveTo (GameObject.Find ("Group2").gameObject,iTween.Hash("x",1.19058f,"time",0.8f,"delay",0.05,"easytype","easeInExpo"));
-				iTween.MoveTo (GameObject.Find ("Group1").gameObject,iTween.Hash("x",0.1282493f,"time",0.8f,"delay",0.05,"easytype","easeOutExpo"));
-				iTween.FadeTo (GameObject.Find ("Group2").gameObject,iTween.Hash("alpha",0,"time",0.5f,"delay",0.1,"easytype","easeInExpo"));
+				iTween.MoveTo (GameObject.Find ("Group2").gameObject,iTween.Hash("x",1.19058f,"time",0.8f,"delay",0.05,"easetype","easeInExpo"));
+				iTween.MoveTo (GameObject.Find ("Group1").gameObject,iTween.Hash("x",0.1282493f,"time",0.8f,"delay",0.05,"easetype","easeOutExpo"));
+				iTween.FadeTo (GameObject.Find ("Group2").gameObject,iTween.Hash("alpha",0,"time",0.5f,"delay",0.1,"easetype","easeInExpo"));
 			}
 
 
