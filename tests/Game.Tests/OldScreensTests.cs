@@ -151,6 +151,10 @@ public class OldScreensTests : GameTest
 		Assert.Equal(0f, Time.timeScale);
 		Tap("Pausecontinue");
 		Assert.Equal(1f, Time.timeScale);
+		// Continue within a second of Pause: the game goes on.
+		Tap("Pause", 0.8f);
+		Tap("Pausecontinue");
+		Assert.Equal(1f, Time.timeScale);
 		float x = Accelerate(1f);
 		Assert.InRange(x, 10f, 30f);
 		Motorcycle_Controller.crash = true;
@@ -190,6 +194,8 @@ public class OldScreensTests : GameTest
 		Assert.True(GameObject.Find("Accelerate").GetComponent<GUITexture>().enabled);
 		Assert.Contains("label: 00:03", GUI.Drawn);
 		Assert.Equal(0.25f, GameObject.Find("Accelhelp").transform.position.y, 2);
+		// The help moved in once: no further moves of it wait.
+		Assert.Empty(GameObject.Find("Accelhelp").GetComponents<iTween>());
 
 		Tap("Pause");
 		Assert.False(GameObject.Find("Accelhelp").GetComponent<GUITexture>().enabled);
@@ -201,6 +207,19 @@ public class OldScreensTests : GameTest
 		Tap("Pause");
 		Tap("Pausehome", 0.1f);
 		Assert.Equal("Menu", Application.loadedLevelName);
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void Old_level_intro_flown_to_its_last_waypoint_hands_over()
+	{
+		StartLevel();
+		// Each waypoint reached within the default radius: the camera flies the whole path.
+		GameObject.Find("IntroCamera").GetComponent<Introcam>().waypointRadius = 1f;
+		Host.Run(17f);
+		Assert.True(GameObject.Find("Main Camera").GetComponent<Camera>().enabled);
+		Assert.True(GameObject.Find("Accelerate").GetComponent<GUITexture>().enabled);
+		Assert.False(GameObject.Find("Skip").GetComponent<GUITexture>().enabled);
 		Assert.Empty(Host.Errors);
 	}
 
@@ -248,6 +267,34 @@ public class OldScreensTests : GameTest
 		Assert.Contains("label: 1 : 15", GUI.Drawn);
 		Tap("Home");
 		Assert.Equal("Menu", Application.loadedLevelName);
+
+		// A distance-2 level finished in 0 : 55, within its 1 : 50.
+		Menu.lvldistance = 2;
+		Leveltarget.roundedRestSeconds = -55;
+		Host.LoadScene("Userlevelcomplete");
+		Host.Run(3.5f);
+		Assert.Equal("3000", Text("Timebonus"));
+		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void Old_editor_result_takes_each_runs_time_whole()
+	{
+		Scenes.Install();
+		PlayerPrefs.SetInt("EditorHelpDone", 1);
+		// A distance-2 level ridden in 0 : 55 (within its 1 : 50), edited, ridden again in 1 : 10: the best stays 0 : 55.
+		foreach (int seconds in new[] { 55, 70 })
+		{
+			Menu.lvldistance = 2;
+			Leveltarget.roundedRestSeconds = -seconds;
+			Host.LoadScene("LevelEditor");
+			Host.Run(1f);
+			BodyTriggerCs.mee.Levelcomplete();
+			Host.Run(2.5f);
+			Assert.Equal("3000", Text("Timebonus"));
+			Assert.Contains("label: 0 : 55", GUI.Drawn);
+			Tap("Next");
+		}
 		Assert.Empty(Host.Errors);
 	}
 
