@@ -255,9 +255,9 @@ public class LevelComplte_BikeMaster : MonoBehaviour {
 			if(_st<2)
 			{
 				_array2[LevelsManager.levelToLoad]= '2';
-				for (int j=0;j<2;j++)
-					Lv_stars[j].SetActive(true);
 			}
+			for (int j=0;j<2;j++)
+				Lv_stars[j].SetActive(true);
 			_starData = string.Empty;		
 			for(int i=0;i<_array2.Length;i++)
 			{

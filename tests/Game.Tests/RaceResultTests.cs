@@ -90,6 +90,24 @@ public class RaceResultTests : GameTest
 		Assert.Equal("MainMenu", Application.loadedLevelName);
 	}
 
+	// Level 1 was cleared with three stars; a crash and a replay make this finish a two-star one.
+	[Fact]
+	public void A_two_star_finish_shows_two_stars_and_keeps_the_three_star_record()
+	{
+		PlayerPrefs.SetString("LevelStarsData1", "30000000000000000000");
+		Race(5000);
+		GameController.NotifyLevelFail();
+		Host.Run(2f);
+		Assert.True(HostTap.Tap("Levelreplay"));
+		Host.Run(0.5f);
+		Finish();
+
+		Assert.NotNull(GameObject.Find("CompleteStar1"));
+		Assert.NotNull(GameObject.Find("CompleteStar2"));
+		Assert.Null(GameObject.Find("CompleteStar3"));
+		Assert.StartsWith("3", PlayerPrefs.GetString("LevelStarsData1"));
+	}
+
 	// The rider crashes and opens the skip page from the fail page.
 	static void FailAndOpenSkip()
 	{
