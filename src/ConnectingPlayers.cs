@@ -141,8 +141,9 @@ public class ConnectingPlayers : MonoBehaviour {
     {
         UpgradePage_BikeMaster.instance.GotoLevel(null);
     }
-    void UpdateText(int val)
+    void UpdateText(float value)
     {
+        int val = Mathf.RoundToInt(value);
         CoinTexts[0].text = val.ToString();
         CoinTexts[1].text = val.ToString();
         // The centre text shows twice the amount paid so far; with a fee of 100 and val 40 it

@@ -303,19 +303,19 @@ public class GameController : MonoBehaviour
 
     }
 
-    void yourScoreTween1(int aa2)
+    void yourScoreTween1(float aa2)
     {
-        summaryTxts[0].text = string.Format("{0}", aa2);
+        summaryTxts[0].text = string.Format("{0}", Mathf.RoundToInt(aa2));
     }
 
-    void yourScoreTween2(int aa2)
+    void yourScoreTween2(float aa2)
     {
-        summaryTxts[1].text = string.Format("{0}", aa2);
+        summaryTxts[1].text = string.Format("{0}", Mathf.RoundToInt(aa2));
     }
 
-    void yourScoreTween3(int aa2)
+    void yourScoreTween3(float aa2)
     {
-        summaryTxts[2].text = string.Format("{0}", aa2);
+        summaryTxts[2].text = string.Format("{0}", Mathf.RoundToInt(aa2));
     }
 
     void StopCamera()

@@ -134,8 +134,9 @@ public class MultiPlayerFinish : MonoBehaviour
         iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", SelectMultiPlayerWorld.PayToPlay[SelectWorld_BM.selectedWorld - 3] * 2, "onupdate", "UpdateCoinsText", "time", 2.0f, "easetype", iTween.EaseType.linear, "oncomplete", "CoinsAnimFinish"));
     }
 
-    void UpdateCoinsText(int val)
+    void UpdateCoinsText(float value)
     {
+        int val = Mathf.RoundToInt(value);
         prizeText.text = (val) + string.Empty;
         CoinsText.text = (StoreManager.GetCoins() - SelectMultiPlayerWorld.PayToPlay[SelectWorld_BM.selectedWorld - 3] * 2 + val) + string.Empty;
     }
