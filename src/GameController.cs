@@ -241,9 +241,9 @@ public class GameController : MonoBehaviour
 
         print("lvl unlocked" + totLvlsUnlocked);
 
-        PlayerPrefManager.setIntVal(PlayerPrefManager.levelsUnlocked, totLvlsUnlocked);
         if (SelectWorld_BM.selectedWorld == 1)
         {
+            PlayerPrefManager.setIntVal(PlayerPrefManager.levelsUnlocked, totLvlsUnlocked);
         }
         else if (SelectWorld_BM.selectedWorld == 2)
         {
