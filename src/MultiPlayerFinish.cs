@@ -79,6 +79,7 @@ public class MultiPlayerFinish : MonoBehaviour
 
     void OnDisable()
     {
+        GameConfigs2015.GoHomeEvent -= new GameConfigs2015.GoHome(Home);
         GameConfigs2015.GotRematchEvent -= new GameConfigs2015.GoHome(GotRematchRequest);
         ExitPageImage.BackPressedEvent -= new ExitPageImage.BackPressed(Home);
     }
