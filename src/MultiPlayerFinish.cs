@@ -167,8 +167,8 @@ public class MultiPlayerFinish : MonoBehaviour
         {
 
             DemoGUI.Instance.GameInstance.SendRematchRequest();
+            RematchButton.interactable = false;
         }
-        RematchButton.interactable = false;
     }
 
     public void GotRematchRequest()
