@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 using UnityEngine.UI;
 public class SelectMultiPlayerWorld : MonoBehaviour {
 		
@@ -40,7 +41,7 @@ public class SelectMultiPlayerWorld : MonoBehaviour {
         }
         if (PlayerPrefs.HasKey("FreeCashAddedTime"))
         {
-            if ((DateTime.Now.Subtract(DateTime.Parse(PlayerPrefs.GetString("FreeCashAddedTime")))).TotalHours < 24)
+            if ((DateTime.Now.Subtract(DateTime.Parse(PlayerPrefs.GetString("FreeCashAddedTime"), CultureInfo.InvariantCulture))).TotalHours < 24)
             {
                 FreeCashText.transform.parent.gameObject.SetActive(false);
             }
@@ -132,7 +133,7 @@ public class SelectMultiPlayerWorld : MonoBehaviour {
                 temp++;
                 PlayerPrefs.SetInt("CurrentFreeCashGame", temp);
                 PlayerPrefs.DeleteKey("IsGameInstalling");
-                PlayerPrefs.SetString("FreeCashAddedTime", DateTime.Now.ToString());
+                PlayerPrefs.SetString("FreeCashAddedTime", DateTime.Now.ToString(CultureInfo.InvariantCulture));
                 SetFreeCashProperties();
                 GameConfigs2015.myUserIncrement("freecash");
             }
