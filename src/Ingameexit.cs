@@ -51,6 +51,11 @@ public class Ingameexit : MonoBehaviour
         Time.timeScale = 0;
     }
 
+    void OnDisable()
+    {
+        BackNavController.backfunctionEvent -= new BackNavController.backFunction(checkBack);
+    }
+
     public void GotoMenu()
     {
         Closeexitpopup();
