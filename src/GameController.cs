@@ -241,9 +241,9 @@ public class GameController : MonoBehaviour
 
         print("lvl unlocked" + totLvlsUnlocked);
 
-        PlayerPrefManager.setIntVal(PlayerPrefManager.levelsUnlocked, totLvlsUnlocked);
         if (SelectWorld_BM.selectedWorld == 1)
         {
+            PlayerPrefManager.setIntVal(PlayerPrefManager.levelsUnlocked, totLvlsUnlocked);
         }
         else if (SelectWorld_BM.selectedWorld == 2)
         {
@@ -303,19 +303,19 @@ public class GameController : MonoBehaviour
 
     }
 
-    void yourScoreTween1(int aa2)
+    void yourScoreTween1(float aa2)
     {
-        summaryTxts[0].text = string.Format("{0}", aa2);
+        summaryTxts[0].text = string.Format("{0}", Mathf.RoundToInt(aa2));
     }
 
-    void yourScoreTween2(int aa2)
+    void yourScoreTween2(float aa2)
     {
-        summaryTxts[1].text = string.Format("{0}", aa2);
+        summaryTxts[1].text = string.Format("{0}", Mathf.RoundToInt(aa2));
     }
 
-    void yourScoreTween3(int aa2)
+    void yourScoreTween3(float aa2)
     {
-        summaryTxts[2].text = string.Format("{0}", aa2);
+        summaryTxts[2].text = string.Format("{0}", Mathf.RoundToInt(aa2));
     }
 
     void StopCamera()

@@ -79,6 +79,7 @@ public class MultiPlayerFinish : MonoBehaviour
 
     void OnDisable()
     {
+        GameConfigs2015.GoHomeEvent -= new GameConfigs2015.GoHome(Home);
         GameConfigs2015.GotRematchEvent -= new GameConfigs2015.GoHome(GotRematchRequest);
         ExitPageImage.BackPressedEvent -= new ExitPageImage.BackPressed(Home);
     }
@@ -134,8 +135,9 @@ public class MultiPlayerFinish : MonoBehaviour
         iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", SelectMultiPlayerWorld.PayToPlay[SelectWorld_BM.selectedWorld - 3] * 2, "onupdate", "UpdateCoinsText", "time", 2.0f, "easetype", iTween.EaseType.linear, "oncomplete", "CoinsAnimFinish"));
     }
 
-    void UpdateCoinsText(int val)
+    void UpdateCoinsText(float value)
     {
+        int val = Mathf.RoundToInt(value);
         prizeText.text = (val) + string.Empty;
         CoinsText.text = (StoreManager.GetCoins() - SelectMultiPlayerWorld.PayToPlay[SelectWorld_BM.selectedWorld - 3] * 2 + val) + string.Empty;
     }
@@ -165,8 +167,8 @@ public class MultiPlayerFinish : MonoBehaviour
         {
 
             DemoGUI.Instance.GameInstance.SendRematchRequest();
+            RematchButton.interactable = false;
         }
-        RematchButton.interactable = false;
     }
 
     public void GotRematchRequest()
