@@ -6,7 +6,7 @@ public class Chapterselection : MonoBehaviour {
     public static bool[] locks = new bool[21] { false, true, true, true, true, true, true, true, true, true, true, true, true, true, true, true, true, true, true, true, true };
     GUITexture title;
     GUITexture icon1, icon2, icon3, icon4, icon5, icon6, icon7, icon8, icon9,icon10,icon11,icon12,icon13,icon14,icon15,icon16, icon17,icon18,icon19,icon20,icon21;
-    GUITexture lock2,lock3, lock4, lock5, lock6, lock7, lock8,lock9,lock10,lock11 ,lock12,lock13,lock14,lock15,lock16; 
+    GUITexture lock2,lock3, lock4, lock5, lock6, lock7, lock8,lock9,lock10,lock11 ,lock12,lock13,lock14,lock15,lock16,lock17,lock18,lock19,lock20,lock21; 
     private string clickedon = string.Empty;
 
     GUITexture loadingpage;
@@ -683,55 +683,55 @@ public class Chapterselection : MonoBehaviour {
         icon17.transform.position = new Vector3(3.29f, 0.29f, 0.1f);
         icon17.transform.parent = sliderpage.transform;
 
-        icon17 = GameObject.Find("lock17").GetComponent<GUITexture>();
-        icon17.pixelInset = new Rect(0, 0, Screen.width * 0.08f, Screen.width * 0.12f);
-        icon17.transform.position = new Vector3(0.1f, 0f, 0.2f);
-        icon17.transform.parent = icon16.transform;
-        icon17.gameObject.SetActive(locks[16]);
+        lock17 = GameObject.Find("lock17").GetComponent<GUITexture>();
+        lock17.pixelInset = new Rect(0, 0, Screen.width * 0.08f, Screen.width * 0.12f);
+        lock17.transform.position = new Vector3(0.1f, 0f, 0.2f);
+        lock17.transform.parent = icon17.transform;
+        lock17.gameObject.SetActive(locks[16]);
 
         icon18 = GameObject.Find("icon18").GetComponent<GUITexture>();
         icon18.pixelInset = new Rect(0, 0, Screen.width * 0.2f, Screen.width * 0.2f);
         icon18.transform.position = new Vector3(3.49f, 0.29f, 0.1f);
         icon18.transform.parent = sliderpage.transform;
 
-        icon18 = GameObject.Find("lock18").GetComponent<GUITexture>();
-        icon18.pixelInset = new Rect(0, 0, Screen.width * 0.08f, Screen.width * 0.12f);
-        icon18.transform.position = new Vector3(0.1f, 0f, 0.2f);
-        icon18.transform.parent = icon16.transform;
-        icon18.gameObject.SetActive(locks[17]);
+        lock18 = GameObject.Find("lock18").GetComponent<GUITexture>();
+        lock18.pixelInset = new Rect(0, 0, Screen.width * 0.08f, Screen.width * 0.12f);
+        lock18.transform.position = new Vector3(0.1f, 0f, 0.2f);
+        lock18.transform.parent = icon18.transform;
+        lock18.gameObject.SetActive(locks[17]);
 
         icon19 = GameObject.Find("icon19").GetComponent<GUITexture>();
         icon19.pixelInset = new Rect(0, 0, Screen.width * 0.2f, Screen.width * 0.2f);
         icon19.transform.position = new Vector3(3.69f, 0.29f, 0.1f);
         icon19.transform.parent = sliderpage.transform;
 
-        icon19 = GameObject.Find("icon19").GetComponent<GUITexture>();
-        icon19.pixelInset = new Rect(0, 0, Screen.width * 0.08f, Screen.width * 0.12f);
-        icon19.transform.position = new Vector3(0.1f, 0f, 0.2f);
-        icon19.transform.parent = icon16.transform;
-        icon19.gameObject.SetActive(locks[18]);
+        lock19 = GameObject.Find("lock19").GetComponent<GUITexture>();
+        lock19.pixelInset = new Rect(0, 0, Screen.width * 0.08f, Screen.width * 0.12f);
+        lock19.transform.position = new Vector3(0.1f, 0f, 0.2f);
+        lock19.transform.parent = icon19.transform;
+        lock19.gameObject.SetActive(locks[18]);
 
         icon20 = GameObject.Find("icon20").GetComponent<GUITexture>();
         icon20.pixelInset = new Rect(0, 0, Screen.width * 0.2f, Screen.width * 0.2f);
         icon20.transform.position = new Vector3(3.89f, 0.29f, 0.1f);
         icon20.transform.parent = sliderpage.transform;
 
-        icon20 = GameObject.Find("icon20").GetComponent<GUITexture>();
-        icon20.pixelInset = new Rect(0, 0, Screen.width * 0.08f, Screen.width * 0.12f);
-        icon20.transform.position = new Vector3(0.1f, 0f, 0.2f);
-        icon20.transform.parent = icon16.transform;
-        icon20.gameObject.SetActive(locks[19]);
+        lock20 = GameObject.Find("lock20").GetComponent<GUITexture>();
+        lock20.pixelInset = new Rect(0, 0, Screen.width * 0.08f, Screen.width * 0.12f);
+        lock20.transform.position = new Vector3(0.1f, 0f, 0.2f);
+        lock20.transform.parent = icon20.transform;
+        lock20.gameObject.SetActive(locks[19]);
 
         icon21 = GameObject.Find("icon21").GetComponent<GUITexture>();
         icon21.pixelInset = new Rect(0, 0, Screen.width * 0.2f, Screen.width * 0.2f);
         icon21.transform.position = new Vector3(4.09f, 0.29f, 0.1f);
         icon21.transform.parent = sliderpage.transform;
 
-        icon21 = GameObject.Find("icon21").GetComponent<GUITexture>();
-        icon21.pixelInset = new Rect(0, 0, Screen.width * 0.08f, Screen.width * 0.12f);
-        icon21.transform.position = new Vector3(0.1f, 0f, 0.2f);
-        icon21.transform.parent = icon16.transform;
-        icon21.gameObject.SetActive(locks[20]);
+        lock21 = GameObject.Find("lock21").GetComponent<GUITexture>();
+        lock21.pixelInset = new Rect(0, 0, Screen.width * 0.08f, Screen.width * 0.12f);
+        lock21.transform.position = new Vector3(0.1f, 0f, 0.2f);
+        lock21.transform.parent = icon21.transform;
+        lock21.gameObject.SetActive(locks[20]);
 
 	}
 
