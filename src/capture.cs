@@ -30,6 +30,7 @@ public class capture : MonoBehaviour {
 				tex [Count].Apply ();
 
 				Photosarray [Count] = tex [Count].EncodeToPNG ();
+				Count++;
 		}
 Debug.Log("Capturedata1>>>>>>>>>>>>>>>>>>>>>>>");
 	}

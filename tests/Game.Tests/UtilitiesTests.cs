@@ -98,6 +98,21 @@ public class UtilitiesTests : GameTest
 		Assert.NotNull(album.Image[0].overrideSprite);
 		Assert.Null(capture.Photosarray[0]);
 	}
+
+	[Fact]
+	public void J34_capture_keeps_each_photo_until_reset()
+	{
+		capture camera = new GameObject("Capture").AddComponent<capture>();
+		Host.Frames(1);
+
+		camera.CapaturePic();
+		Host.Frames(1);
+		camera.CapaturePic();
+		Host.Frames(1);
+
+		Assert.NotNull(capture.Photosarray[1]);
+		camera.Resetcapture();
+	}
 }
 
 public class UtilitiesPluginTests : GameTest
