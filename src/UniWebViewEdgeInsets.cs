@@ -80,9 +80,8 @@ public class UniWebViewEdgeInsets {
 	/// <param name="inset2">The second <c>UniWebViewEdgeInsets</c> to compare.</param> 
 	/// <returns>true if <paramref name="inset1"/> and <paramref name="inset2"/> are equal; otherwise, false.</returns>
 	public static bool operator == (UniWebViewEdgeInsets inset1, UniWebViewEdgeInsets inset2) {
-		// Calls Equals on the left operand, so a null left side throws NullReferenceException,
-		// even when both are null; a null right side just gives false.
-		return inset1.Equals(inset2);
+		// object.Equals takes the nulls first: two nulls are equal, one null is not.
+		return object.Equals(inset1, inset2);
 	}
 
 	/// <summary>
@@ -93,6 +92,6 @@ public class UniWebViewEdgeInsets {
 	/// <returns>true if <paramref name="inset1"/> and <paramref name="inset2"/> are not equal; otherwise, false.</returns>
 	public static bool operator != (UniWebViewEdgeInsets inset1, UniWebViewEdgeInsets inset2) {
 		// Negates the same Equals call, so it has the same null behaviour as ==.
-		return !inset1.Equals(inset2);
+		return !object.Equals(inset1, inset2);
 	}
 }
