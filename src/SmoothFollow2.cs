@@ -34,9 +34,8 @@ public class SmoothFollow2 : MonoBehaviour
 		
 		if (smoothRotation) 
 		{
-			// Vector3.right is the up hint, so the smoothed view keeps world x as its up
-			// direction.
-			Quaternion wantedRotation = Quaternion.LookRotation(target.position - transform.position, Vector3.right);
+			// The target's up is the up hint, as in the LookAt below.
+			Quaternion wantedRotation = Quaternion.LookRotation(target.position - transform.position, target.up);
 			transform.rotation = Quaternion.Slerp (transform.rotation, wantedRotation, Time.deltaTime * rotationDamping);
 		}
 		else

@@ -50,6 +50,7 @@ public class UtilitiesTests : GameTest
 
 		Assert.True(Vector3.Distance(follow.transform.position, new Vector3(10f, 3f, -3f)) < 0.05f);
 		Assert.True(Vector3.Angle(follow.transform.forward, bike.position - follow.transform.position) < 1f);
+		Assert.True(Vector3.Angle(follow.transform.right, bike.right) < 1f);
 	}
 
 	[Fact]
