@@ -20,9 +20,9 @@ public class camfollow : MonoBehaviour {
 		Player1.transform.position = Vector3.Lerp(Player1.transform.position, TargetPosition, 5f * Time.deltaTime);
 
 
-		Player1.transform.eulerAngles=new Vector3(Player1.transform.rotation.x,
-		                                          GameObject.FindWithTag("Player").transform.rotation.y,
-		                                          Player1.transform.rotation.z);
+		Player1.transform.eulerAngles=new Vector3(Player1.transform.eulerAngles.x,
+		                                          GameObject.FindWithTag("Player").transform.eulerAngles.y,
+		                                          Player1.transform.eulerAngles.z);
 		if (Input.GetKey (KeyCode.P)) {
 
 			angle++;

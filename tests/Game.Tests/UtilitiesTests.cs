@@ -54,6 +54,20 @@ public class UtilitiesTests : GameTest
 	}
 
 	[Fact]
+	public void J34_camfollow_turns_Player1_as_the_player_turns()
+	{
+		GameObject bike = new GameObject("Bike");
+		bike.tag = "Player";
+		bike.transform.eulerAngles = new Vector3(0f, 90f, 0f);
+		Transform follower = new GameObject("Player1").transform;
+		new GameObject("Camera").AddComponent<camfollow>();
+
+		Host.Frames(1);
+
+		Assert.InRange(follower.eulerAngles.y, 89f, 91f);
+	}
+
+	[Fact]
 	public void J34_screen_fitting_scales_GUI_textures_and_world_menus_with_the_screen()
 	{
 		int width = Screen.width;
