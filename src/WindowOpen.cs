@@ -14,8 +14,7 @@ public class WindowOpen : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-
-
+		MoveWindow();
 	}
 	void MoveWindow()
 	{

@@ -39,6 +39,18 @@ public class UtilitiesTests : GameTest
 	}
 
 	[Fact]
+	public void J34_WindowOpen_moves_the_window_to_its_place()
+	{
+		WindowOpen window = new GameObject("Window").AddComponent<WindowOpen>();
+		window.FollowWindowPos = new GameObject("WindowPos");
+		window.FollowWindowPos.transform.position = new Vector3(0f, 2f, 0f);
+
+		Host.Run(3f);
+
+		Assert.Equal(new Vector3(0f, 2f, 0f), window.transform.position);
+	}
+
+	[Fact]
 	public void J34_SmoothFollow2_eases_the_camera_behind_its_target()
 	{
 		Transform bike = new GameObject("Bike").transform;
