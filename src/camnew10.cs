@@ -31,8 +31,10 @@ public class camnew10 : MonoBehaviour
 				selectedObject = hit.rigidbody.gameObject;
 				fixedDist = Vector3.Distance(mainCamera.transform.position, hit.transform.position);
 			}
-			else 
+			else {
+				selectedObject = null;
 				return;
+			}
 		}
 		
 		// This block applies when mouse over is needed
@@ -46,6 +48,8 @@ public class camnew10 : MonoBehaviour
 			else 
 				return;
 		}
+		else if (Input.GetButton("Drag Button") && selectedObject != null)
+			DragObject(selectedObject);
 	}
 	
 	void DragObject(GameObject go) {
