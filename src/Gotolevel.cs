@@ -12,9 +12,9 @@ public class Gotolevel : MonoBehaviour {
 	void Update () {
 		if (Input.GetMouseButtonDown (0)) {
 			Ray ray = Cam.ScreenPointToRay (Input.mousePosition);
-			if(Physics.Raycast(ray , out hit , 100f) && hit.transform.name.Contains("Level") )
+			int i;
+			if(Physics.Raycast(ray , out hit , 100f) && hit.transform.name.Contains("Level") && int.TryParse( hit.transform.name.Substring (5), out i) )
 			{
-				int i = int.Parse( hit.transform.name.Substring (5));
 				print("i value "+i);
 			}
 		}
