@@ -34,7 +34,7 @@ public class menuCartRide : MonoBehaviour {
         }
         if (mainRoad2.transform.position.z >= 447.2114f)
         {
-            mainRoad2.transform.localPosition = new Vector3(mainRoad1.transform.position.x,
+            mainRoad2.transform.localPosition = new Vector3(mainRoad2.transform.position.x,
                                                             mainRoad2.transform.position.y, 0);
         }
 
