@@ -39,6 +39,18 @@ public class UtilitiesTests : GameTest
 	}
 
 	[Fact]
+	public void J34_WindowOpen_moves_the_window_to_its_place()
+	{
+		WindowOpen window = new GameObject("Window").AddComponent<WindowOpen>();
+		window.FollowWindowPos = new GameObject("WindowPos");
+		window.FollowWindowPos.transform.position = new Vector3(0f, 2f, 0f);
+
+		Host.Run(3f);
+
+		Assert.Equal(new Vector3(0f, 2f, 0f), window.transform.position);
+	}
+
+	[Fact]
 	public void J34_SmoothFollow2_eases_the_camera_behind_its_target()
 	{
 		Transform bike = new GameObject("Bike").transform;
@@ -50,6 +62,21 @@ public class UtilitiesTests : GameTest
 
 		Assert.True(Vector3.Distance(follow.transform.position, new Vector3(10f, 3f, -3f)) < 0.05f);
 		Assert.True(Vector3.Angle(follow.transform.forward, bike.position - follow.transform.position) < 1f);
+		Assert.True(Vector3.Angle(follow.transform.right, bike.right) < 1f);
+	}
+
+	[Fact]
+	public void J34_camfollow_turns_Player1_as_the_player_turns()
+	{
+		GameObject bike = new GameObject("Bike");
+		bike.tag = "Player";
+		bike.transform.eulerAngles = new Vector3(0f, 90f, 0f);
+		Transform follower = new GameObject("Player1").transform;
+		new GameObject("Camera").AddComponent<camfollow>();
+
+		Host.Frames(1);
+
+		Assert.InRange(follower.eulerAngles.y, 89f, 91f);
 	}
 
 	[Fact]
@@ -97,6 +124,21 @@ public class UtilitiesTests : GameTest
 
 		Assert.NotNull(album.Image[0].overrideSprite);
 		Assert.Null(capture.Photosarray[0]);
+	}
+
+	[Fact]
+	public void J34_capture_keeps_each_photo_until_reset()
+	{
+		capture camera = new GameObject("Capture").AddComponent<capture>();
+		Host.Frames(1);
+
+		camera.CapaturePic();
+		Host.Frames(1);
+		camera.CapaturePic();
+		Host.Frames(1);
+
+		Assert.NotNull(capture.Photosarray[1]);
+		camera.Resetcapture();
 	}
 }
 
