@@ -223,8 +223,8 @@ public class AdsManager : MonoBehaviour {
 		Util.Log("---- FBMainmenu Logged in. ID: "+FB.UserId);
 		
 		// When the "myfriends" key already exists, neither the friend query nor the picture load
-		// runs.
-		if (FB.IsLoggedIn && (!PlayerPrefs.HasKey("myfriends")))
+		// runs, unless an invite waits for the friends.
+		if (FB.IsLoggedIn && (isFromInvite || !PlayerPrefs.HasKey("myfriends")))
 		{
 			FB.API(meQueryString, HttpMethod.GET, APICallback);
 			LoadPictureAPI(Util.GetPictureURL("me", 128, 128), MyPictureCallback);

@@ -323,6 +323,12 @@ public class MenuServicesTests : GameTest
 
 		Assert.Contains("LVL42", Assert.Single(FB.feeds)["linkDescription"]);
 		Assert.Contains("LVL42", Assert.Single(FB.appRequests)["message"]);
+
+		// The friends key kept from an earlier login.
+		PlayerPrefs.SetString("myfriends", "1");
+		FB.IsLoggedIn = false;
+		AdsManager.mee.InviteForLevelEditor(2);
+		Assert.Equal(2, FB.appRequests.Count);
 	}
 
 	[Fact]
