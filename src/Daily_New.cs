@@ -1,8 +1,8 @@
 /*
  * Decides whether the daily challenge is open from a deadline stored in PlayerPrefs under
  * dailyCTime, and shows a countdown when it is not. With no deadline saved, the challenge is open.
- * ValidateDailyTime saves a deadline one day ahead whenever it is missing or has passed, so
- * starting a challenge begins a 24-hour wait.
+ * ValidateDailyTime saves a deadline one day ahead whenever it is missing or, when a challenge
+ * starts, has passed, so starting a challenge begins a 24-hour wait; viewing the page saves none.
  */
 using UnityEngine;
 using System;
@@ -26,11 +26,11 @@ public class Daily_New : MonoBehaviour {
 		else
 		{
 			DateTime time =DateTime.Parse(PlayerPrefManager.getStrVal(PlayerPrefManager.dailyCTime,""));
-			ValidateDailyTime();
+			ValidateDailyTime(false);
 		}
 	}
 
-    public void ValidateDailyTime(){
+    public void ValidateDailyTime(bool starting = true){
         string dateStr = "";
         if (!PlayerPrefManager.hasKey(PlayerPrefManager.dailyCTime))
         {
@@ -49,7 +49,8 @@ public class Daily_New : MonoBehaviour {
         if (remainingTime.TotalHours <= 0)
         {
             DailyChallengeTimer.DailyChallangeActive = true;
-            PlayerPrefManager.setStrVal(PlayerPrefManager.dailyCTime, (System.DateTime.Now.AddDays(1)).ToString());
+            if (starting)
+                PlayerPrefManager.setStrVal(PlayerPrefManager.dailyCTime, (System.DateTime.Now.AddDays(1)).ToString());
             
         }
         else

@@ -185,6 +185,15 @@ public class MenuServicesTests : GameTest
 		Assert.True(Shown("DailyNo"));
 		Assert.False(Shown("DailyYes"));
 		Assert.Matches(@"^2[23]:\d+:\d+$", TextOf("DailyTimeText"));
+
+		// A day later the page only looked at stays open.
+		PlayerPrefs.SetString(PlayerPrefManager.dailyCTime, DateTime.Now.AddHours(-1).ToString());
+		Tap("DailyBack");
+		Tap("DailyChallenge");
+		Tap("DailyBack");
+		Tap("DailyChallenge");
+		Host.Run(0.5f);
+		Assert.True(Shown("DailyYes"));
 		// LevelsManager logs the weather it turns on as errors.
 		Assert.All(Host.Errors, e => Assert.StartsWith("levelToLoad ::", e));
 	}
