@@ -1,8 +1,7 @@
 /*
  * Keeps the coin balance in static totalCoins, mirrored to PlayerPrefManager under totalCoinsHave.
- * GetCoins and AddCoins reread the stored value first. DeductCoins works on the cached static
- * value. Both change methods save, raise coinsUpdatedEvent and pass the new balance to
- * GameConfigs2015.myUserstoreValues.
+ * GetCoins, AddCoins and DeductCoins reread the stored value first. Both change methods save,
+ * raise coinsUpdatedEvent and pass the new balance to GameConfigs2015.myUserstoreValues.
  */
 using UnityEngine;
 
@@ -69,7 +68,8 @@ public class StoreManager : MonoBehaviour
 	public static void DeductCoins(int coins)
 	{
 
-		// For example, a cached 1500 and DeductCoins(200) give 1300, which is then saved.
+		// For example, a stored 1500 and DeductCoins(200) give 1300, which is then saved.
+		totalCoins = PlayerPrefManager.getIntVal (PlayerPrefManager.totalCoinsHave,totalCoins);
 		totalCoins -= coins;
 		PlayerPrefManager.setIntVal (PlayerPrefManager.totalCoinsHave, totalCoins);
 		if (coinsUpdatedEvent != null)

@@ -281,7 +281,7 @@ public class UpgradeController_BM : MonoBehaviour
         }
         else
         {
-            if (priceDetailsList[currentCategoryIndex].price[currentItemSelectedIndex - 1] <= StoreManager.totalCoins)
+            if (priceDetailsList[currentCategoryIndex].price[currentItemSelectedIndex - 1] <= StoreManager.GetCoins())
             {
 
                 BuyItemYes();

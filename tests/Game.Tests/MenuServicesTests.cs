@@ -436,4 +436,22 @@ public class MenuServicesTests : GameTest
 		Assert.Equal(coins.ToString(), TextOf("Coins"));
 		Assert.Empty(Host.Errors);
 	}
+
+	[Fact]
+	public void Coins_restored_from_a_saved_game_pay_for_a_bike_in_the_garage()
+	{
+		PlayerPrefs.DeleteKey(Coins);
+		PlayGameServices.saveSnapshot(GSConfig.savedGameKey, true, System.Text.Encoding.UTF8.GetBytes("2_1_1_1_1_9000_3"), "", GPGSnapshotConflictPolicy.MOST_RECENTLY_MODIFIED);
+		OpenMenu();
+		Tap("SavedGames");
+		Tap("Play");
+		Tap("Level_1");
+		Host.Run(1f);
+		Tap("Next_Bike");
+		Host.Run(2f);
+		Tap("Ride");
+
+		Assert.Equal(9000 - 5000, PlayerPrefs.GetInt(Coins));
+		Assert.Equal(0, PlayerPrefsX.GetIntArray(PlayerPrefManager.bikesUnlocked)[1]);
+	}
 }
