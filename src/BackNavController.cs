@@ -121,6 +121,7 @@ public class BackNavController : MonoBehaviour {
                     // still listed; a receiver is optional.
                     Totalobjs[i].SendMessage("backClose",SendMessageOptions.DontRequireReceiver);
                     Totalobjs.RemoveAt(i);
+                    i--;
                     hideTint();
                 }
             }
@@ -143,7 +144,7 @@ public class BackNavController : MonoBehaviour {
     public static void Trimstring(string Nameofsubstring)
     {
         char[] cc = new char[] { '_' };
-        int index = pageNavigationStr.IndexOf(string.Empty + Nameofsubstring);
+        int index = ("_" + pageNavigationStr + "_").LastIndexOf("_" + Nameofsubstring + "_");
         string[] resArray = pageNavigationStr.Split(cc);
         int indx = 0;
 

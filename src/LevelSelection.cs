@@ -50,7 +50,7 @@ public class LevelSelection : MonoBehaviour
 		base.gameObject.SetActive(true);
 		UpdatePageStatus();
 		LevelSelection_BikeMaster.SelectedLevel = PlayerPrefs.GetInt(StoreManager.LevelsData[SelectWorld_BM.selectedWorld - 1]);
-		Debug.Log(LevelSelection_BikeMaster.SelectedLevel + " aa : " + gameConfigs.mee.sharePopupInThisLevels.Contains(LevelSelection_BikeMaster.SelectedLevel));
+		Debug.Log(LevelSelection_BikeMaster.SelectedLevel + " aa : " + ((bool)gameConfigs.mee && gameConfigs.mee.sharePopupInThisLevels.Contains(LevelSelection_BikeMaster.SelectedLevel)));
 		Debug.Log(rateScriptRef.gameObject.activeSelf + " -------------- aa : " + PlayerPrefManager.getIntVal(PlayerPrefManager.shared, 0));
 		if ((bool)gameConfigs.mee && gameConfigs.mee.ratingPopupInThisLevels.Contains(LevelSelection_BikeMaster.SelectedLevel) && PlayerPrefManager.getIntVal(PlayerPrefManager.rated, 0) == 0)
 		{
