@@ -185,6 +185,15 @@ public class MenuServicesTests : GameTest
 		Assert.True(Shown("DailyNo"));
 		Assert.False(Shown("DailyYes"));
 		Assert.Matches(@"^2[23]:\d+:\d+$", TextOf("DailyTimeText"));
+
+		// A day later the page only looked at stays open.
+		PlayerPrefs.SetString(PlayerPrefManager.dailyCTime, DateTime.Now.AddHours(-1).ToString());
+		Tap("DailyBack");
+		Tap("DailyChallenge");
+		Tap("DailyBack");
+		Tap("DailyChallenge");
+		Host.Run(0.5f);
+		Assert.True(Shown("DailyYes"));
 		// LevelsManager logs the weather it turns on as errors.
 		Assert.All(Host.Errors, e => Assert.Matches(@"^(levelToLoad|RainDropsEffect|SnowParticlesActivated) ::", e));
 	}
@@ -323,6 +332,12 @@ public class MenuServicesTests : GameTest
 
 		Assert.Contains("LVL42", Assert.Single(FB.feeds)["linkDescription"]);
 		Assert.Contains("LVL42", Assert.Single(FB.appRequests)["message"]);
+
+		// The friends key kept from an earlier login.
+		PlayerPrefs.SetString("myfriends", "1");
+		FB.IsLoggedIn = false;
+		AdsManager.mee.InviteForLevelEditor(2);
+		Assert.Equal(2, FB.appRequests.Count);
 	}
 
 	[Fact]
@@ -420,5 +435,23 @@ public class MenuServicesTests : GameTest
 		Assert.Equal(coins, PlayerPrefs.GetInt(Coins));
 		Assert.Equal(coins.ToString(), TextOf("Coins"));
 		Assert.Empty(Host.Errors);
+	}
+
+	[Fact]
+	public void Coins_restored_from_a_saved_game_pay_for_a_bike_in_the_garage()
+	{
+		PlayerPrefs.DeleteKey(Coins);
+		PlayGameServices.saveSnapshot(GSConfig.savedGameKey, true, System.Text.Encoding.UTF8.GetBytes("2_1_1_1_1_9000_3"), "", GPGSnapshotConflictPolicy.MOST_RECENTLY_MODIFIED);
+		OpenMenu();
+		Tap("SavedGames");
+		Tap("Play");
+		Tap("Level_1");
+		Host.Run(1f);
+		Tap("Next_Bike");
+		Host.Run(2f);
+		Tap("Ride");
+
+		Assert.Equal(9000 - 5000, PlayerPrefs.GetInt(Coins));
+		Assert.Equal(0, PlayerPrefsX.GetIntArray(PlayerPrefManager.bikesUnlocked)[1]);
 	}
 }
