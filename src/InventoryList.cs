@@ -33,6 +33,7 @@ public class InventoryList : MonoBehaviour
     public static string[] objectNames = { "Long1", "Long2", "Long3", "Up1", "Up2", "Up4", "Pipe1", "Pipe2", "SavePoint", "Bomb1", "Chain1", "train bogi", "Ramp10", "Ramp2", "Container1", "AnimType2", "AnimType1","AnimType5","AnimType4","AnimType6","BalancingTrack","FallingTrack" };
 
     int slideValue = 180;
+    Vector3 listClosedPos, buttonClosedPos;
     public GameObject ObjectHintText;
     /// <summary>
     /// Set by InventoryObjectBase when a category button is used, and read when a placing click
@@ -59,6 +60,9 @@ public class InventoryList : MonoBehaviour
         ThemesList.isThemesOpenEvent += new ThemesList.isThemesOpen(HideInventoryList);
         MainView.IsTestingModeEvent += new MainView.TestingMode(TestingOpened);
         MainView.IsEditorModeEvent += new MainView.EditorMode(EditorOpened);
+        // The scene places the panel closed; the slides go between that spot and 180 units below it.
+        listClosedPos = ListObject.transform.localPosition;
+        buttonClosedPos = ListButton2.transform.localPosition;
         // isOpen was just set to false, so this call opens the panel.
         ShowInventoryList();
     }
@@ -86,10 +90,9 @@ public class InventoryList : MonoBehaviour
     {
         if (!isOpen)
         {
-            // Moves are relative to the current local position, so each open or close shifts the
-            // panel 180 units from wherever it is.
-            iTween.MoveTo(ListObject, iTween.Hash("position", ListObject.transform.localPosition - Vector3.up * slideValue, "time", 0.5f,"isLocal",true));
-            iTween.MoveTo(ListButton2, iTween.Hash("position", ListButton2.transform.localPosition - Vector3.up * slideValue, "time", 0.5f, "isLocal", true));
+            // The targets are the fixed open and closed spots, so a toggle during a slide still ends on one.
+            iTween.MoveTo(ListObject, iTween.Hash("position", listClosedPos - Vector3.up * slideValue, "time", 0.5f,"isLocal",true));
+            iTween.MoveTo(ListButton2, iTween.Hash("position", buttonClosedPos - Vector3.up * slideValue, "time", 0.5f, "isLocal", true));
 
             if (isInventoryOpenEvent != null)
                 isInventoryOpenEvent();
@@ -100,8 +103,8 @@ public class InventoryList : MonoBehaviour
         }
         else
         {
-            iTween.MoveTo(ListObject, iTween.Hash("position", ListObject.transform.localPosition + Vector3.up * slideValue, "time", 0.5f, "isLocal", true));
-            iTween.MoveTo(ListButton2, iTween.Hash("position", ListButton2.transform.localPosition + Vector3.up * slideValue, "time", 0.5f, "isLocal", true));
+            iTween.MoveTo(ListObject, iTween.Hash("position", listClosedPos, "time", 0.5f, "isLocal", true));
+            iTween.MoveTo(ListButton2, iTween.Hash("position", buttonClosedPos, "time", 0.5f, "isLocal", true));
             InventoryObjTypeList.mee.HideInventorySubList();
 
             if (isInventoryCloseEvent != null)
@@ -115,8 +118,8 @@ public class InventoryList : MonoBehaviour
         Debug.Log("hide Inventory "+isOpen);
         if (isOpen)
         {
-            iTween.MoveTo(ListObject, iTween.Hash("position", ListObject.transform.localPosition + Vector3.up * slideValue, "time", 0.5f, "isLocal", true));
-            iTween.MoveTo(ListButton2, iTween.Hash("position", ListButton2.transform.localPosition + Vector3.up * slideValue, "time", 0.5f, "isLocal", true));
+            iTween.MoveTo(ListObject, iTween.Hash("position", listClosedPos, "time", 0.5f, "isLocal", true));
+            iTween.MoveTo(ListButton2, iTween.Hash("position", buttonClosedPos, "time", 0.5f, "isLocal", true));
             isOpen = false;
             HideObjectHintText();
 

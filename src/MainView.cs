@@ -240,7 +240,7 @@ public class MainView : MonoBehaviour {
 	{
 		isEnd = false;
 		isStart = false;
-		CancelInvoke();
+		CancelInvoke("Makefalse");
 	}
 
 	public void ZoomIn()
@@ -352,9 +352,11 @@ public class MainView : MonoBehaviour {
 				camref.fieldOfView += 0.2f;
 			}
 		}
-
-		camref.orthographicSize += 0.1f;		
-		camref.fieldOfView += 0.2f;
+		else
+		{
+			camref.orthographicSize += 0.1f;
+			camref.fieldOfView += 0.2f;
+		}
 		
 	}
 

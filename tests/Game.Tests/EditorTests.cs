@@ -177,6 +177,25 @@ public class EditorTests : GameTest
 		Assert.Empty(Host.Errors);
 	}
 
+	// The end point tapped while the view still settles, the piece panel closed and opened again within one slide.
+	[Fact]
+	public void J26_early_and_quick_taps_leave_the_editor_ready_and_the_panel_open()
+	{
+		PlayerPrefs.SetInt("EditorHelpDone", 1);
+		Host.LoadScene("LevelEditor");
+		Host.Run(2);
+		Assert.True(HostTap.Tap("EndPointBtn"));
+		Host.Run(3);
+		Assert.True(GameObject.Find("TestLevel"));
+		Assert.False(Editortarget.ispaused);
+		Assert.True(HostTap.Tap("InventoryBtn"));
+		Host.Run(0.2f);
+		Assert.True(HostTap.Tap("InventoryBtn"));
+		Host.Run(1);
+		Assert.Equal(360f, GameObject.Find("InventoryPanel").transform.localPosition.y, 3);
+		Assert.Empty(Host.Errors);
+	}
+
 	// The bike jumps the ramp, rides on into the mine and is back in the editor; the mine has blown up, the next ride
 	// reaches the finish and saves the level, a later finish overwrites it.
 	[Fact]
