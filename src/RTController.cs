@@ -259,11 +259,13 @@ public class RTController : MonoBehaviour {
 					
 					if(TutorialCheck.HelpCount==1)
 					{
-						if(selectedObject.name != "Curve90")
+						if(!selectedObject || selectedObject.name != "Curve90")
 							return;
 					}
 					else if(TutorialCheck.HelpCount==5)
 					{
+						if(!selectedObject)
+							return;
 					print(selectedObject.name + " aaaaaaaaaa");
 						if(selectedObject.name != "One4CircleSmall")
 							return;
@@ -271,7 +273,7 @@ public class RTController : MonoBehaviour {
 					
 					else if(TutorialCheck.HelpCount==7)
 					{
-						if(selectedObject.name != "BoxBiglThin")
+						if(!selectedObject || selectedObject.name != "BoxBiglThin")
 						{
 						 currentSelectedObject=null;
 						selectedObject=null;
@@ -449,11 +451,11 @@ public class RTController : MonoBehaviour {
 							if(prepos == pos) return;
 							
 								curScreenPoint = new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z - cameraUsing.transform.position.z);				
-								curPosition = cameraUsing.ScreenToWorldPoint(curScreenPoint) + offset;
+								curPosition = cameraUsing.ScreenToWorldPoint(curScreenPoint) + offset + (Vector3)transOffset;
 								curPosition.x = Mathf.Round (curPosition.x)*gridSize;
 								curPosition.y = Mathf.Round (curPosition.y)*gridSize;
 								
-							highLightedObject.transform.position = new Vector3(transOffset.x+ curPosition.x, transOffset.y + curPosition.y, 0);
+							highLightedObject.transform.position = new Vector3(curPosition.x, curPosition.y, 0);
 							gameObject.transform.position = highLightedObject.transform.position;
 					
 							prepos=pos;

@@ -163,6 +163,9 @@ public class EditorTests : GameTest
 		Assert.Equal("SnapOn", GameObject.Find("SnapBtn").GetComponent<Image>().overrideSprite.name);
 		Drag(centre, ScreenOf(new Vector3(30.4f, 1.3f, 0)));
 		Near(new Vector3(30, 1, 0), piece.transform.position);
+		// Taken off its centre, the piece still lands on a grid point.
+		Drag(ScreenOf(new Vector3(30.3f, 1.2f, 0)), ScreenOf(new Vector3(33.4f, 2.1f, 0)));
+		Near(new Vector3(33, 2, 0), piece.transform.position);
 		Drag(GUI.DrawnButtons[0].Value.center, GUI.DrawnButtons[0].Value.center);
 		Assert.False(piece);
 		Assert.Empty(MainView.allobjs);
