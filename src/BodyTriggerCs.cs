@@ -13,14 +13,14 @@ public class BodyTriggerCs : MonoBehaviour {
 	private bool nextLevel;
     public static BodyTriggerCs mee;
 	/// <summary>
-	/// Static flags keep their values across scene loads, so Start clears Islevelcompleted and
-	/// finish for each new scene.
+	/// Static flags keep their values across scene loads, so Start clears Islevelcompleted,
+	/// finish and EditorlevelComplete for each new scene.
 	/// </summary>
 	public static bool UserCreatedLevelComple, Islevelcompleted;
 	private GameObject coinEffectObject;
     /// <summary>
-    /// Set on completion in any scene except LEVEL_USERS, and from then on stops crash detection.
-    /// Start does not reset it; only the tutorial button in clickcontrol clears it.
+    /// Set on completion in any scene except LEVEL_USERS, and from then on stops crash detection
+    /// until Start, the tutorial button in clickcontrol or the result screen's buttons clear it.
     /// </summary>
     public static bool EditorlevelComplete = false;
 
@@ -29,6 +29,7 @@ public class BodyTriggerCs : MonoBehaviour {
     void  Start (){
 		Islevelcompleted = false;
 		finish = false;
+		EditorlevelComplete = false;
         mee = this;
        
 		coinEffectObject=GameObject.Find("coinParticlesEffect");
