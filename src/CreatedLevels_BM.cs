@@ -66,8 +66,10 @@ public class CreatedLevels_BM : MonoBehaviour {
 
     public void createTutVideo()
     {
-        // Reuses a GameObject named WebView if one exists, or else creates one, and then adds a
-        // new UniWebView component to it.
+        // Removes the web view a previous call made, reuses a GameObject named WebView if one
+        // exists, or else creates one, and then adds a new UniWebView component to it.
+        if (webView)
+            destroyWeb();
         GameObject webViewObject = GameObject.Find("WebView");
         if (webViewObject == null)
         {

@@ -96,6 +96,10 @@ public class LevelParser : MonoBehaviour
             print("no internet connection Error..");
             gameConfigs.mee.jarToast(" No Internet connection");
             this.loadingscreen.gameObject.SetActive(false);
+            if (!local)
+            {
+                return;
+            }
         }
         print("InterNet..?" + Application.internetReachability);
         while (MainView.allobjs.Count > 0)

@@ -21,7 +21,7 @@ public class downloadlevelsscroll : MonoBehaviour {
 
     public void setDownloadedItems()
     {
-        string[] level = PlayerPrefs.GetString("ulevels").Split('_');
+        string[] level = PlayerPrefs.GetString("ulevels").Split(new char[] { '_' }, System.StringSplitOptions.RemoveEmptyEntries);
         print("user player pref==" + PlayerPrefs.GetString("ulevels"));
         for (int i = 0; i < level.Length; i++)
         {
