@@ -163,6 +163,9 @@ public class EditorTests : GameTest
 		Assert.Equal("SnapOn", GameObject.Find("SnapBtn").GetComponent<Image>().overrideSprite.name);
 		Drag(centre, ScreenOf(new Vector3(30.4f, 1.3f, 0)));
 		Near(new Vector3(30, 1, 0), piece.transform.position);
+		// Taken off its centre, the piece still lands on a grid point.
+		Drag(ScreenOf(new Vector3(30.3f, 1.2f, 0)), ScreenOf(new Vector3(33.4f, 2.1f, 0)));
+		Near(new Vector3(33, 2, 0), piece.transform.position);
 		Drag(GUI.DrawnButtons[0].Value.center, GUI.DrawnButtons[0].Value.center);
 		Assert.False(piece);
 		Assert.Empty(MainView.allobjs);
@@ -174,6 +177,25 @@ public class EditorTests : GameTest
 		Host.SetTouches();
 		Host.Frame(1f / 30f);
 		Assert.Equal(49.8f, cam.fieldOfView, 3);
+		Assert.Empty(Host.Errors);
+	}
+
+	// The end point tapped while the view still settles, the piece panel closed and opened again within one slide.
+	[Fact]
+	public void J26_early_and_quick_taps_leave_the_editor_ready_and_the_panel_open()
+	{
+		PlayerPrefs.SetInt("EditorHelpDone", 1);
+		Host.LoadScene("LevelEditor");
+		Host.Run(2);
+		Assert.True(HostTap.Tap("EndPointBtn"));
+		Host.Run(3);
+		Assert.True(GameObject.Find("TestLevel"));
+		Assert.False(Editortarget.ispaused);
+		Assert.True(HostTap.Tap("InventoryBtn"));
+		Host.Run(0.2f);
+		Assert.True(HostTap.Tap("InventoryBtn"));
+		Host.Run(1);
+		Assert.Equal(360f, GameObject.Find("InventoryPanel").transform.localPosition.y, 3);
 		Assert.Empty(Host.Errors);
 	}
 
