@@ -168,13 +168,13 @@ public class UpgradeController_BM : MonoBehaviour
             UpdateSpecs(numb, 1);
 
 		} else if (currentSelection == selections [1]) {
-			bikeUpgradeRef.current_jacketMenu = 1;
+			bikeUpgradeRef.current_jacketMenu = numb;
 
 		} else if (currentSelection == selections [2]) {
 			bikeUpgradeRef.current_helmetMenu = numb;
 
 		} else if (currentSelection == selections [3]) {
-			bikeUpgradeRef.current_pantMenu = 1;
+			bikeUpgradeRef.current_pantMenu = numb;
 
 		}
 		else if (currentSelection == selections [4]) {
@@ -487,7 +487,7 @@ public class UpgradeController_BM : MonoBehaviour
         nxtBtn.SetActive(true);
         PrevBtn.SetActive(true);
 
-        if (currentItem >= typeButtons.Length - 1)
+        if (currentItem >= typeButtons.Length)
         {
             nxtBtn.SetActive(false);
         }

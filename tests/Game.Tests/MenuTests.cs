@@ -372,6 +372,20 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
+	public void J05_a_picked_jersey_and_pants_dress_the_rider()
+	{
+		Garage(0);
+		HostTap.Tap("Category_Jersey");
+		HostTap.Tap("Item_3");
+		HostTap.Tap("Category_Pants");
+		HostTap.Tap("Item_4");
+
+		RBike_Upgrade rider = Page("Bike_1").GetComponent<RBike_Upgrade>();
+		Assert.Equal("Jersey3", rider.anim_jacket.material.mainTexture.name);
+		Assert.Equal("Pants4", rider.anim_pant.material.mainTexture.name);
+	}
+
+	[Fact]
 	public void The_garage_arrows_browse_the_bikes_without_riding()
 	{
 		Garage(0);
