@@ -37,6 +37,8 @@ public class BS_Menu : MonoBehaviour
         Menu_Set.SetActive(true);
         Lv_posi = All_Levels.transform.position;
         Lv_rot = All_Levels.transform.rotation;
+        Lv_maxRight = _sobj.maxRight;
+        Lv_maxLeft = _sobj.maxLeft;
 
 		Levels_water.SetActive(false);
         All_Levels.SetActive(false);
@@ -172,8 +174,10 @@ public class BS_Menu : MonoBehaviour
         MoveCam(LsCamPosi);
         LevelSelection.obj.Open();
         iTween.MoveFrom(Camera, iTween.Hash("z", -25, "time", 0.3, "delay", 0.1, "easetype", iTween.EaseType.linear, "islocal", true));
-        Debug.Log("Unlocked levels "+PlayerPrefs.GetInt(StoreManager.LevelsData[0]));
-        int lvlPos = (PlayerPrefs.GetInt(StoreManager.LevelsData[0]) + 1) * 10+5;
+        Debug.Log("Unlocked levels "+PlayerPrefs.GetInt(StoreManager.LevelsData[SelectWorld_BM.selectedWorld-1]));
+        int lvlPos = (PlayerPrefs.GetInt(StoreManager.LevelsData[SelectWorld_BM.selectedWorld-1]) + 1) * 10+5;
+        _sobj.maxRight = Lv_maxRight;
+        _sobj.maxLeft = Lv_maxLeft;
         if (lvlPos >50)
         {
             _sobj.maxRight = lvlPos + 25;
@@ -272,6 +276,8 @@ public class BS_Menu : MonoBehaviour
 	private int WdNo = 5;
     private Vector3 Lv_posi;
     private Quaternion Lv_rot;
+    private int Lv_maxRight;
+    private float Lv_maxLeft;
     void Update()
     {
 
