@@ -1,4 +1,6 @@
 using UnityEngine;
+using UnityEngine.UI;
+using System.Collections.Generic;
 
 public class Settings_BikeMaster : MonoBehaviour {
 		
@@ -6,6 +8,8 @@ public class Settings_BikeMaster : MonoBehaviour {
 	public GameObject[] objectsType3;
 
 	private float val = 1000;
+	// The alpha each graphic rests at: a fade stopped half-way starts again from there.
+	private Dictionary<Graphic, float> restAlpha = new Dictionary<Graphic, float>();
 
 	void OnEnable()
 	{
@@ -17,6 +21,11 @@ public class Settings_BikeMaster : MonoBehaviour {
 		{
 			
 			iTween.Stop(obj);
+			foreach(Graphic g in obj.GetComponentsInChildren<Graphic>(true))
+			{
+				if(!restAlpha.ContainsKey(g)) restAlpha[g] = g.color.a;
+				g.color = new Color(g.color.r, g.color.g, g.color.b, restAlpha[g]);
+			}
 			iTween.FadeFrom(obj,iTween.Hash("a",0,"time",1f));
 			
 		}

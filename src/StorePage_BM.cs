@@ -6,6 +6,7 @@
  */
 using UnityEngine;
 using UnityEngine.UI;
+using System.Collections.Generic;
 
 public class StorePage_BM : MonoBehaviour 
  {
@@ -15,6 +16,11 @@ public class StorePage_BM : MonoBehaviour
 	public GameObject[] objectsType4;
     public Text[] itemsTxt;
 	private float val = 1000;
+	// Where each sliding widget rests: a slide stopped half-way starts again from its resting y
+	// (x for the fourth group).
+	private Dictionary<GameObject, Vector3> restPos = new Dictionary<GameObject, Vector3>();
+	// The alpha each graphic of the third group rests at, for the same reason.
+	private Dictionary<Graphic, float> restAlpha = new Dictionary<Graphic, float>();
 	public GameObject Slider;
     public Transform[] pagePoses;
     public Transform[] prvNxtBtns;
@@ -47,6 +53,8 @@ public class StorePage_BM : MonoBehaviour
 		foreach (GameObject obj in objectsType1) 
 		{
 			iTween.Stop(obj);
+			if (!restPos.ContainsKey(obj)) restPos[obj] = obj.transform.localPosition;
+			obj.transform.localPosition = new Vector3(obj.transform.localPosition.x, restPos[obj].y, obj.transform.localPosition.z);
 			// The first group drops in from 1000 units above its local y, each object 0.2 s after
 			// the last.
 			iTween.MoveFrom(obj, iTween.Hash("y", obj.transform.localPosition.y + val, "time", 1f, "delay", val1 ,"isLocal",true));
@@ -55,7 +63,9 @@ public class StorePage_BM : MonoBehaviour
 		val1 = 0.2f;
 		foreach (GameObject obj in objectsType2)
 		{
-			LeanTween.cancel(obj);
+			iTween.Stop(obj);
+			if (!restPos.ContainsKey(obj)) restPos[obj] = obj.transform.localPosition;
+			obj.transform.localPosition = new Vector3(obj.transform.localPosition.x, restPos[obj].y, obj.transform.localPosition.z);
 			// The second group rises from 1000 units below, staggered 0.1 s apart.
 			iTween.MoveFrom(obj, iTween.Hash("y", obj.transform.position.y - val, "time", 0.5f, "delay", val1));
 			val1 += 0.1f;
@@ -64,12 +74,19 @@ public class StorePage_BM : MonoBehaviour
 		foreach(GameObject obj in objectsType3)
 		{
 			iTween.Stop(obj);
+			foreach(Graphic g in obj.GetComponentsInChildren<Graphic>(true))
+			{
+				if(!restAlpha.ContainsKey(g)) restAlpha[g] = g.color.a;
+				g.color = new Color(g.color.r, g.color.g, g.color.b, restAlpha[g]);
+			}
 			iTween.FadeFrom(obj,iTween.Hash("a",0 ,"time",1f));
 		}
 		
 		foreach(GameObject obj in objectsType4)
 		{
 			iTween.Stop(obj);
+			if (!restPos.ContainsKey(obj)) restPos[obj] = obj.transform.localPosition;
+			obj.transform.localPosition = new Vector3(restPos[obj].x, obj.transform.localPosition.y, obj.transform.localPosition.z);
 			// val1 carries over from the second group, so these slides from x = -1000 start after
 			// that group's last delay.
 			iTween.MoveFrom(obj, iTween.Hash("x", - 1000, "time",1f, "delay",val1  ));

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 public class UpgradePage_BikeMaster : MonoBehaviour
 {
@@ -21,6 +22,8 @@ public class UpgradePage_BikeMaster : MonoBehaviour
     public static int bikeUpgradeVisits =0;
     public static UpgradePage_BikeMaster instance;
     float val = 150;
+    // Where each sliding object rests: a slide stopped half-way starts again from its resting y.
+    Dictionary<GameObject, Vector3> restPos = new Dictionary<GameObject, Vector3>();
     public GameObject UnlockAllBikesObj;
 
 
@@ -33,12 +36,16 @@ public class UpgradePage_BikeMaster : MonoBehaviour
 		foreach (GameObject obj in objectsType1)
         {
             iTween.Stop(obj);
+            if (!restPos.ContainsKey(obj)) restPos[obj] = obj.transform.localPosition;
+            obj.transform.localPosition = new Vector3(obj.transform.localPosition.x, restPos[obj].y, obj.transform.localPosition.z);
             iTween.MoveFrom(obj, iTween.Hash("y", obj.transform.position.y + val, "time", 1.5f, "delay", 0f));
         }
 
 		foreach (GameObject obj in objectsType2)
         {
             iTween.Stop(obj);
+            if (!restPos.ContainsKey(obj)) restPos[obj] = obj.transform.localPosition;
+            obj.transform.localPosition = new Vector3(obj.transform.localPosition.x, restPos[obj].y, obj.transform.localPosition.z);
             iTween.MoveFrom(obj, iTween.Hash("y", obj.transform.position.y - val, "time", 1.5f, "delay", 0f));
         }
        

@@ -148,6 +148,24 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
+	public void J02_a_page_closed_and_reopened_before_it_has_slid_or_faded_in_comes_to_rest_as_shown()
+	{
+		OpenMenu();
+		Vector3 rest = Page("StoreSlider").transform.localPosition;
+		foreach (string page in new[] { "Store", "Settings" })
+		{
+			HostTap.Tap(page);
+			Host.Run(0.1f);
+			Back();
+			HostTap.Tap(page);
+			Host.Run(2f);
+		}
+
+		Assert.Equal(rest, Page("StoreSlider").transform.localPosition);
+		Assert.Equal(1f, Page("Sound").GetComponent<Image>().color.a);
+	}
+
+	[Fact]
 	public void Back_from_a_page_over_the_menu_or_the_world_tiles_shows_the_page_under_it()
 	{
 		OpenMenu();
