@@ -54,6 +54,7 @@ public class Settings_BikeMaster : MonoBehaviour {
 	public void UpdatePageStatus(){
 
 		Debug.Log("-- UpdatePageStatus "+BackNavController.pageNavigationStr);
+		BackNavController.backfunctionEvent -=  checkBack;
 		BackNavController.backfunctionEvent +=  checkBack;
 		if(!BackNavController.pageNavigationStr.Contains(""+this.name))
 		{
@@ -67,5 +68,8 @@ public class Settings_BikeMaster : MonoBehaviour {
 	private void checkBack(){
 		if(this.gameObject.activeSelf){
 		}
+	}
+	void OnDestroy(){
+		BackNavController.backfunctionEvent -= checkBack;
 	}
 }

@@ -216,8 +216,9 @@ public class StorePage_BM : MonoBehaviour
     }
     public void UpdatePageStatus()
     {
-        // Every Open adds checkBack to the static event again. The panel name is appended to the
-        // navigation string only when it is not already a substring of it.
+        // checkBack is on the static event once, however often the panel opens. The panel name is
+        // appended to the navigation string only when it is not already a substring of it.
+        BackNavController.backfunctionEvent -= new BackNavController.backFunction(checkBack);
         BackNavController.backfunctionEvent += new BackNavController.backFunction(checkBack);
         if (!BackNavController.pageNavigationStr.Contains("" + name))
         {
@@ -230,6 +231,10 @@ public class StorePage_BM : MonoBehaviour
         if (gameObject.activeSelf)
         {
         }
+    }
+    void OnDestroy()
+    {
+        BackNavController.backfunctionEvent -= new BackNavController.backFunction(checkBack);
     }
 
     public void ShowUnlockAllLevels()

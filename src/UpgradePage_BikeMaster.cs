@@ -232,6 +232,7 @@ public class UpgradePage_BikeMaster : MonoBehaviour
     public void UpdatePageStatus()
     {
         Debug.Log("-- UpdatePageStatus " + BackNavController.pageNavigationStr);
+        BackNavController.backfunctionEvent -= checkBack;
         BackNavController.backfunctionEvent += checkBack;
 
         if (!BackNavController.pageNavigationStr.Contains("" + this.name))
@@ -246,5 +247,10 @@ public class UpgradePage_BikeMaster : MonoBehaviour
 
     void checkBack()
     {
+    }
+
+    void OnDestroy()
+    {
+        BackNavController.backfunctionEvent -= checkBack;
     }
 }
