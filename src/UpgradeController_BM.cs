@@ -198,6 +198,8 @@ public class UpgradeController_BM : MonoBehaviour
     void checkLokStatsAndShowPrices(int index)
     {
         
+            // The store refills itemsLocksStatus with the bikes' locks, so this category's are read again.
+            getLocksStatus();
             if (index == 1)
             {
                 playButton.image.overrideSprite = plyButtonsSkins[0];
@@ -274,6 +276,7 @@ public class UpgradeController_BM : MonoBehaviour
 
         Debug.Log("currentItemSelectedIndex:=" + currentItemSelectedIndex);
         bool islocked = true;
+        getLocksStatus();
 
         if (currentItemSelectedIndex == 0 || currentItemSelectedIndex == 1 || itemsLocksStatus[currentItemSelectedIndex - 1] == 0)
         {

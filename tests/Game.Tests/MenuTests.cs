@@ -441,6 +441,22 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
+	public void J05_a_bought_helmet_stays_bought_after_a_too_expensive_one_opened_the_store()
+	{
+		Garage(150);
+		HostTap.Tap("Category_Helmet");
+		HostTap.Tap("Item_2");
+		Touch("Ride");
+		HostTap.Tap("Item_3");
+		Touch("Ride");
+		Back();
+		HostTap.Tap("Item_2");
+
+		Assert.Equal("Available", Page("ItemPrice2").GetComponent<Text>().text);
+		Assert.Equal(50, PlayerPrefs.GetInt(PlayerPrefManager.totalCoinsHave));
+	}
+
+	[Fact]
 	public void J05_every_fifth_garage_visit_offers_the_discount()
 	{
 		Garage(0);
