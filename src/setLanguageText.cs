@@ -150,7 +150,9 @@ public class setLanguageText : MonoBehaviour {
 
             if(languageSetup.langObj.index == 1 && isButton) {
 
-                txtRef.font = languageSetup.langObj.buttonsFont;
+                if(txtRef != null) {
+                    txtRef.font = languageSetup.langObj.buttonsFont;
+                }
 
             } else if(languageSetup.langObj.index == 1 && !isButton){
 
