@@ -125,7 +125,7 @@ public class LoadLevel : MonoBehaviour
                 }
                 else
                 {
-                    return;
+                    continue;
                 }
             }
         }
