@@ -168,13 +168,13 @@ public class UpgradeController_BM : MonoBehaviour
             UpdateSpecs(numb, 1);
 
 		} else if (currentSelection == selections [1]) {
-			bikeUpgradeRef.current_jacketMenu = 1;
+			bikeUpgradeRef.current_jacketMenu = numb;
 
 		} else if (currentSelection == selections [2]) {
 			bikeUpgradeRef.current_helmetMenu = numb;
 
 		} else if (currentSelection == selections [3]) {
-			bikeUpgradeRef.current_pantMenu = 1;
+			bikeUpgradeRef.current_pantMenu = numb;
 
 		}
 		else if (currentSelection == selections [4]) {
@@ -198,6 +198,8 @@ public class UpgradeController_BM : MonoBehaviour
     void checkLokStatsAndShowPrices(int index)
     {
         
+            // The store refills itemsLocksStatus with the bikes' locks, so this category's are read again.
+            getLocksStatus();
             if (index == 1)
             {
                 playButton.image.overrideSprite = plyButtonsSkins[0];
@@ -274,6 +276,7 @@ public class UpgradeController_BM : MonoBehaviour
 
         Debug.Log("currentItemSelectedIndex:=" + currentItemSelectedIndex);
         bool islocked = true;
+        getLocksStatus();
 
         if (currentItemSelectedIndex == 0 || currentItemSelectedIndex == 1 || itemsLocksStatus[currentItemSelectedIndex - 1] == 0)
         {
@@ -487,7 +490,7 @@ public class UpgradeController_BM : MonoBehaviour
         nxtBtn.SetActive(true);
         PrevBtn.SetActive(true);
 
-        if (currentItem >= typeButtons.Length - 1)
+        if (currentItem >= typeButtons.Length)
         {
             nxtBtn.SetActive(false);
         }

@@ -148,6 +148,24 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
+	public void J02_a_page_closed_and_reopened_before_it_has_slid_or_faded_in_comes_to_rest_as_shown()
+	{
+		OpenMenu();
+		Vector3 rest = Page("StoreSlider").transform.localPosition;
+		foreach (string page in new[] { "Store", "Settings" })
+		{
+			HostTap.Tap(page);
+			Host.Run(0.1f);
+			Back();
+			HostTap.Tap(page);
+			Host.Run(2f);
+		}
+
+		Assert.Equal(rest, Page("StoreSlider").transform.localPosition);
+		Assert.Equal(1f, Page("Sound").GetComponent<Image>().color.a);
+	}
+
+	[Fact]
 	public void Back_from_a_page_over_the_menu_or_the_world_tiles_shows_the_page_under_it()
 	{
 		OpenMenu();
@@ -372,6 +390,20 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
+	public void J05_a_picked_jersey_and_pants_dress_the_rider()
+	{
+		Garage(0);
+		HostTap.Tap("Category_Jersey");
+		HostTap.Tap("Item_3");
+		HostTap.Tap("Category_Pants");
+		HostTap.Tap("Item_4");
+
+		RBike_Upgrade rider = Page("Bike_1").GetComponent<RBike_Upgrade>();
+		Assert.Equal("Jersey3", rider.anim_jacket.material.mainTexture.name);
+		Assert.Equal("Pants4", rider.anim_pant.material.mainTexture.name);
+	}
+
+	[Fact]
 	public void The_garage_arrows_browse_the_bikes_without_riding()
 	{
 		Garage(0);
@@ -406,6 +438,22 @@ public class MenuTests : GameTest
 		Assert.Equal(100, PlayerPrefs.GetInt(PlayerPrefManager.totalCoinsHave));
 		Assert.Equal(1, PlayerPrefManager.getIntArrayVal(PlayerPrefManager.helmetsUnlocked, 1, 10)[2]);
 		Assert.Equal("MainMenu", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void J05_a_bought_helmet_stays_bought_after_a_too_expensive_one_opened_the_store()
+	{
+		Garage(150);
+		HostTap.Tap("Category_Helmet");
+		HostTap.Tap("Item_2");
+		Touch("Ride");
+		HostTap.Tap("Item_3");
+		Touch("Ride");
+		Back();
+		HostTap.Tap("Item_2");
+
+		Assert.Equal("Available", Page("ItemPrice2").GetComponent<Text>().text);
+		Assert.Equal(50, PlayerPrefs.GetInt(PlayerPrefManager.totalCoinsHave));
 	}
 
 	[Fact]
