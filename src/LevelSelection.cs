@@ -50,15 +50,15 @@ public class LevelSelection : MonoBehaviour
 		base.gameObject.SetActive(true);
 		UpdatePageStatus();
 		LevelSelection_BikeMaster.SelectedLevel = PlayerPrefs.GetInt(StoreManager.LevelsData[SelectWorld_BM.selectedWorld - 1]);
-		Debug.Log(LevelSelection_BikeMaster.SelectedLevel + " aa : " + ((bool)gameConfigs.mee && gameConfigs.mee.sharePopupInThisLevels.Contains(LevelSelection_BikeMaster.SelectedLevel)));
+		Debug.Log(LevelSelection_BikeMaster.SelectedLevel + " aa : " + (gameConfigs.mee && gameConfigs.mee.sharePopupInThisLevels.Contains(LevelSelection_BikeMaster.SelectedLevel)));
 		Debug.Log(rateScriptRef.gameObject.activeSelf + " -------------- aa : " + PlayerPrefManager.getIntVal(PlayerPrefManager.shared, 0));
-		if ((bool)gameConfigs.mee && gameConfigs.mee.ratingPopupInThisLevels.Contains(LevelSelection_BikeMaster.SelectedLevel) && PlayerPrefManager.getIntVal(PlayerPrefManager.rated, 0) == 0)
+		if (gameConfigs.mee && gameConfigs.mee.ratingPopupInThisLevels.Contains(LevelSelection_BikeMaster.SelectedLevel) && PlayerPrefManager.getIntVal(PlayerPrefManager.rated, 0) == 0)
 		{
 			Debug.Log("now ShowRate..");
 			rateScriptRef.Open("Rate to support");
 			rateScriptRef.AssignText(gameConfigs.mee.rateText);
 		}
-		if ((bool)gameConfigs.mee && gameConfigs.mee.sharePopupInThisLevels.Contains(LevelSelection_BikeMaster.SelectedLevel) && PlayerPrefManager.getIntVal(PlayerPrefManager.shared, 0) == 0 && !rateScriptRef.gameObject.activeSelf)
+		if (gameConfigs.mee && gameConfigs.mee.sharePopupInThisLevels.Contains(LevelSelection_BikeMaster.SelectedLevel) && PlayerPrefManager.getIntVal(PlayerPrefManager.shared, 0) == 0 && !rateScriptRef.gameObject.activeSelf)
 		{
 			Debug.Log("now ShowRate..");
 			shareRef.Open();

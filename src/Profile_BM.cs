@@ -59,7 +59,7 @@ public class Profile_BM : MonoBehaviour
 		foreach (GameObject ob in objectsType1) 
 		{
 			iTween.Stop(ob);
-			iTween.MoveFrom(ob, iTween.Hash("y",(ob.transform.position.y+val),"time",1f,"delay",(float)0f));
+			iTween.MoveFrom(ob, iTween.Hash("y",(ob.transform.position.y+val),"time",1f,"delay",0f));
 		}
 
 		float delay = 0.2f;
@@ -74,7 +74,7 @@ public class Profile_BM : MonoBehaviour
 		foreach (GameObject ob in objectsType3) 
 		{
 			iTween.Stop(ob);
-			iTween.FadeFrom(ob, iTween.Hash("a",(int)0,"time",1f));
+			iTween.FadeFrom(ob, iTween.Hash("a",0,"time",1f));
 		}
 
 		checkConnection ();

@@ -61,17 +61,17 @@ public class moreRacingGames_BM : MonoBehaviour
 		Texture2D srcTex;
 		if(GameConfigs2015.MoreGameImages.ContainsKey(GameConfigs2015.allMoregamesImgData[1]))
 		{	srcTex = GameConfigs2015.MoreGameImages[GameConfigs2015.allMoregamesImgData[1]];
-			spr = Sprite.Create(srcTex,new Rect(0,0,(float)srcTex.width,(float)srcTex.height),Vector2.zero);
+			spr = Sprite.Create(srcTex,new Rect(0,0,srcTex.width,srcTex.height),Vector2.zero);
 			mRacingImages[0].overrideSprite= spr;
 		}
 		if(GameConfigs2015.allMoregamesImgData.Length>2 && GameConfigs2015.MoreGameImages.ContainsKey(GameConfigs2015.allMoregamesImgData[2]))
 		{	srcTex = GameConfigs2015.MoreGameImages[GameConfigs2015.allMoregamesImgData[2]];
-			spr = Sprite.Create(srcTex,new Rect(0,0,(float)srcTex.width,(float)srcTex.height),Vector2.zero);
+			spr = Sprite.Create(srcTex,new Rect(0,0,srcTex.width,srcTex.height),Vector2.zero);
 			mRacingImages[1].overrideSprite= spr;
 			}
 		if(GameConfigs2015.allMoregamesImgData.Length>3 && GameConfigs2015.MoreGameImages.ContainsKey(GameConfigs2015.allMoregamesImgData[3]))
 		{	srcTex = GameConfigs2015.MoreGameImages[GameConfigs2015.allMoregamesImgData[3]];
-			spr = Sprite.Create(srcTex,new Rect(0,0,(float)srcTex.width,(float)srcTex.height),Vector2.zero);
+			spr = Sprite.Create(srcTex,new Rect(0,0,srcTex.width,srcTex.height),Vector2.zero);
 			mRacingImages[2].overrideSprite= spr;
 		}
 	}
