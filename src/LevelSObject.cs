@@ -26,7 +26,7 @@ public class LevelSObject : MonoBehaviour
 
 	private void Start()
 	{
-		orgPos = base.transform.localPosition;
+		orgPos = transform.localPosition;
 		Invoke("ActiveChecking", 0.5f);
 	}
 
@@ -48,12 +48,12 @@ public class LevelSObject : MonoBehaviour
 		}
 		if (checkFocusedBtn() < 4)
 		{
-			iTween.ScaleTo(base.gameObject, iTween.Hash("Scale", Vector3.one * 9f, "time", 0.5));
+			iTween.ScaleTo(gameObject, iTween.Hash("Scale", Vector3.one * 9f, "time", 0.5));
 			LevelSelection_BikeMaster.SelectedLevel = int.Parse(lvlNumber.text);
 		}
 		else
 		{
-			iTween.ScaleTo(base.gameObject, iTween.Hash("Scale", Vector3.one * 8.1f, "time", 0.5));
+			iTween.ScaleTo(gameObject, iTween.Hash("Scale", Vector3.one * 8.1f, "time", 0.5));
 		}
 		if (isLock == 1)
 		{
@@ -67,8 +67,8 @@ public class LevelSObject : MonoBehaviour
 
 	private int checkFocusedBtn()
 	{
-		int num = Mathf.RoundToInt(Vector3.Distance(base.transform.position, objToCheck.position));
-		Debug.Log(base.name + " : " + num);
+		int num = Mathf.RoundToInt(Vector3.Distance(transform.position, objToCheck.position));
+		Debug.Log(name + " : " + num);
 		return num;
 	}
 }

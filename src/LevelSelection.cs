@@ -20,7 +20,7 @@ public class LevelSelection : MonoBehaviour
 
 	private void Start()
 	{
-		base.gameObject.SetActive(false);
+		gameObject.SetActive(false);
 	}
 
 	private void Awake()
@@ -42,12 +42,12 @@ public class LevelSelection : MonoBehaviour
 
 	public void Close()
 	{
-		base.gameObject.SetActive(false);
+		gameObject.SetActive(false);
 	}
 
 	public void Open()
 	{
-		base.gameObject.SetActive(true);
+		gameObject.SetActive(true);
 		UpdatePageStatus();
 		LevelSelection_BikeMaster.SelectedLevel = PlayerPrefs.GetInt(StoreManager.LevelsData[SelectWorld_BM.selectedWorld - 1]);
 		Debug.Log(LevelSelection_BikeMaster.SelectedLevel + " aa : " + (gameConfigs.mee && gameConfigs.mee.sharePopupInThisLevels.Contains(LevelSelection_BikeMaster.SelectedLevel)));
@@ -103,10 +103,10 @@ public class LevelSelection : MonoBehaviour
 	{
 		Debug.Log("-- UpdatePageStatus " + BackNavController.pageNavigationStr);
 		BackNavController.backfunctionEvent += checkBack;
-		if (!BackNavController.pageNavigationStr.Contains("" + base.name))
+		if (!BackNavController.pageNavigationStr.Contains("" + name))
 		{
-			BackNavController.pageNavigationStr = BackNavController.pageNavigationStr + "_" + base.name;
-			BackNavController.Instance.Checklist(base.gameObject);
+			BackNavController.pageNavigationStr = BackNavController.pageNavigationStr + "_" + name;
+			BackNavController.Instance.Checklist(gameObject);
 		}
 		BS_Menu.Obj.All_Levels.GetComponent<changeTexture>().changeMyTexture();
 	}
