@@ -277,8 +277,7 @@ public class AdsManager : MonoBehaviour {
 				return;
 			}
 			
-			var url1 = Util.DeserializePictureURLString(result.Text);
-			StartCoroutine(LoadPictureEnumerator(url1, callback));
+			StartCoroutine(LoadPictureEnumerator(Util.DeserializePictureURLString(result.Text), callback));
 		});
 	}
 	public void LoadmyImage()

@@ -118,8 +118,7 @@ public class DailyBonusTimer : MonoBehaviour
 
     public static int GetCurrentDay()
     {
-        int key = PlayerPrefs.GetInt("DayKey");
-        return key;
+        return PlayerPrefs.GetInt("DayKey");
     }
 
 

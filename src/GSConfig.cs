@@ -239,11 +239,10 @@ public class GSConfig : MonoBehaviour {
 
         Debug.Log("GSConfig:==========" + totstr);
         string strA = PlayerPrefs.GetInt(StoreManager.LevelsData[0], 1) + "_" + PlayerPrefs.GetInt(StoreManager.LevelsData[1], 1) + "_" + PlayerPrefs.GetInt(StoreManager.LevelsData[2], 1) + "_" + PlayerPrefs.GetInt(StoreManager.LevelsData[3], 1) + "_" + PlayerPrefs.GetInt(StoreManager.LevelsData[4], 1) + "_" + PlayerPrefs.GetInt(PlayerPrefManager.totalCoinsHave, 1)+"_"+totstr;
-        byte[] _b = System.Text.Encoding.UTF8.GetBytes(strA);
 
         PlayGameServices.saveSnapshot(savedGameKey,
                                      true,
-                                     _b,
+                                     System.Text.Encoding.UTF8.GetBytes(strA),
                                      PlayerPrefs.GetInt(PlayerPrefManager.levels_Wa_Unlocked, 1) + " Worlds Unlocked " + PlayerPrefs.GetInt(PlayerPrefManager.totalCoinsHave, 1) + " Coins Restored",
                                      GPGSnapshotConflictPolicy.MOST_RECENTLY_MODIFIED);
         Debug.Log("Saving the Game.....");

@@ -36,8 +36,7 @@ public class Profile_BM : MonoBehaviour
 			Texture2D _texture = AdsManager.myPicture;
 			if (_texture != null) {
 		
-				Sprite _sprite = Sprite.Create (_texture, new Rect (0, 0, _texture.width, _texture.height), Vector2.zero);
-				profPic.overrideSprite = _sprite;
+				profPic.overrideSprite = Sprite.Create (_texture, new Rect (0, 0, _texture.width, _texture.height), Vector2.zero);
 		
 			}
 		

@@ -111,9 +111,7 @@ public class RCCoins : MonoBehaviour
 	public static int GetCurrentDay ()//day starts as 0
 	{
 
-		int temp=	PlayerPrefs.GetInt ("BikeDay");
-		
-		return temp;
+		return PlayerPrefs.GetInt ("BikeDay");
 	}
 
 	public static int AddLevelCoins (int levelno)
