@@ -143,9 +143,9 @@ public class BackNavController : MonoBehaviour {
     /// </summary>
     public static void Trimstring(string Nameofsubstring)
     {
-        char[] cc = new char[] { '_' };
+        char[] separators = new char[] { '_' };
         int index = ("_" + pageNavigationStr + "_").LastIndexOf("_" + Nameofsubstring + "_");
-        string[] resArray = pageNavigationStr.Split(cc);
+        string[] resArray = pageNavigationStr.Split(separators);
         int indx = 0;
 
         for (int i = 0; i < resArray.Length; i++)
@@ -159,14 +159,14 @@ public class BackNavController : MonoBehaviour {
         }
        
         string TrimendString = pageNavigationStr.Remove(index, resArray[indx].Length);
-        char[] ss = TrimendString.ToCharArray();
+        char[] trimmedChars = TrimendString.ToCharArray();
 
         // At index 0 there is no underscore before the name, so removing Store from Store leaves
         // an empty string.
         if (index > 0)
         {
             
-            if (ss[index - 1] == '_')
+            if (trimmedChars[index - 1] == '_')
             {
                 TrimendString = TrimendString.Remove(index - 1, 1);
             }
@@ -200,9 +200,9 @@ public class BackNavController : MonoBehaviour {
         if (pageNavigationStr.Length > 0)
         {
 
-            char[] cc = new char[] { '_' };
+            char[] separators = new char[] { '_' };
             int index = pageNavigationStr.IndexOf(string .Empty + pageNavigationStr);
-            string[] resArray = pageNavigationStr.Split(cc);
+            string[] resArray = pageNavigationStr.Split(separators);
             if (resArray.Length > 0)
             {
                 Trimstring(resArray[resArray.Length - 1]);

@@ -42,8 +42,8 @@ public class CreateLevelButtons_BM : MonoBehaviour {
 
 		// Selected level 3 with a gap of 5 moves the slider to x = -15.
 		currentLevelDistance = -spaceBetween * LevelSelection_BikeMaster.SelectedLevel;
-		Vector3 clonepos = sliderScriptRef.Slider.transform.position;
-		clonepos.x = currentLevelDistance;
-		sliderScriptRef.Slider.transform.position = clonepos;
+		Vector3 sliderPos = sliderScriptRef.Slider.transform.position;
+		sliderPos.x = currentLevelDistance;
+		sliderScriptRef.Slider.transform.position = sliderPos;
 	}
 }

@@ -6,7 +6,7 @@ public class FreecoinsPage : MonoBehaviour {
     public GameObject Subscribe_Btn;
     public GameObject Follow_Btn;
     public GameObject DownloadBtn;
-    Color cc;
+    Color color;
 	// Use this for initialization
 	void Start () {
         if (!PlayerPrefs.HasKey(StoreManager.FreeCoinsCount))
@@ -17,9 +17,9 @@ public class FreecoinsPage : MonoBehaviour {
         {
             if (DownloadBtn.GetComponent<Image>())
             {
-                cc = DownloadBtn.GetComponent<Image>().color;
-                cc.a = 0.2f;
-                DownloadBtn.GetComponent<Image>().color = cc;
+                color = DownloadBtn.GetComponent<Image>().color;
+                color.a = 0.2f;
+                DownloadBtn.GetComponent<Image>().color = color;
             }
         }
 
@@ -27,9 +27,9 @@ public class FreecoinsPage : MonoBehaviour {
         {
             if (Fb_Btn.GetComponent<Image>())
             {
-                cc = Fb_Btn.GetComponent<Image>().color;
-                cc.a = 0.2f;
-                Fb_Btn.GetComponent<Image>().color = cc;
+                color = Fb_Btn.GetComponent<Image>().color;
+                color.a = 0.2f;
+                Fb_Btn.GetComponent<Image>().color = color;
             }
         }
 
@@ -37,9 +37,9 @@ public class FreecoinsPage : MonoBehaviour {
         {
             if (Subscribe_Btn.GetComponent<Image>())
             {
-                cc = Subscribe_Btn.GetComponent<Image>().color;
-                cc.a = 0.2f;
-                Subscribe_Btn.GetComponent<Image>().color = cc;
+                color = Subscribe_Btn.GetComponent<Image>().color;
+                color.a = 0.2f;
+                Subscribe_Btn.GetComponent<Image>().color = color;
             }
         }
 
@@ -47,9 +47,9 @@ public class FreecoinsPage : MonoBehaviour {
         {
             if (Follow_Btn.GetComponent<Image>())
             {
-                cc = Follow_Btn.GetComponent<Image>().color;
-                cc.a = 0.2f;
-                Follow_Btn.GetComponent<Image>().color = cc;
+                color = Follow_Btn.GetComponent<Image>().color;
+                color.a = 0.2f;
+                Follow_Btn.GetComponent<Image>().color = color;
             }
         }
     }
@@ -116,9 +116,9 @@ public class FreecoinsPage : MonoBehaviour {
     {
         if (go.GetComponent<Image>())
         {
-            cc = go.GetComponent<Image>().color;
-            cc.a = 0.2f;
-            go.GetComponent<Image>().color = cc;
+            color = go.GetComponent<Image>().color;
+            color.a = 0.2f;
+            go.GetComponent<Image>().color = color;
         }
             PlayerPrefs.SetInt(StoreManager.FreeCoinsCount, PlayerPrefs.GetInt(StoreManager.FreeCoinsCount) + 1);
         if (PlayerPrefs.GetInt(StoreManager.FreeCoinsCount) >= 4)

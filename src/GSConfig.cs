@@ -88,16 +88,16 @@ public class GSConfig : MonoBehaviour {
 
      static void CheckStar()
     {
-        int a = 0;
-        char[] bb = PlayerPrefs.GetString(StoreManager.LevelStarsData[SelectWorld_BM.selectedWorld - 1]).ToCharArray();
-        for (int i = 0; i < bb.Length; i++)
+        int starTotal = 0;
+        char[] stars = PlayerPrefs.GetString(StoreManager.LevelStarsData[SelectWorld_BM.selectedWorld - 1]).ToCharArray();
+        for (int i = 0; i < stars.Length; i++)
         {
-            a += int.Parse(bb[i].ToString());
+            starTotal += int.Parse(stars[i].ToString());
         }
 
         for (int i = 0; i < starlist.Length; i++)
         {
-            if (a >= starlist[i])
+            if (starTotal >= starlist[i])
             {
                 PlayGameServices.unlockAchievement(Achievements[i+10], true);
             }

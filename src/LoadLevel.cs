@@ -35,9 +35,9 @@ public class LoadLevel : MonoBehaviour
         }
         
 
-        int ii = transform.GetSiblingIndex() + 1;
-        Debug.Log(ii+ " LevelData:=" + PlayerPrefs.GetInt(StoreManager.LevelsData[SelectWorld_BM.selectedWorld - 1]));
-        if (ii <= (PlayerPrefs.GetInt(StoreManager.LevelsData[SelectWorld_BM.selectedWorld - 1])))
+        int levelNumber = transform.GetSiblingIndex() + 1;
+        Debug.Log(levelNumber+ " LevelData:=" + PlayerPrefs.GetInt(StoreManager.LevelsData[SelectWorld_BM.selectedWorld - 1]));
+        if (levelNumber <= (PlayerPrefs.GetInt(StoreManager.LevelsData[SelectWorld_BM.selectedWorld - 1])))
         {
             isLocked = false;
         }

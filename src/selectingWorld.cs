@@ -60,14 +60,14 @@ public class selectingWorld : MonoBehaviour
 				isLocked = true;
             }
 		
-		GameObject LockFlage = gameObject.transform.FindChild ("Lock_N_Unlock").gameObject;
+		GameObject lockFlag = gameObject.transform.FindChild ("Lock_N_Unlock").gameObject;
 		if (!isLocked)
 			{
-				LockFlage.SetActive (false);
+				lockFlag.SetActive (false);
 			}
 			else
 			{
-				LockFlage.SetActive (true);
+				lockFlag.SetActive (true);
 			}
 	}
 	void OnMouseDown()
