@@ -297,7 +297,7 @@ public class BS_Menu : MonoBehaviour
             if (Input.GetMouseButtonDown(0))
             {
                 onpress = true;
-                inity = Input.mousePosition.x;
+                initx = Input.mousePosition.x;
             }
 
             if (Input.GetMouseButtonUp(0))
@@ -307,9 +307,9 @@ public class BS_Menu : MonoBehaviour
 
             if (onpress)
             {
-                ydiff = (Input.mousePosition.x) - inity;
-                inity = Input.mousePosition.x;
-                offset = ydiff * .035f;
+                xdiff = (Input.mousePosition.x) - initx;
+                initx = Input.mousePosition.x;
+                offset = xdiff * .035f;
             }
             else
             {
@@ -358,8 +358,8 @@ public class BS_Menu : MonoBehaviour
     {
     }
     private bool onpress;
-    private float ydiff;
-    private float inity;
+    private float xdiff;
+    private float initx;
     public float MinVal = 0;
     [HideInInspector]
     public float MaxVal = 0;

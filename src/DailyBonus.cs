@@ -69,7 +69,7 @@ public class DailyBonus : MonoBehaviour
         // AddDailyCoins returns 0 when less than a day has passed or the count is past 7, so a
         // repeated claim adds nothing.
         StoreManager.AddCoins(DailyBonusTimer.AddDailyCoins(), true);
-        isClaimed();
+        ShowClaimed();
         if (PushNotificator.mee)
         {
             PushNotificator.ShowwklylNotification(90000);
@@ -77,7 +77,7 @@ public class DailyBonus : MonoBehaviour
 
     }
 
-    void isClaimed()
+    void ShowClaimed()
     {
 
         for (int i = 0; i < GiftBox.Length; i++)

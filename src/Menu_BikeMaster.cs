@@ -287,33 +287,33 @@ public class Menu_BikeMaster : MonoBehaviour
         string[] convResultArr = value.Split('_');
         if (convResultArr.Length > 6)
         {
-            int convLevel = int.Parse(convResultArr[0]);
-            int carLevel = int.Parse(convResultArr[1]);
-            int moterLevel = int.Parse(convResultArr[2]);
-            int jetLevel = int.Parse(convResultArr[3]);
-            int heliLevel = int.Parse(convResultArr[4]);
+            int world1Level = int.Parse(convResultArr[0]);
+            int world2Level = int.Parse(convResultArr[1]);
+            int world3Level = int.Parse(convResultArr[2]);
+            int world4Level = int.Parse(convResultArr[3]);
+            int world5Level = int.Parse(convResultArr[4]);
             int coins = int.Parse(convResultArr[5]);
-            int Goldentrophy = int.Parse(convResultArr[6]);
+            int savedStars = int.Parse(convResultArr[6]);
 
-            if (convLevel >= PlayerPrefs.GetInt(StoreManager.LevelsData[0], 1))
-                PlayerPrefs.SetInt(StoreManager.LevelsData[0], convLevel);
-            if (carLevel >= PlayerPrefs.GetInt(StoreManager.LevelsData[1], 1))
-                PlayerPrefs.SetInt(StoreManager.LevelsData[1], carLevel);
-            if (moterLevel >= PlayerPrefs.GetInt(StoreManager.LevelsData[2], 1))
-                PlayerPrefs.SetInt(StoreManager.LevelsData[2], moterLevel);
-            if (jetLevel >= PlayerPrefs.GetInt(StoreManager.LevelsData[3], 1))
-                PlayerPrefs.SetInt(StoreManager.LevelsData[3], jetLevel);
-            if (heliLevel >= PlayerPrefs.GetInt(StoreManager.LevelsData[4], 1))
-                PlayerPrefs.SetInt(StoreManager.LevelsData[4], heliLevel);
+            if (world1Level >= PlayerPrefs.GetInt(StoreManager.LevelsData[0], 1))
+                PlayerPrefs.SetInt(StoreManager.LevelsData[0], world1Level);
+            if (world2Level >= PlayerPrefs.GetInt(StoreManager.LevelsData[1], 1))
+                PlayerPrefs.SetInt(StoreManager.LevelsData[1], world2Level);
+            if (world3Level >= PlayerPrefs.GetInt(StoreManager.LevelsData[2], 1))
+                PlayerPrefs.SetInt(StoreManager.LevelsData[2], world3Level);
+            if (world4Level >= PlayerPrefs.GetInt(StoreManager.LevelsData[3], 1))
+                PlayerPrefs.SetInt(StoreManager.LevelsData[3], world4Level);
+            if (world5Level >= PlayerPrefs.GetInt(StoreManager.LevelsData[4], 1))
+                PlayerPrefs.SetInt(StoreManager.LevelsData[4], world5Level);
             if (coins >= PlayerPrefs.GetInt(PlayerPrefManager.totalCoinsHave, 1))
             {
                 PlayerPrefs.SetInt(PlayerPrefManager.totalCoinsHave, coins);
                 Coins.text = PlayerPrefs.GetInt(PlayerPrefManager.totalCoinsHave).ToString();
             }
-            if (Goldentrophy > BS_Menu.UnlockStarCount && !PlayerPrefs.HasKey(StoreManager.IsSavedPress))
+            if (savedStars > BS_Menu.UnlockStarCount && !PlayerPrefs.HasKey(StoreManager.IsSavedPress))
             {
                 PlayerPrefs.SetString(StoreManager.IsSavedPress, "true");
-                PlayerPrefs.SetInt(StoreManager.SavedGameCoins, Goldentrophy);
+                PlayerPrefs.SetInt(StoreManager.SavedGameCoins, savedStars);
             }
 
             gameConfigs.mee.jarToast("Congratulations..! game Progress restored..Continue playing Bike Master..");

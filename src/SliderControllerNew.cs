@@ -13,7 +13,7 @@ public class SliderControllerNew : MonoBehaviour {
     public GameObject Slider;
 	
 	
-	private float ydiff;
+	private float xdiff;
 	
 	private float initx;
 	private float offset;
@@ -48,12 +48,12 @@ public class SliderControllerNew : MonoBehaviour {
 		
 		if (onpress)
 		{
-			ydiff = Input.mousePosition.x-initx;
+			xdiff = Input.mousePosition.x-initx;
 			initx = Input.mousePosition.x;
 			
 			// The x movement since the last frame is scaled to an offset and applied doubled
 			// below, so a 100-pixel drag in one frame moves the slider 1.06 units.
-			offset = ydiff * 0.0053f;
+			offset = xdiff * 0.0053f;
 			
 		}
 		else {

@@ -17,7 +17,7 @@ using ArabicSupport;
 public class setLanguageText : MonoBehaviour {
 
     private Text txtRef;
-    private TextMesh TextReff;
+    private TextMesh textMeshRef;
     public string txtAttribute = string.Empty;
 
     private string textFrmXml;
@@ -50,7 +50,7 @@ public class setLanguageText : MonoBehaviour {
 
         } else if(this.gameObject.GetComponent<TextMesh>()) {
 
-            TextReff = this.GetComponent<TextMesh>();
+            textMeshRef = this.GetComponent<TextMesh>();
 
         }
 
@@ -75,9 +75,9 @@ public class setLanguageText : MonoBehaviour {
 
             txtRef = this.GetComponent<Text>();
 
-        } else if(TextReff == null && this.gameObject.GetComponent<TextMesh>()) {
+        } else if(textMeshRef == null && this.gameObject.GetComponent<TextMesh>()) {
 
-            TextReff = this.GetComponent<TextMesh>();
+            textMeshRef = this.GetComponent<TextMesh>();
 
         }
         // setTextOld resets the size to this stored base before scaling, so running it twice in
@@ -87,9 +87,9 @@ public class setLanguageText : MonoBehaviour {
             myIntFontSize = txtRef.fontSize;
 
         }
-        if(TextReff != null) {
+        if(textMeshRef != null) {
 
-            myIntFontSize = TextReff.fontSize;
+            myIntFontSize = textMeshRef.fontSize;
 
         }
         if(!needDelay) {
@@ -161,8 +161,8 @@ public class setLanguageText : MonoBehaviour {
                 if(txtRef != null) {
                     txtRef.font = languageSetup.langObj.LanguageFonts[index];
                 }
-                if(TextReff != null) {
-                    TextReff.font = languageSetup.langObj.LanguageFonts[index];
+                if(textMeshRef != null) {
+                    textMeshRef.font = languageSetup.langObj.LanguageFonts[index];
                 }
 
             } else {
@@ -170,15 +170,15 @@ public class setLanguageText : MonoBehaviour {
                 if(txtRef != null) {
                     txtRef.font = languageSetup.langObj.LanguageFonts[index];
                 }
-                if(TextReff != null) {
-                    TextReff.font = languageSetup.langObj.LanguageFonts[index];
+                if(textMeshRef != null) {
+                    textMeshRef.font = languageSetup.langObj.LanguageFonts[index];
                 }
             }
             if(txtRef != null) {
                 txtRef.fontSize = myIntFontSize;
             }
-            if(TextReff != null) {
-                TextReff.fontSize = myIntFontSize;
+            if(textMeshRef != null) {
+                textMeshRef.fontSize = myIntFontSize;
             }
             if(isScalabel) {
 
@@ -188,8 +188,8 @@ public class setLanguageText : MonoBehaviour {
                     if(txtRef != null) {
                         txtRef.fontSize = Mathf.RoundToInt(myIntFontSize * 0.8f);
                     }
-                    if(TextReff != null) {
-                        TextReff.fontSize = Mathf.RoundToInt(myIntFontSize * 0.8f);
+                    if(textMeshRef != null) {
+                        textMeshRef.fontSize = Mathf.RoundToInt(myIntFontSize * 0.8f);
                     }
                 }
             }
@@ -197,9 +197,9 @@ public class setLanguageText : MonoBehaviour {
                 txtRef.font = languageSetup.langObj.LanguageFonts[index];
                 txtRef.text = textFrmXml;    // set the text in UI
             }
-            if(TextReff != null) {
-                TextReff.font = languageSetup.langObj.LanguageFonts[index];
-                TextReff.text = textFrmXml;
+            if(textMeshRef != null) {
+                textMeshRef.font = languageSetup.langObj.LanguageFonts[index];
+                textMeshRef.text = textFrmXml;
             }
 
         }
@@ -207,8 +207,8 @@ public class setLanguageText : MonoBehaviour {
         // Runs after the plain assignment above and overwrites the shown text with the reshaped
         // Arabic string.
         if(languageSetup.langObj.localLanguage == "arabic") {
-            if(TextReff != null) {
-                TextReff.text = ArabicFixer.Fix(textFrmXml, false, false);
+            if(textMeshRef != null) {
+                textMeshRef.text = ArabicFixer.Fix(textFrmXml, false, false);
             }
             if(txtRef != null) {
                 txtRef.text = ArabicFixer.Fix(textFrmXml, false, false);
