@@ -49,7 +49,7 @@ public class StorePage_BM : MonoBehaviour
 	void OnEnable()
 	{
         
-		float val1 = 0.2f;
+		float delay = 0.2f;
 		foreach (GameObject obj in objectsType1) 
 		{
 			iTween.Stop(obj);
@@ -57,18 +57,18 @@ public class StorePage_BM : MonoBehaviour
 			obj.transform.localPosition = new Vector3(obj.transform.localPosition.x, restPos[obj].y, obj.transform.localPosition.z);
 			// The first group drops in from 1000 units above its local y, each object 0.2 s after
 			// the last.
-			iTween.MoveFrom(obj, iTween.Hash("y", obj.transform.localPosition.y + val, "time", 1f, "delay", val1 ,"isLocal",true));
-			val1 += 0.2f;
+			iTween.MoveFrom(obj, iTween.Hash("y", obj.transform.localPosition.y + val, "time", 1f, "delay", delay ,"isLocal",true));
+			delay += 0.2f;
 		}
-		val1 = 0.2f;
+		delay = 0.2f;
 		foreach (GameObject obj in objectsType2)
 		{
 			iTween.Stop(obj);
 			if (!restPos.ContainsKey(obj)) restPos[obj] = obj.transform.localPosition;
 			obj.transform.localPosition = new Vector3(obj.transform.localPosition.x, restPos[obj].y, obj.transform.localPosition.z);
 			// The second group rises from 1000 units below, staggered 0.1 s apart.
-			iTween.MoveFrom(obj, iTween.Hash("y", obj.transform.position.y - val, "time", 0.5f, "delay", val1));
-			val1 += 0.1f;
+			iTween.MoveFrom(obj, iTween.Hash("y", obj.transform.position.y - val, "time", 0.5f, "delay", delay));
+			delay += 0.1f;
 		}
 		
 		foreach(GameObject obj in objectsType3)
@@ -87,10 +87,10 @@ public class StorePage_BM : MonoBehaviour
 			iTween.Stop(obj);
 			if (!restPos.ContainsKey(obj)) restPos[obj] = obj.transform.localPosition;
 			obj.transform.localPosition = new Vector3(restPos[obj].x, obj.transform.localPosition.y, obj.transform.localPosition.z);
-			// val1 carries over from the second group, so these slides from x = -1000 start after
+			// delay carries over from the second group, so these slides from x = -1000 start after
 			// that group's last delay.
-			iTween.MoveFrom(obj, iTween.Hash("x", - 1000, "time",1f, "delay",val1  ));
-			val1 +=0.2f;
+			iTween.MoveFrom(obj, iTween.Hash("x", - 1000, "time",1f, "delay",delay  ));
+			delay +=0.2f;
 		}
         AssaingPrices();
     }
