@@ -88,16 +88,16 @@ public class GSConfig : MonoBehaviour {
 
      static void CheckStar()
     {
-        int a = 0;
-        char[] bb = PlayerPrefs.GetString(StoreManager.LevelStarsData[SelectWorld_BM.selectedWorld - 1]).ToCharArray();
-        for (int i = 0; i < bb.Length; i++)
+        int starTotal = 0;
+        char[] stars = PlayerPrefs.GetString(StoreManager.LevelStarsData[SelectWorld_BM.selectedWorld - 1]).ToCharArray();
+        for (int i = 0; i < stars.Length; i++)
         {
-            a += int.Parse(bb[i].ToString());
+            starTotal += int.Parse(stars[i].ToString());
         }
 
         for (int i = 0; i < starlist.Length; i++)
         {
-            if (a >= starlist[i])
+            if (starTotal >= starlist[i])
             {
                 PlayGameServices.unlockAchievement(Achievements[i+10], true);
             }
@@ -239,11 +239,10 @@ public class GSConfig : MonoBehaviour {
 
         Debug.Log("GSConfig:==========" + totstr);
         string strA = PlayerPrefs.GetInt(StoreManager.LevelsData[0], 1) + "_" + PlayerPrefs.GetInt(StoreManager.LevelsData[1], 1) + "_" + PlayerPrefs.GetInt(StoreManager.LevelsData[2], 1) + "_" + PlayerPrefs.GetInt(StoreManager.LevelsData[3], 1) + "_" + PlayerPrefs.GetInt(StoreManager.LevelsData[4], 1) + "_" + PlayerPrefs.GetInt(PlayerPrefManager.totalCoinsHave, 1)+"_"+totstr;
-        byte[] _b = System.Text.Encoding.UTF8.GetBytes(strA);
 
         PlayGameServices.saveSnapshot(savedGameKey,
                                      true,
-                                     _b,
+                                     System.Text.Encoding.UTF8.GetBytes(strA),
                                      PlayerPrefs.GetInt(PlayerPrefManager.levels_Wa_Unlocked, 1) + " Worlds Unlocked " + PlayerPrefs.GetInt(PlayerPrefManager.totalCoinsHave, 1) + " Coins Restored",
                                      GPGSnapshotConflictPolicy.MOST_RECENTLY_MODIFIED);
         Debug.Log("Saving the Game.....");

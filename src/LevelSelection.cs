@@ -20,7 +20,7 @@ public class LevelSelection : MonoBehaviour
 
 	private void Start()
 	{
-		base.gameObject.SetActive(false);
+		gameObject.SetActive(false);
 	}
 
 	private void Awake()
@@ -42,23 +42,23 @@ public class LevelSelection : MonoBehaviour
 
 	public void Close()
 	{
-		base.gameObject.SetActive(false);
+		gameObject.SetActive(false);
 	}
 
 	public void Open()
 	{
-		base.gameObject.SetActive(true);
+		gameObject.SetActive(true);
 		UpdatePageStatus();
 		LevelSelection_BikeMaster.SelectedLevel = PlayerPrefs.GetInt(StoreManager.LevelsData[SelectWorld_BM.selectedWorld - 1]);
-		Debug.Log(LevelSelection_BikeMaster.SelectedLevel + " aa : " + ((bool)gameConfigs.mee && gameConfigs.mee.sharePopupInThisLevels.Contains(LevelSelection_BikeMaster.SelectedLevel)));
+		Debug.Log(LevelSelection_BikeMaster.SelectedLevel + " aa : " + (gameConfigs.mee && gameConfigs.mee.sharePopupInThisLevels.Contains(LevelSelection_BikeMaster.SelectedLevel)));
 		Debug.Log(rateScriptRef.gameObject.activeSelf + " -------------- aa : " + PlayerPrefManager.getIntVal(PlayerPrefManager.shared, 0));
-		if ((bool)gameConfigs.mee && gameConfigs.mee.ratingPopupInThisLevels.Contains(LevelSelection_BikeMaster.SelectedLevel) && PlayerPrefManager.getIntVal(PlayerPrefManager.rated, 0) == 0)
+		if (gameConfigs.mee && gameConfigs.mee.ratingPopupInThisLevels.Contains(LevelSelection_BikeMaster.SelectedLevel) && PlayerPrefManager.getIntVal(PlayerPrefManager.rated, 0) == 0)
 		{
 			Debug.Log("now ShowRate..");
 			rateScriptRef.Open("Rate to support");
 			rateScriptRef.AssignText(gameConfigs.mee.rateText);
 		}
-		if ((bool)gameConfigs.mee && gameConfigs.mee.sharePopupInThisLevels.Contains(LevelSelection_BikeMaster.SelectedLevel) && PlayerPrefManager.getIntVal(PlayerPrefManager.shared, 0) == 0 && !rateScriptRef.gameObject.activeSelf)
+		if (gameConfigs.mee && gameConfigs.mee.sharePopupInThisLevels.Contains(LevelSelection_BikeMaster.SelectedLevel) && PlayerPrefManager.getIntVal(PlayerPrefManager.shared, 0) == 0 && !rateScriptRef.gameObject.activeSelf)
 		{
 			Debug.Log("now ShowRate..");
 			shareRef.Open();
@@ -103,10 +103,10 @@ public class LevelSelection : MonoBehaviour
 	{
 		Debug.Log("-- UpdatePageStatus " + BackNavController.pageNavigationStr);
 		BackNavController.backfunctionEvent += checkBack;
-		if (!BackNavController.pageNavigationStr.Contains("" + base.name))
+		if (!BackNavController.pageNavigationStr.Contains("" + name))
 		{
-			BackNavController.pageNavigationStr = BackNavController.pageNavigationStr + "_" + base.name;
-			BackNavController.Instance.Checklist(base.gameObject);
+			BackNavController.pageNavigationStr = BackNavController.pageNavigationStr + "_" + name;
+			BackNavController.Instance.Checklist(gameObject);
 		}
 		BS_Menu.Obj.All_Levels.GetComponent<changeTexture>().changeMyTexture();
 	}

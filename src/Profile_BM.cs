@@ -36,8 +36,7 @@ public class Profile_BM : MonoBehaviour
 			Texture2D _texture = AdsManager.myPicture;
 			if (_texture != null) {
 		
-				Sprite _sprite = Sprite.Create (_texture, new Rect (0, 0, _texture.width, _texture.height), Vector2.zero);
-				profPic.overrideSprite = _sprite;
+				profPic.overrideSprite = Sprite.Create (_texture, new Rect (0, 0, _texture.width, _texture.height), Vector2.zero);
 		
 			}
 		
@@ -59,7 +58,7 @@ public class Profile_BM : MonoBehaviour
 		foreach (GameObject ob in objectsType1) 
 		{
 			iTween.Stop(ob);
-			iTween.MoveFrom(ob, iTween.Hash("y",(ob.transform.position.y+val),"time",1f,"delay",(float)0f));
+			iTween.MoveFrom(ob, iTween.Hash("y",(ob.transform.position.y+val),"time",1f,"delay",0f));
 		}
 
 		float delay = 0.2f;
@@ -74,7 +73,7 @@ public class Profile_BM : MonoBehaviour
 		foreach (GameObject ob in objectsType3) 
 		{
 			iTween.Stop(ob);
-			iTween.FadeFrom(ob, iTween.Hash("a",(int)0,"time",1f));
+			iTween.FadeFrom(ob, iTween.Hash("a",0,"time",1f));
 		}
 
 		checkConnection ();
