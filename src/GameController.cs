@@ -298,7 +298,7 @@ public class GameController : MonoBehaviour
         TotalScore = Mathf.Clamp(TotalScore, 0, 100090);
         TotalScore = Mathf.Abs(TotalScore);
 #if !UNITY_IOS && !UNITY_WP8
-        PlayGameServices.submitScore(GSConfig.LeaderBoardID, (long)TotalScore, string.Empty);
+        PlayGameServices.submitScore(GSConfig.LeaderBoardID, TotalScore, string.Empty);
 #endif
 
     }
