@@ -41,32 +41,32 @@ public class LevelsManager : MonoBehaviour
             case 6:
                 gob = Instantiate(levels_w1[levelToLoad]);
                 RenderSettings.skybox = WorldSky[0];
-                GameObject bg = Instantiate(Levels_Bg[0]).gameObject;
+                Instantiate(Levels_Bg[0]);
                 break;
             case 2:
                 gob = Instantiate(levels_w2[levelToLoad]);
                 RenderSettings.skybox = WorldSky[1];
-                GameObject bg1 = Instantiate(Levels_Bg[1]).gameObject;
+                Instantiate(Levels_Bg[1]);
                 break;
             case 3:
                 gob = Instantiate(levels_w3[levelToLoad]);
                 RenderSettings.skybox = WorldSky[2];
-                GameObject bg2 = Instantiate(Levels_Bg[2]).gameObject;
+                Instantiate(Levels_Bg[2]);
                 break;
             case 4:
                 gob = Instantiate(levels_w4[levelToLoad]);
                 RenderSettings.skybox = WorldSky[3];
-                GameObject bg3 = Instantiate(Levels_Bg[3]).gameObject;
+                Instantiate(Levels_Bg[3]);
                 break;
             case 5:
                 gob = Instantiate(levels_w5[levelToLoad]);
                 RenderSettings.skybox = WorldSky[4];
-                GameObject bg4 = Instantiate(Levels_Bg[4]).gameObject;
+                Instantiate(Levels_Bg[4]);
                 break;
             case 1:
                 gob = Instantiate(MainLevels[levelToLoad]);
                 RenderSettings.skybox = WorldSky[0];
-                GameObject bg5 = Instantiate(Levels_Bg[0]).gameObject;
+                Instantiate(Levels_Bg[0]);
                 break;
         }
     }
@@ -104,9 +104,7 @@ public class LevelsManager : MonoBehaviour
     public static LevelsManager Instance = null;
     public static string GetThemeFrmLvl(int lvl)
     {
-        string lvltype = string.Empty;
-
-        return lvltype;
+        return string.Empty;
     }
     public void RainDropsEffect()
     {
