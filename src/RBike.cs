@@ -170,8 +170,7 @@ public class RBike : MonoBehaviour
         Menu_BikeMaster.goingtoFail = true;
         SmoothFollowCs.mee.Islongview2 = false;
         GetComponent<Rigidbody2D>().isKinematic = true;
-        Rigidbody2D tanrigidbody = GetComponent<Rigidbody2D>();
-        tanrigidbody.velocity = new Vector2(0f, 0f);
+        GetComponent<Rigidbody2D>().velocity = new Vector2(0f, 0f);
         bike3d_col.GetComponent<Rigidbody>().isKinematic = false;
         frontwheel.isKinematic = backwheel.isKinematic = true;
         if (Application.loadedLevelName != "LevelEditor" && Application.loadedLevelName != "LEVEL_USERS")

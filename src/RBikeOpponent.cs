@@ -127,8 +127,7 @@ public class RBikeOpponent : MonoBehaviour
 		if (Menu_BikeMaster.IsMultiPlayer)
 			return;
 		GetComponent<Rigidbody2D> ().isKinematic = true;
-		Rigidbody2D TempBody = GetComponent<Rigidbody2D> ();
-		TempBody.velocity = new Vector2 (0f, 0f);
+		GetComponent<Rigidbody2D> ().velocity = new Vector2 (0f, 0f);
 		bike3d_col.GetComponent<Rigidbody> ().isKinematic = false;
 		
 		frontwheel.isKinematic = backwheel.isKinematic = true;
