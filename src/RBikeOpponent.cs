@@ -83,7 +83,7 @@ public class RBikeOpponent : MonoBehaviour
 		
 		holded = 0;
 		
-		if (GameController.savepoint != new Vector3 (1, 1, 1)) {
+		if (GameController.savepoint != Vector3.one) {
 			transform.parent.position = GameController.savepoint;
 		}
 		
