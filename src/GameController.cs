@@ -287,11 +287,11 @@ public class GameController : MonoBehaviour
 
     void DisplaySummary()
     {
-        int SS = Mathf.Abs(LvlScore);
+        int levelScore = Mathf.Abs(LvlScore);
         int bonusScore = Random.Range(50, 500);
         int totalscore = Mathf.Abs(PlayerPrefManager.getIntVal(PlayerPrefManager.totalScore, 0));
 
-        iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", SS, "time", 2f, "onupdatetarget", gameObject, "onupdate", "yourScoreTween1", "easetype", iTween.EaseType.linear, "delay", 0.5f));
+        iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", levelScore, "time", 2f, "onupdatetarget", gameObject, "onupdate", "yourScoreTween1", "easetype", iTween.EaseType.linear, "delay", 0.5f));
         iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", bonusScore, "time", 2f, "onupdatetarget", gameObject, "onupdate", "yourScoreTween2", "easetype", iTween.EaseType.linear, "delay", 1.2f));
         iTween.ValueTo(gameObject, iTween.Hash("from", 0, "to", totalscore, "time", 2f, "onupdatetarget", gameObject, "onupdate", "yourScoreTween3", "easetype", iTween.EaseType.linear, "delay", 2f));
 
@@ -303,19 +303,19 @@ public class GameController : MonoBehaviour
 
     }
 
-    void yourScoreTween1(float aa2)
+    void yourScoreTween1(float value)
     {
-        summaryTxts[0].text = string.Format("{0}", Mathf.RoundToInt(aa2));
+        summaryTxts[0].text = string.Format("{0}", Mathf.RoundToInt(value));
     }
 
-    void yourScoreTween2(float aa2)
+    void yourScoreTween2(float value)
     {
-        summaryTxts[1].text = string.Format("{0}", Mathf.RoundToInt(aa2));
+        summaryTxts[1].text = string.Format("{0}", Mathf.RoundToInt(value));
     }
 
-    void yourScoreTween3(float aa2)
+    void yourScoreTween3(float value)
     {
-        summaryTxts[2].text = string.Format("{0}", Mathf.RoundToInt(aa2));
+        summaryTxts[2].text = string.Format("{0}", Mathf.RoundToInt(value));
     }
 
     void StopCamera()
