@@ -163,41 +163,41 @@ public class BikeUpgrade : MonoBehaviour {
 
         if(Menu_BikeMaster.IsMultiPlayer) {
 
-            RBikeOpponent RafterB = OpponentBike.GetComponent<RBikeOpponent>();
+            RBikeOpponent rbikeOpponent = OpponentBike.GetComponent<RBikeOpponent>();
             // The opponent's helmet, jacket and pant textures are all chosen by current_bike, not
             // by the rider choices.
-            RafterB.SetHelmetTexture(helmets[current_bike - 1]);
-            RafterB.SetCharJacketTexture(jackets[current_bike - 1]); //char
-            RafterB.SetCharPantTexture(pants[current_bike - 1]);  //char
+            rbikeOpponent.SetHelmetTexture(helmets[current_bike - 1]);
+            rbikeOpponent.SetCharJacketTexture(jackets[current_bike - 1]); //char
+            rbikeOpponent.SetCharPantTexture(pants[current_bike - 1]);  //char
 
-            CollisionTester2D[] c = OpponentBike.GetComponentsInChildren<CollisionTester2D>();
-            RCollisionTester[] c1 = OpponentBike.GetComponentsInChildren<RCollisionTester>();
+            CollisionTester2D[] testers2D = OpponentBike.GetComponentsInChildren<CollisionTester2D>();
+            RCollisionTester[] testers = OpponentBike.GetComponentsInChildren<RCollisionTester>();
 
             // Only the local bike keeps its collision testers; the opponent copy has them switched
             // off.
-            foreach(CollisionTester2D c2 in c) {
+            foreach(CollisionTester2D tester in testers2D) {
 
-                c2.enabled = false;
+                tester.enabled = false;
 
             }
 
 
-            foreach(RCollisionTester c2 in c1) {
+            foreach(RCollisionTester tester in testers) {
 
-                c2.enabled = false;
+                tester.enabled = false;
 
             }
 
         }
 
-        RBike RafterB1 = Bike.GetComponent<RBike>();
-        RafterB1.SetHelmetTexture(helmets[current_helmet - 1]);
-        RafterB1.SetCharJacketTexture(jackets[current_jacket - 1]); //char
-        RafterB1.SetCharPantTexture(pants[current_pant - 1]);  //char
+        RBike rbike = Bike.GetComponent<RBike>();
+        rbike.SetHelmetTexture(helmets[current_helmet - 1]);
+        rbike.SetCharJacketTexture(jackets[current_jacket - 1]); //char
+        rbike.SetCharPantTexture(pants[current_pant - 1]);  //char
 
         // Makes the local bike RBike.obj, which BikeTrigger uses for explosions and checkpoint
         // positions.
-        RBike.obj = RafterB1;
+        RBike.obj = rbike;
 
     }
 
