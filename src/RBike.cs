@@ -52,7 +52,7 @@ public class RBike : MonoBehaviour
     private bool isrotate;
     private float SpeedofBike;
     private int movingforce = 1500;
-    private int aa;
+    private int hipPush;
     private bool Isbooster = false;
 
     public SkinnedMeshRenderer anim_helmet;
@@ -313,8 +313,8 @@ public class RBike : MonoBehaviour
             {
                 CharController.obj.RidePose();
             }
-            aa = UnityEngine.Random.Range(100, 400);
-            Hipp.GetComponent<Rigidbody>().AddForce(-1 * aa, 400, 0); //// move the hips forwrad
+            hipPush = UnityEngine.Random.Range(100, 400);
+            Hipp.GetComponent<Rigidbody>().AddForce(-1 * hipPush, 400, 0); //// move the hips forwrad
         }
         else if (_vertical == 0) // move the hip back to normal when the Bike slow down
         {
@@ -338,9 +338,9 @@ public class RBike : MonoBehaviour
         }
 
         Vector2 fwheelpos = frontwheel.transform.position - transform.up * (wheelradius + 0.01f);
-        Vector2 baywheelpos = backwheel.transform.position - transform.up * (wheelradius + 0.01f);
+        Vector2 bwheelpos = backwheel.transform.position - transform.up * (wheelradius + 0.01f);
         rayHit_front = Physics2D.Raycast(fwheelpos, -transform.up, wheelradius + 0.01f);
-        rayHit_back = Physics2D.Raycast(baywheelpos, -transform.up, wheelradius + 0.01f);
+        rayHit_back = Physics2D.Raycast(bwheelpos, -transform.up, wheelradius + 0.01f);
         BikeDirection = frontwheel.position - backwheel.position;
         BikeDirection.Normalize();
         angvel = -_horizontal * 80f;

@@ -45,7 +45,7 @@ public class RBikeOpponent : MonoBehaviour
 	float xDeff = 0;  
 	float offset;  
 	public Text Speed_txt;
-	int aa;
+	int hipPush;
 	bool Isbooster ;
 	bool runOnce = true;
 	float forceAdding = 200.0f;
@@ -188,8 +188,8 @@ public class RBikeOpponent : MonoBehaviour
 		}
 		if (_vertical > 0 && _horizontal == 0) {
 			CharController.obj.RidePose ();
-			aa = UnityEngine.Random.Range (100, 400);
-			Hipp.GetComponent<Rigidbody> ().AddForce (-1 * aa, 400, 0);
+			hipPush = UnityEngine.Random.Range (100, 400);
+			Hipp.GetComponent<Rigidbody> ().AddForce (-1 * hipPush, 400, 0);
 		} else if (_vertical == 0) {
 			Hipp.GetComponent<Rigidbody> ().AddForce (10, 50, 0);
 			runOnce = true;
