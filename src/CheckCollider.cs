@@ -6,12 +6,12 @@
 using UnityEngine;
 
 public class CheckCollider : MonoBehaviour {
-	GameObject _bikearent;
+	GameObject _bikeParent;
 	// Use this for initialization
 	void Start () {
 		// The grandparent is cached once at start as the home parent, restored after leaving a
 		// ladder.
-		_bikearent = transform.parent.transform.parent.transform.gameObject;
+		_bikeParent = transform.parent.transform.parent.transform.gameObject;
 	}
 
 	void OnTriggerEnter(Collider col){
@@ -28,8 +28,8 @@ public class CheckCollider : MonoBehaviour {
 			return;
 		}
 
-		if(transform.parent  &&  !GameController.isLevelCompleted && GameController.Instance.Gamestatus!="Levelfail"   && _bikearent!=null  && transform.parent!=null ){
-			this.transform.parent.transform.parent = _bikearent.transform;
+		if(transform.parent  &&  !GameController.isLevelCompleted && GameController.Instance.Gamestatus!="Levelfail"   && _bikeParent!=null  && transform.parent!=null ){
+			this.transform.parent.transform.parent = _bikeParent.transform;
 		}
 
 	}
