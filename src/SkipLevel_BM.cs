@@ -34,12 +34,12 @@ public class SkipLevel_BM : MonoBehaviour
             // second.
             iTween.MoveFrom(obj, iTween.Hash("x", obj.transform.position.x - val, "time", 0.5f, "delay", 0f));
         }
-        float val1 = 0.5f;
+        float delayTime = 0.5f;
         foreach (GameObject obj in objectsType2)
         {
-            iTween.ScaleFrom(obj, iTween.Hash("Scale", Vector3.zero, "time", 1f, "delay", val1));
+            iTween.ScaleFrom(obj, iTween.Hash("Scale", Vector3.zero, "time", 1f, "delay", delayTime));
             // Scale-ins are staggered 0.2 s apart from 0.5 s, so the third object starts at 0.9 s.
-            val1 += 0.2f;
+            delayTime += 0.2f;
         }
 		coinsHave.text = "" + StoreManager.GetCoins();
         Debug.Log("coinsHave" + StoreManager.GetCoins());
