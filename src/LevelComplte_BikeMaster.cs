@@ -229,11 +229,11 @@ public class LevelComplte_BikeMaster : MonoBehaviour {
 		{
 			//set stars
 			
-			char[] _array2 =PlayerPrefs.GetString(StoreManager .LevelStarsData[SelectWorld_BM.selectedWorld-1]).ToCharArray();
-			if(LevelsManager.levelToLoad>=0 && _array2.Length>LevelsManager.levelToLoad)
+			char[] _starChars =PlayerPrefs.GetString(StoreManager .LevelStarsData[SelectWorld_BM.selectedWorld-1]).ToCharArray();
+			if(LevelsManager.levelToLoad>=0 && _starChars.Length>LevelsManager.levelToLoad)
 			{
 				{
-					_array2[LevelsManager.levelToLoad]= '3';
+					_starChars[LevelsManager.levelToLoad]= '3';
 					
 					for (int j=0;j<3;j++)
 						Lv_stars[j].SetActive(true);
@@ -242,44 +242,44 @@ public class LevelComplte_BikeMaster : MonoBehaviour {
 			
 			_starData = string.Empty;				
 			
-			for(int i=0;i<_array2.Length;i++)
+			for(int i=0;i<_starChars.Length;i++)
 			{
-				_starData = _starData + _array2[i] ;
+				_starData = _starData + _starChars[i] ;
 			}		
 			PlayerPrefs.SetString(StoreManager .LevelStarsData[SelectWorld_BM.selectedWorld-1],_starData);
 		}
 		else if(StarCount>=2)
 		{
-			char[] _array2 =PlayerPrefs.GetString(StoreManager .LevelStarsData[SelectWorld_BM.selectedWorld-1]).ToCharArray();
-			int _st = int.Parse(_array2[LevelsManager.levelToLoad].ToString());
+			char[] _starChars =PlayerPrefs.GetString(StoreManager .LevelStarsData[SelectWorld_BM.selectedWorld-1]).ToCharArray();
+			int _st = int.Parse(_starChars[LevelsManager.levelToLoad].ToString());
 			if(_st<2)
 			{
-				_array2[LevelsManager.levelToLoad]= '2';
+				_starChars[LevelsManager.levelToLoad]= '2';
 			}
 			for (int j=0;j<2;j++)
 				Lv_stars[j].SetActive(true);
 			_starData = string.Empty;		
-			for(int i=0;i<_array2.Length;i++)
+			for(int i=0;i<_starChars.Length;i++)
 			{
-				_starData = _starData + _array2[i] ;
+				_starData = _starData + _starChars[i] ;
 			}		
 			PlayerPrefs.SetString(StoreManager .LevelStarsData[SelectWorld_BM.selectedWorld-1],_starData);
 		}
 		else 
 		{			
-			char[] _array2 =PlayerPrefs.GetString(StoreManager .LevelStarsData[SelectWorld_BM.selectedWorld-1]).ToCharArray();
-			if(_array2.Length>LevelsManager.levelToLoad)
+			char[] _starChars =PlayerPrefs.GetString(StoreManager .LevelStarsData[SelectWorld_BM.selectedWorld-1]).ToCharArray();
+			if(_starChars.Length>LevelsManager.levelToLoad)
 			{
-				int _st = int.Parse(_array2[LevelsManager.levelToLoad].ToString());
+				int _st = int.Parse(_starChars[LevelsManager.levelToLoad].ToString());
 				if(_st<1)
 				{
-					_array2[LevelsManager.levelToLoad]= '1';			
+					_starChars[LevelsManager.levelToLoad]= '1';			
 				}
 			}
 			_starData = string.Empty;		
-			for(int i=0;i<_array2.Length;i++)
+			for(int i=0;i<_starChars.Length;i++)
 			{
-				_starData = _starData + _array2[i] ;
+				_starData = _starData + _starChars[i] ;
 			}				
 			
 			for (int j=0;j<1;j++)
