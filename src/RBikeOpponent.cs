@@ -45,7 +45,7 @@ public class RBikeOpponent : MonoBehaviour
 	float xDeff = 0;  
 	float offset;  
 	public Text Speed_txt;
-	int aa;
+	int hipPush;
 	bool Isbooster ;
 	bool runOnce = true;
 	float forceAdding = 200.0f;
@@ -83,7 +83,7 @@ public class RBikeOpponent : MonoBehaviour
 		
 		holded = 0;
 		
-		if (GameController.savepoint != new Vector3 (1, 1, 1)) {
+		if (GameController.savepoint != Vector3.one) {
 			transform.parent.position = GameController.savepoint;
 		}
 		
@@ -127,8 +127,7 @@ public class RBikeOpponent : MonoBehaviour
 		if (Menu_BikeMaster.IsMultiPlayer)
 			return;
 		GetComponent<Rigidbody2D> ().isKinematic = true;
-		Rigidbody2D TempBody = GetComponent<Rigidbody2D> ();
-		TempBody.velocity = new Vector2 (0f, 0f);
+		GetComponent<Rigidbody2D> ().velocity = new Vector2 (0f, 0f);
 		bike3d_col.GetComponent<Rigidbody> ().isKinematic = false;
 		
 		frontwheel.isKinematic = backwheel.isKinematic = true;
@@ -189,8 +188,8 @@ public class RBikeOpponent : MonoBehaviour
 		}
 		if (_vertical > 0 && _horizontal == 0) {
 			CharController.obj.RidePose ();
-			aa = UnityEngine.Random.Range (100, 400);
-			Hipp.GetComponent<Rigidbody> ().AddForce (-1 * aa, 400, 0);
+			hipPush = UnityEngine.Random.Range (100, 400);
+			Hipp.GetComponent<Rigidbody> ().AddForce (-1 * hipPush, 400, 0);
 		} else if (_vertical == 0) {
 			Hipp.GetComponent<Rigidbody> ().AddForce (10, 50, 0);
 			runOnce = true;
