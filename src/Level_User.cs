@@ -133,10 +133,10 @@ public class Level_User : MonoBehaviour
              iTween.FadeTo(GameObject.Find("DailyChallenge"), iTween.Hash("alpha", 0.2, "time", 0.2, "delay", 0.5, "easetype", "easeInExpo"));
              iTween.FadeTo(GameObject.Find("Congrats"), iTween.Hash("alpha", 0.5f, "time", 1, "delay", 1.25, "easetype", "easeOutExpo"));
              DailychallengeGui = new LTRect(1.5f * w, w / 3.5f, w / 6f, w / 6f);
-             LeanTween.move(DailychallengeGui, (Vector3)new Vector2(w * 0.25f, w / 3.5f), 1.5f, new object[] { "ease", LeanTweenType.easeOutQuad });
+             LeanTween.move(DailychallengeGui, new Vector2(w * 0.25f, w / 3.5f), 1.5f, new object[] { "ease", LeanTweenType.easeOutQuad });
              TimeGui = new LTRect(1.5f * w, w / 3.5f, w / 6f, w / 6f);
-             LeanTween.move(TimeGui, (Vector3)new Vector2(w * 0.55f, w / 3.5f), 1.5f, new object[] { "ease", LeanTweenType.easeOutQuad });
-             LeanTween.move(TotalscoreGui, (Vector3)new Vector2(w / 1.6f, w / 2.355f), 1.5f, new object[] { "ease", LeanTweenType.easeOutQuad });
+             LeanTween.move(TimeGui, new Vector2(w * 0.55f, w / 3.5f), 1.5f, new object[] { "ease", LeanTweenType.easeOutQuad });
+             LeanTween.move(TotalscoreGui, new Vector2(w / 1.6f, w / 2.355f), 1.5f, new object[] { "ease", LeanTweenType.easeOutQuad });
             
          }
          else
@@ -145,12 +145,12 @@ public class Level_User : MonoBehaviour
              iTween.FadeTo(GameObject.Find("Congrats"), iTween.Hash("alpha", 0, "time", 1, "delay", 1.25, "easetype", "easeOutExpo"));
              iTween.MoveTo(GameObject.Find("Replay"), iTween.Hash("y", 0, "time", 0.5f, "delay", 2.5, "easetype", "easeOutExpo"));
 
-             LeanTween.move(LevelscoreGui, (Vector3)new Vector2(w / 3.5f, w / 5.65f), 3f, new object[] { "ease", LeanTweenType.easeOutQuad });
-             LeanTween.move(FlipscoreGui, (Vector3)new Vector2(w / 3.5f, w / 4.3f), 3f, new object[] { "ease", LeanTweenType.easeOutQuad });
-             LeanTween.move(TimebonusGui, (Vector3)new Vector2(w / 3.5f, w / 3.5f), 3f, new object[] { "ease", LeanTweenType.easeOutQuad });
-             LeanTween.move(TotalscoreGui, (Vector3)new Vector2(w / 3.5f, w / 2.9f), 3f, new object[] { "ease", LeanTweenType.easeOutQuad });
-             LeanTween.move(FbGui, (Vector3)new Vector2(0.18f*w, w / 2.5f), 3f, new object[] { "ease", LeanTweenType.easeOutQuad });
-             LeanTween.move(LevelboxGui, (Vector3)new Vector2(w / 11f, w / 8f), 3f, new object[] { "ease", LeanTweenType.easeOutQuad });
+             LeanTween.move(LevelscoreGui, new Vector2(w / 3.5f, w / 5.65f), 3f, new object[] { "ease", LeanTweenType.easeOutQuad });
+             LeanTween.move(FlipscoreGui, new Vector2(w / 3.5f, w / 4.3f), 3f, new object[] { "ease", LeanTweenType.easeOutQuad });
+             LeanTween.move(TimebonusGui, new Vector2(w / 3.5f, w / 3.5f), 3f, new object[] { "ease", LeanTweenType.easeOutQuad });
+             LeanTween.move(TotalscoreGui, new Vector2(w / 3.5f, w / 2.9f), 3f, new object[] { "ease", LeanTweenType.easeOutQuad });
+             LeanTween.move(FbGui, new Vector2(0.18f*w, w / 2.5f), 3f, new object[] { "ease", LeanTweenType.easeOutQuad });
+             LeanTween.move(LevelboxGui, new Vector2(w / 11f, w / 8f), 3f, new object[] { "ease", LeanTweenType.easeOutQuad });
          }
             Invoke("adddelay", 3.0f);
             
