@@ -209,8 +209,8 @@ public class Level_User : MonoBehaviour
         ot.normal.textColor = Color.white;
         if (!Menu.Isdialymode)
         {
-            GUI.DrawTexture(LevelboxGui.rect, (Texture)GameObject.Find("LevelscoreGui").guiTexture.texture);
-            if (GUI.Button(FbGui.rect, (Texture)GameObject.Find("Fb").guiTexture.texture, ot))
+            GUI.DrawTexture(LevelboxGui.rect, GameObject.Find("LevelscoreGui").guiTexture.texture);
+            if (GUI.Button(FbGui.rect, GameObject.Find("Fb").guiTexture.texture, ot))
             {
                 
             }
@@ -221,8 +221,8 @@ public class Level_User : MonoBehaviour
         }
         else
         {
-            GUI.DrawTexture(DailychallengeGui.rect, (Texture)GameObject.Find("Bonus").guiTexture.texture as Texture2D);
-            GUI.DrawTexture(TimeGui.rect, (Texture)GameObject.Find("Time").guiTexture.texture as Texture2D);
+            GUI.DrawTexture(DailychallengeGui.rect, GameObject.Find("Bonus").guiTexture.texture as Texture2D);
+            GUI.DrawTexture(TimeGui.rect, GameObject.Find("Time").guiTexture.texture as Texture2D);
             GUI.Label(TotalscoreGui.rect, Mathf.Abs(Leveltarget.roundedRestSeconds / 60) + " : " + Mathf.Abs(Leveltarget.roundedRestSeconds % 60) + "", ot);
         }
 		
