@@ -14,45 +14,45 @@ public class biketexturechange : MonoBehaviour {
         isbikeclicked = false;
         // Reading material gives this renderer its own copy, and Unity appends " (Instance)" to
         // that copy's name, which is what the comparisons below match.
-        var a = transform.GetComponent<Renderer>().material.name;
-        var b = "(Instance)";
-        // c is the text before "(Instance)" and d the text after it, so "seat (Instance)" gives c
-        // "seat " and an empty d. The name must contain "(Instance)", since IndexOf returns -1
+        var materialName = transform.GetComponent<Renderer>().material.name;
+        var marker = "(Instance)";
+        // head is the text before "(Instance)" and tail the text after it, so "seat (Instance)" gives
+        // head "seat " and an empty tail. The name must contain "(Instance)", since IndexOf returns -1
         // otherwise and Substring rejects a negative length.
-        var c = a.Substring(0, a.IndexOf(b));
-        var d = a.Substring(a.IndexOf(b) + b.Length, (a.Length - (a.IndexOf(b) + b.Length)));
+        var head = materialName.Substring(0, materialName.IndexOf(marker));
+        var tail = materialName.Substring(materialName.IndexOf(marker) + marker.Length, (materialName.Length - (materialName.IndexOf(marker) + marker.Length)));
         
-        Texturetoload = c + d;
-        if (a == "seat (Instance)")
+        Texturetoload = head + tail;
+        if (materialName == "seat (Instance)")
         {
             // With Menu.countbike 3 the seat loads "BIKES/BIKE3/Seat3". Resources.Load returns
             // null for a missing path, and the as cast also gives null for an asset that is not a
             // Texture2D.
             transform.GetComponent<Renderer>().material.mainTexture =Resources.Load("BIKES/BIKE" + Menu.countbike + "/Seat" + Menu.countbike) as Texture2D;
         }
-        if (a == "fork (Instance)")
+        if (materialName == "fork (Instance)")
         {
             transform.GetComponent<Renderer>().material.mainTexture = Resources.Load("BIKES/BIKE" + Menu.countbike + "/Fork" + Menu.countbike) as Texture2D;
         }
-        if (a == "seatbottom (Instance)")
+        if (materialName == "seatbottom (Instance)")
         {
             transform.GetComponent<Renderer>().material.mainTexture = Resources.Load("BIKES/BIKE" + Menu.countbike + "/Seatbottom" + Menu.countbike) as Texture2D;
         }
-        if (a == "engine (Instance)")
+        if (materialName == "engine (Instance)")
         {
             transform.GetComponent<Renderer>().material.mainTexture = Resources.Load("BIKES/BIKE" + Menu.countbike + "/Engine" + Menu.countbike) as Texture2D;
         }
 
         // The silencer texture goes on the material named silencenprote.
-        if (a == "silencenprote (Instance)")
+        if (materialName == "silencenprote (Instance)")
         {
             transform.GetComponent<Renderer>().material.mainTexture = Resources.Load("BIKES/BIKE" + Menu.countbike + "/Silencer" + Menu.countbike) as Texture2D;
         }
-        if (a == "frontfork (Instance)")
+        if (materialName == "frontfork (Instance)")
         {
             transform.GetComponent<Renderer>().material.mainTexture = Resources.Load("BIKES/BIKE" + Menu.countbike + "/Frontfork" + Menu.countbike) as Texture2D;
         }
-        if (a == "handl_rod (Instance)")
+        if (materialName == "handl_rod (Instance)")
         {
             transform.GetComponent<Renderer>().material.mainTexture = Resources.Load("BIKES/BIKE" + Menu.countbike + "/Handle" + Menu.countbike) as Texture2D;
         }
@@ -71,40 +71,40 @@ public class biketexturechange : MonoBehaviour {
 
     public void changebiketexture()
     {
-        var a = transform.GetComponent<Renderer>().material.name;
-        var b = "(Instance)";
-        var c = a.Substring(0, a.IndexOf(b));
-        var d = a.Substring(a.IndexOf(b) + b.Length, (a.Length - (a.IndexOf(b) + b.Length)));
+        var materialName = transform.GetComponent<Renderer>().material.name;
+        var marker = "(Instance)";
+        var head = materialName.Substring(0, materialName.IndexOf(marker));
+        var tail = materialName.Substring(materialName.IndexOf(marker) + marker.Length, (materialName.Length - (materialName.IndexOf(marker) + marker.Length)));
 
-        Texturetoload = c + d;
-        if (a == "seat (Instance)")
+        Texturetoload = head + tail;
+        if (materialName == "seat (Instance)")
         {
             // Same lookup as Start, but from Menu.bikenumber: bikenumber 2 loads
             // "BIKES/BIKE2/Seat2" for the seat.
             transform.GetComponent<Renderer>().material.mainTexture = Resources.Load("BIKES/BIKE" + Menu.bikenumber + "/Seat" + Menu.bikenumber) as Texture2D;
         }
-        if (a == "fork (Instance)")
+        if (materialName == "fork (Instance)")
         {
             transform.GetComponent<Renderer>().material.mainTexture = Resources.Load("BIKES/BIKE" + Menu.bikenumber + "/Fork" + Menu.bikenumber) as Texture2D;
         }
-        if (a == "seatbottom (Instance)")
+        if (materialName == "seatbottom (Instance)")
         {
             transform.GetComponent<Renderer>().material.mainTexture = Resources.Load("BIKES/BIKE" + Menu.bikenumber + "/Seatbottom" + Menu.bikenumber) as Texture2D;
         }
-        if (a == "engine (Instance)")
+        if (materialName == "engine (Instance)")
         {
             transform.GetComponent<Renderer>().material.mainTexture = Resources.Load("BIKES/BIKE" + Menu.bikenumber + "/Engine" + Menu.bikenumber) as Texture2D;
         }
 
-        if (a == "silencenprote (Instance)")
+        if (materialName == "silencenprote (Instance)")
         {
             transform.GetComponent<Renderer>().material.mainTexture = Resources.Load("BIKES/BIKE" + Menu.bikenumber + "/Silencer" + Menu.bikenumber) as Texture2D;
         }
-        if (a == "frontfork (Instance)")
+        if (materialName == "frontfork (Instance)")
         {
             transform.GetComponent<Renderer>().material.mainTexture = Resources.Load("BIKES/BIKE" + Menu.bikenumber + "/Frontfork" + Menu.bikenumber) as Texture2D;
         }
-        if (a == "handl_rod (Instance)")
+        if (materialName == "handl_rod (Instance)")
         {
             transform.GetComponent<Renderer>().material.mainTexture = Resources.Load("BIKES/BIKE" + Menu.bikenumber + "/Handle" + Menu.bikenumber) as Texture2D;
         }
