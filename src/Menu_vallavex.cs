@@ -343,19 +343,19 @@ selectthemetexture;
 
 						private void resolutionIndependent() {
 						
-						 foreach (GUITexture abc in allscreens) {
+						 foreach (GUITexture element in allscreens) {
 
-              if (abc.gameObject.tag != "bg") {
+              if (element.gameObject.tag != "bg") {
 
 
-                  buttoncalculations(abc.pixelInset.width, abc.pixelInset.height, 1280, 480);
+                  buttoncalculations(element.pixelInset.width, element.pixelInset.height, 1280, 480);
 
-                  abc.pixelInset = new Rect(-(Screen.width / ydashval) / 2, -(Screen.width / zval) / 2, Screen.width / ydashval, Screen.width / zval);
+                  element.pixelInset = new Rect(-(Screen.width / ydashval) / 2, -(Screen.width / zval) / 2, Screen.width / ydashval, Screen.width / zval);
 
 
               } else {
 
-                  abc.pixelInset = new Rect(-Screen.width / 2, -Screen.height / 2, Screen.width, Screen.height);
+                  element.pixelInset = new Rect(-Screen.width / 2, -Screen.height / 2, Screen.width, Screen.height);
 
 
               }
