@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class UserlvlBtns : MonoBehaviour {
 	
-	bool _boolean;
+	bool justClicked;
 	int[] tabSeries = { 1, 51, 101, 151, 201, 251, 301, 351, 401, 451 };
 
 	// Use this for initialization
@@ -58,67 +58,67 @@ public class UserlvlBtns : MonoBehaviour {
 
 
 			
-			if(GameObject.Find ("downTab1").GetComponent<GUITexture>().HitTest (Input.mousePosition) && !_boolean) {
+			if(GameObject.Find ("downTab1").GetComponent<GUITexture>().HitTest (Input.mousePosition) && !justClicked) {
 				print ("creatNext Buttons");
 				SliderControlVertical.mee.clearTiles();
 				SliderControlVertical.mee.createTiles(tabSeries[0]);
 			}
 			
 			
-			else if(GameObject.Find ("downTab2").GetComponent<GUITexture>().HitTest (Input.mousePosition) && !_boolean) {
+			else if(GameObject.Find ("downTab2").GetComponent<GUITexture>().HitTest (Input.mousePosition) && !justClicked) {
 				print ("creatNext Buttons in 2");
 				SliderControlVertical.mee.clearTiles();
 				SliderControlVertical.mee.createTiles(tabSeries[1]);
 			}
-			else if(GameObject.Find ("downTab3").GetComponent<GUITexture>().HitTest (Input.mousePosition) && !_boolean) {
+			else if(GameObject.Find ("downTab3").GetComponent<GUITexture>().HitTest (Input.mousePosition) && !justClicked) {
 				print ("creatNext Buttons in 3");
 				SliderControlVertical.mee.clearTiles();
 				SliderControlVertical.mee.createTiles(tabSeries[2]);
 			}
-			else if(GameObject.Find ("downTab4").GetComponent<GUITexture>().HitTest (Input.mousePosition) && !_boolean) {
+			else if(GameObject.Find ("downTab4").GetComponent<GUITexture>().HitTest (Input.mousePosition) && !justClicked) {
 				print ("creatNext Buttons in 4");
 				SliderControlVertical.mee.clearTiles();
 				SliderControlVertical.mee.createTiles(tabSeries[3]);
 			}
-			else if(GameObject.Find ("downTab5").GetComponent<GUITexture>().HitTest (Input.mousePosition) && !_boolean) {
+			else if(GameObject.Find ("downTab5").GetComponent<GUITexture>().HitTest (Input.mousePosition) && !justClicked) {
 				print ("creatNext Buttons in 5");
 				SliderControlVertical.mee.clearTiles();
 				SliderControlVertical.mee.createTiles(tabSeries[4]);
 			}
-			else if(GameObject.Find ("downTab6").GetComponent<GUITexture>().HitTest (Input.mousePosition) && !_boolean) {
+			else if(GameObject.Find ("downTab6").GetComponent<GUITexture>().HitTest (Input.mousePosition) && !justClicked) {
 				print ("creatNext Buttons in 6");
 				SliderControlVertical.mee.clearTiles();
 				SliderControlVertical.mee.createTiles(tabSeries[5]);
 			}
-			else if(GameObject.Find ("downTab7").GetComponent<GUITexture>().HitTest (Input.mousePosition) && !_boolean) {
+			else if(GameObject.Find ("downTab7").GetComponent<GUITexture>().HitTest (Input.mousePosition) && !justClicked) {
 				print ("creatNext Buttons in 7");
 				SliderControlVertical.mee.clearTiles();
 				SliderControlVertical.mee.createTiles(tabSeries[6]);
 			}
-			else if(GameObject.Find ("downTab8").GetComponent<GUITexture>().HitTest (Input.mousePosition) && !_boolean) {
+			else if(GameObject.Find ("downTab8").GetComponent<GUITexture>().HitTest (Input.mousePosition) && !justClicked) {
 				print ("creatNext Buttons in 8");
 				SliderControlVertical.mee.clearTiles();
 				SliderControlVertical.mee.createTiles(tabSeries[7]);
 			}
-			else if(GameObject.Find ("downTab9").GetComponent<GUITexture>().HitTest (Input.mousePosition) && !_boolean) {
+			else if(GameObject.Find ("downTab9").GetComponent<GUITexture>().HitTest (Input.mousePosition) && !justClicked) {
 				print ("creatNext Buttons in 9");
 				SliderControlVertical.mee.clearTiles();
 				SliderControlVertical.mee.createTiles(tabSeries[8]);
 			}
-			else if(GameObject.Find ("downTab10").GetComponent<GUITexture>().HitTest (Input.mousePosition) && !_boolean) {
+			else if(GameObject.Find ("downTab10").GetComponent<GUITexture>().HitTest (Input.mousePosition) && !justClicked) {
 				print ("creatNext Buttons in 10");
 				SliderControlVertical.mee.clearTiles();
 				SliderControlVertical.mee.createTiles(tabSeries[9]);
 			}
 			
-			else if(GameObject.Find ("popupDown").GetComponent<GUITexture>().HitTest (Input.mousePosition) && !_boolean) {
+			else if(GameObject.Find ("popupDown").GetComponent<GUITexture>().HitTest (Input.mousePosition) && !justClicked) {
 			}
-			else if(GameObject.Find ("popupTop").GetComponent<GUITexture>().HitTest (Input.mousePosition) && !_boolean) {
+			else if(GameObject.Find ("popupTop").GetComponent<GUITexture>().HitTest (Input.mousePosition) && !justClicked) {
 			}
 			
-			else if(GameObject.Find ("popupBgBottom").GetComponent<GUITexture>().HitTest (Input.mousePosition) && !_boolean) {
+			else if(GameObject.Find ("popupBgBottom").GetComponent<GUITexture>().HitTest (Input.mousePosition) && !justClicked) {
 			}
-			_boolean = true;
+			justClicked = true;
 			Invoke ("_booleanFalse", 2f);
 
 		}
@@ -127,6 +127,6 @@ public class UserlvlBtns : MonoBehaviour {
 		
 	}
 	void _booleanFalse(){
-		_boolean =false;
+		justClicked =false;
 	}
 }
