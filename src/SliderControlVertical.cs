@@ -43,7 +43,7 @@ public class SliderControlVertical : MonoBehaviour {
 	/// ShowLevelsList starts at element 1.
 	/// </summary>
 	public static int currentSlectedTab = 0;
-	private int NUM;
+	private int listOffset;
 	public Button[] allBtns;
 	public GameObject sortListObject;
 	public float minXLimit;
@@ -94,7 +94,7 @@ public class SliderControlVertical : MonoBehaviour {
 
 	public void createTiles(int num)
 	{
-		NUM = num;
+		listOffset = num;
 		clearTiles();
 		Create();
 		print("createTiles..");
@@ -125,7 +125,7 @@ public class SliderControlVertical : MonoBehaviour {
 				// Stops at the end of the list, and if fewer than five tiles were made after
 				// loading finished, reports missing data. With 120 entries and offset 101, tiles i
 				// = 0 to 18 are made and the loop stops at i = 19.
-				if (MironoJsonListParser.AllUserLevelsList.Count <= (NUM + i))
+				if (MironoJsonListParser.AllUserLevelsList.Count <= (listOffset + i))
 				{
 					print("mirono stopping loop and returned..");
 					if (i < 5 && loadingAnim.activeSelf==false)
@@ -140,7 +140,7 @@ public class SliderControlVertical : MonoBehaviour {
 				iconArray[i].transform.localScale = Vector3.one;
 				iconArray[i].transform.localRotation = Quaternion.identity;
                 // Each tile gets its list entry through SendMessage to a TimeMsg method.
-                iconArray[i].SendMessage("TimeMsg", MironoJsonListParser.AllUserLevelsList[i + NUM]);
+                iconArray[i].SendMessage("TimeMsg", MironoJsonListParser.AllUserLevelsList[i + listOffset]);
 				dataErrorText.text = string.Empty;
 			}
 
