@@ -202,28 +202,28 @@ public class Level_User : MonoBehaviour
     void OnGUI()
     {
 
-        GUIStyle ot = new GUIStyle();
-		ot.padding= new RectOffset(0 ,0 ,0 ,0);
-        ot.font = Textfont;
-        ot.fontSize = Screen.width / 35;
-        ot.normal.textColor = Color.white;
+        GUIStyle guiStyle = new GUIStyle();
+		guiStyle.padding= new RectOffset(0 ,0 ,0 ,0);
+        guiStyle.font = Textfont;
+        guiStyle.fontSize = Screen.width / 35;
+        guiStyle.normal.textColor = Color.white;
         if (!Menu.Isdialymode)
         {
             GUI.DrawTexture(LevelboxGui.rect, GameObject.Find("LevelscoreGui").guiTexture.texture);
-            if (GUI.Button(FbGui.rect, GameObject.Find("Fb").guiTexture.texture, ot))
+            if (GUI.Button(FbGui.rect, GameObject.Find("Fb").guiTexture.texture, guiStyle))
             {
                 
             }
-            GUI.Label(LevelscoreGui.rect, 1500 + "", ot);
-            GUI.Label(FlipscoreGui.rect, (Motorcycle_Controller.score * 10) + "", ot);
-            GUI.Label(TimebonusGui.rect, timebonus + "", ot);
-            GUI.Label(TotalscoreGui.rect,(Leveltarget.Scoretoassign+ (Motorcycle_Controller.score * 10) + timebonus )+ "", ot);
+            GUI.Label(LevelscoreGui.rect, 1500 + "", guiStyle);
+            GUI.Label(FlipscoreGui.rect, (Motorcycle_Controller.score * 10) + "", guiStyle);
+            GUI.Label(TimebonusGui.rect, timebonus + "", guiStyle);
+            GUI.Label(TotalscoreGui.rect,(Leveltarget.Scoretoassign+ (Motorcycle_Controller.score * 10) + timebonus )+ "", guiStyle);
         }
         else
         {
             GUI.DrawTexture(DailychallengeGui.rect, GameObject.Find("Bonus").guiTexture.texture as Texture2D);
             GUI.DrawTexture(TimeGui.rect, GameObject.Find("Time").guiTexture.texture as Texture2D);
-            GUI.Label(TotalscoreGui.rect, Mathf.Abs(Leveltarget.roundedRestSeconds / 60) + " : " + Mathf.Abs(Leveltarget.roundedRestSeconds % 60) + "", ot);
+            GUI.Label(TotalscoreGui.rect, Mathf.Abs(Leveltarget.roundedRestSeconds / 60) + " : " + Mathf.Abs(Leveltarget.roundedRestSeconds % 60) + "", guiStyle);
         }
 		
 		
