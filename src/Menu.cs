@@ -151,8 +151,8 @@ public class Menu : MonoBehaviour {
 				if(GameObject.Find("Bike"+(i+1)).GetComponent<GUITexture>().GetScreenRect().Contains(pos)){
 				Upgradename = "Bike";
 				ispurchased = false;
-				string test  =PlayerPrefs.GetString(gameEnum.Bikesunlocked);
-				char check = test[i];
+				string unlocked  =PlayerPrefs.GetString(gameEnum.Bikesunlocked);
+				char check = unlocked[i];
 				bikenumber = i+1;
 				biketexturechange.isbikeclicked = true;
 				GameObject.Find("Bikedetails").GetComponent<GUITexture>().texture = Resources.Load("Bikes/Bike"+(i+1)+"details") as Texture2D;
@@ -190,8 +190,8 @@ public class Menu : MonoBehaviour {
 				ispurchased = false;
 				print("times"+(i+1));
 
-				string test  =PlayerPrefs.GetString(gameEnum.Helmetsunlocked);
-				char check = test[i];
+				string unlocked  =PlayerPrefs.GetString(gameEnum.Helmetsunlocked);
+				char check = unlocked[i];
 
 				if(check == '1'){
 					counthelmet = i+1;
@@ -216,8 +216,8 @@ public class Menu : MonoBehaviour {
 				Upgradename = "Jersey";
 				ispurchased = false;
 			
-				string test  =PlayerPrefs.GetString(gameEnum.Jerseyunlocked);
-				char check = test[i];
+				string unlocked  =PlayerPrefs.GetString(gameEnum.Jerseyunlocked);
+				char check = unlocked[i];
 					jerseycount = i+1;
 
 					GameObject.Find("Helmetobj").GetComponent<Helmetchange>().Viewjersytexture();
@@ -245,8 +245,8 @@ public class Menu : MonoBehaviour {
 				Upgradename = "Pack";
 				ispurchased = false;
 
-				string test  =PlayerPrefs.GetString(gameEnum.Packsunlocked);
-				char check = test[i];
+				string unlocked  =PlayerPrefs.GetString(gameEnum.Packsunlocked);
+				char check = unlocked[i];
 					packcount = i+1;
 					bikenumber = packcount;
 					biketexturechange.isbikeclicked  =true;
@@ -285,8 +285,8 @@ public class Menu : MonoBehaviour {
 				Upgradename = "Trouser";
 				ispurchased = false;
 			
-				string test  =PlayerPrefs.GetString(gameEnum.Trouserunlocked);
-				char check = test[i];
+				string unlocked  =PlayerPrefs.GetString(gameEnum.Trouserunlocked);
+				char check = unlocked[i];
 					paintcount = i+1;
 					GameObject.Find("Helmetobj").GetComponent<Helmetchange>().Viewpainttexture();
 
