@@ -24,25 +24,21 @@ public class SettingsBtns : MonoBehaviour {
         if (Menu_Vallavex.InOptionsActive == true)
         {
             
-               Rect OptioBtn = GameObject.Find("SetOptionBtn").GetComponent<GUITexture>().GetScreenRect();
-                if (OptioBtn.Contains(position))
+                if (GameObject.Find("SetOptionBtn").GetComponent<GUITexture>().GetScreenRect().Contains(position))
                 {
                     Menu_Vallavex.MenuUp();
                     Menu_Vallavex.OptionsDown();
                 }
-                Rect settingsBtn = GameObject.Find("SettingsBtn").GetComponent<GUITexture>().GetScreenRect();
-                if (settingsBtn.Contains(position))
+                if (GameObject.Find("SettingsBtn").GetComponent<GUITexture>().GetScreenRect().Contains(position))
                 {
                     print("this  is settings button");
                     Menu_Vallavex.OptionsDown();
                     Menu_Vallavex.settingsPageUp();
                 }
-                Rect Achivment = GameObject.Find("AchivmentBtn").GetComponent<GUITexture>().GetScreenRect();
-                if (Achivment.Contains(position))
+                if (GameObject.Find("AchivmentBtn").GetComponent<GUITexture>().GetScreenRect().Contains(position))
                 {
                 }
-                Rect leaders = GameObject.Find("LeaderboardBtn").GetComponent<GUITexture>().GetScreenRect();
-                if (leaders.Contains(position))
+                if (GameObject.Find("LeaderboardBtn").GetComponent<GUITexture>().GetScreenRect().Contains(position))
                 {
                 }
             
