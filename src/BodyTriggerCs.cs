@@ -163,7 +163,7 @@ void clickcontrol(Vector2 pos)
             if(GameObject.Find ("createlvlyes"))
             {
 
-			    if(((GUIElement)GameObject.Find ("createlvlyes").GetComponent<GUITexture>()).GetScreenRect().Contains(pos))
+			    if(GameObject.Find ("createlvlyes").GetComponent<GUITexture>().GetScreenRect().Contains(pos))
 			       {
 						TutorialCheck.inTutorialMoode=false;
 				        MainView.nowinTestMode=false;

@@ -47,7 +47,7 @@ public class RTCameraController : MonoBehaviour
 		XMaxLimt = GameObject.Find ("LevelComplete_End").transform.position.x;
 	}
 	void swipedit(){
-		TutorialCheck.mee.MainPopUp.texture =TutorialCheck.mee.allTextures[TutorialCheck.HelpCount] as Texture;
+		TutorialCheck.mee.MainPopUp.texture =TutorialCheck.mee.allTextures[TutorialCheck.HelpCount];
 		print (TutorialCheck.HelpCount + " count num");
 	}
 	void Update ()

@@ -125,9 +125,9 @@ public class RTController : MonoBehaviour {
 						base.gameObject.transform.position.y<=-4.5f && base.gameObject.transform.position.y>=-5.7f)
 					{
 						TutorialCheck.HelpCount++;
-						TutorialCheck.mee.MainPopUp.texture =(Texture)TutorialCheck.mee.allTextures[TutorialCheck.HelpCount];
+						TutorialCheck.mee.MainPopUp.texture =TutorialCheck.mee.allTextures[TutorialCheck.HelpCount];
 						 TutorialCheck.mee.helpArrow.GetComponent<GUITexture>().enabled =true;
-						 TutorialCheck.mee.helpArrow.GetComponent<GUITexture>().texture = (Texture)TutorialCheck.mee.Arrowdirection[0];
+						 TutorialCheck.mee.helpArrow.GetComponent<GUITexture>().texture = TutorialCheck.mee.Arrowdirection[0];
 						 TutorialCheck.mee.helpArrow.gameObject.transform.position = new Vector3(0.67f,0.62f,0);
 						
 						print(" objectmatched  ");
@@ -137,7 +137,7 @@ public class RTController : MonoBehaviour {
 				{
 					TutorialCheck.mee.helpArrow.GetComponent<GUITexture>().enabled =false;
 					TutorialCheck.HelpCount++;
-					TutorialCheck.mee.MainPopUp.texture =(Texture)TutorialCheck.mee.allTextures[TutorialCheck.HelpCount];
+					TutorialCheck.mee.MainPopUp.texture =TutorialCheck.mee.allTextures[TutorialCheck.HelpCount];
 				}
 				else if(TutorialCheck.HelpCount==5)
 				{
@@ -147,7 +147,7 @@ public class RTController : MonoBehaviour {
 						{
 						print("entering  ");
 						 TutorialCheck.HelpCount++;
-						TutorialCheck.mee.MainPopUp.texture =(Texture)TutorialCheck.mee.allTextures[TutorialCheck.HelpCount];
+						TutorialCheck.mee.MainPopUp.texture =TutorialCheck.mee.allTextures[TutorialCheck.HelpCount];
 						}
 					}
 				}
@@ -156,9 +156,9 @@ public class RTController : MonoBehaviour {
 					 TutorialCheck.mee.helpArrow.GetComponent<GUITexture>().enabled =true;
 					 TutorialCheck.mee.helpArrow.gameObject.transform.position = new Vector3(0.05f,0.71f,0);
 					 TutorialCheck.mee.helpArrow.gameObject.transform.position = new Vector3(0.3f,-0.01f,0);
-					 TutorialCheck.mee.helpArrow.GetComponent<GUITexture>().texture = (Texture)TutorialCheck.mee.Arrowdirection[1];
+					 TutorialCheck.mee.helpArrow.GetComponent<GUITexture>().texture = TutorialCheck.mee.Arrowdirection[1];
 					TutorialCheck.HelpCount =9;
-					TutorialCheck.mee.MainPopUp.texture =(Texture)TutorialCheck.mee.allTextures[TutorialCheck.HelpCount];
+					TutorialCheck.mee.MainPopUp.texture =TutorialCheck.mee.allTextures[TutorialCheck.HelpCount];
 					
 					TutorialCheck.mee.planess[2].SetActive(false);
 						
@@ -167,18 +167,18 @@ public class RTController : MonoBehaviour {
 					Destroy(selectedObject);
 					selectedObject =null;
 					currentSelectedObject = null;
-					TutorialCheck.mee.MainPopUp.texture =(Texture)TutorialCheck.mee.allTextures[TutorialCheck.HelpCount];
+					TutorialCheck.mee.MainPopUp.texture =TutorialCheck.mee.allTextures[TutorialCheck.HelpCount];
 				}
 				else if(TutorialCheck.HelpCount==7)
 				{
 					if (base.gameObject.transform.position.x>=6.5f && base.gameObject.transform.position.y<=0f)
 					{
 						 TutorialCheck.mee.helpArrow.GetComponent<GUITexture>().enabled =true;
-						 TutorialCheck.mee.helpArrow.GetComponent<GUITexture>().texture = (Texture)TutorialCheck.mee.Arrowdirection[0];
+						 TutorialCheck.mee.helpArrow.GetComponent<GUITexture>().texture = TutorialCheck.mee.Arrowdirection[0];
 						 TutorialCheck.mee.helpArrow.gameObject.transform.position = new Vector3(0.9f,0.5f,0);
 							
 							 TutorialCheck.HelpCount++;
-						TutorialCheck.mee.MainPopUp.texture =(Texture)TutorialCheck.mee.allTextures[TutorialCheck.HelpCount];
+						TutorialCheck.mee.MainPopUp.texture =TutorialCheck.mee.allTextures[TutorialCheck.HelpCount];
 				
 					}
 				}
@@ -486,9 +486,9 @@ public class RTController : MonoBehaviour {
 			{
 						
 						TutorialCheck.mee.helpArrow.gameObject.transform.position = new Vector3(0.29f,-0.01f,0);
-						 TutorialCheck.mee.helpArrow.GetComponent<GUITexture>().texture = (Texture)TutorialCheck.mee.Arrowdirection[1];
+						 TutorialCheck.mee.helpArrow.GetComponent<GUITexture>().texture = TutorialCheck.mee.Arrowdirection[1];
 						TutorialCheck.HelpCount++;
-						TutorialCheck.mee.MainPopUp.texture =(Texture)TutorialCheck.mee.allTextures[TutorialCheck.HelpCount];
+						TutorialCheck.mee.MainPopUp.texture =TutorialCheck.mee.allTextures[TutorialCheck.HelpCount];
 					
 						TutorialCheck.mee.planess[2].SetActive(false);
 						
