@@ -193,9 +193,7 @@ public class InventoryList : MonoBehaviour
     /// </summary>
     public void ShowObjectHintText()
     {
-        bool isactive = ObjectHintText.activeSelf;
-        isactive = !isactive;
-        ObjectHintText.SetActive(isactive);
+        ObjectHintText.SetActive(!ObjectHintText.activeSelf);
     }
 
     public void OnlyShowHintText()

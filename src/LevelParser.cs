@@ -160,8 +160,7 @@ public class LevelParser : MonoBehaviour
     {
         print("level loaded and skyno before==" + Menu.skyboxnumber);
         LevelParser.allnodes = xmlDoc.GetElementsByTagName("el");
-        XmlNodeList elementsByTagName2 = xmlDoc.GetElementsByTagName("levels");
-        string[] array = elementsByTagName2[0].Attributes.GetNamedItem("skyno").Value.Split(new char[]
+        string[] array = xmlDoc.GetElementsByTagName("levels")[0].Attributes.GetNamedItem("skyno").Value.Split(new char[]
         {
             '_'
         });
@@ -309,8 +308,7 @@ public class LevelParser : MonoBehaviour
     }
     private byte[] StringToUTF8ByteArray(string pXmlString)
     {
-        UTF8Encoding uTF8Encoding = new UTF8Encoding();
-        return uTF8Encoding.GetBytes(pXmlString);
+        return new UTF8Encoding().GetBytes(pXmlString);
     }
     public void saveToServer(bool local)
     {
@@ -529,17 +527,14 @@ public class LevelParser : MonoBehaviour
         {
             using (HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse())
             {
-                bool flag = (int)httpWebResponse.StatusCode >= 200 && (int)httpWebResponse.StatusCode < 299;
-                if (flag)
+                if ((int)httpWebResponse.StatusCode >= 200 && (int)httpWebResponse.StatusCode < 299)
                 {
                     using (StreamReader streamReader = new StreamReader(httpWebResponse.GetResponseStream()))
                     {
                         char[] array = new char[80];
                         streamReader.Read(array, 0, array.Length);
-                        char[] array2 = array;
-                        for (int i = 0; i < array2.Length; i++)
+                        foreach (char value in array)
                         {
-                            char value = array2[i];
                             text += value;
                         }
                     }

@@ -51,8 +51,7 @@ public class SliderControlHorizontal : MonoBehaviour {
         // Two characters or fewer count as no levels; "lvA_lvB" splits into two names.
         if (PlayerPrefs.GetString("ulevelss").Length > 2)
         {
-            string[] allItes = PlayerPrefs.GetString("ulevelss").Split('_');
-            allDownloadedItes = allItes;
+            allDownloadedItes = PlayerPrefs.GetString("ulevelss").Split('_');
 
         }
         else

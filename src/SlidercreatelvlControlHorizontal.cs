@@ -52,8 +52,7 @@ public class SlidercreatelvlControlHorizontal : MonoBehaviour
         // none.
         if (PlayerPrefs.GetString("createulevels").Length > 2)
         {
-            string[] allItes = PlayerPrefs.GetString("createulevels").Split('_');
-            allCreatedItes = allItes;
+            allCreatedItes = PlayerPrefs.GetString("createulevels").Split('_');
 
         }
         else
