@@ -38,7 +38,7 @@ public class LevelEditorController : MonoBehaviour {
 	public static bool isLevelCompleted = false;
 	
 	private static Vector3 lcEffectsPos = Vector3.zero;
-	private float[] zpos = new float[]{3,1.5f,0,3,1.5f,0};
+	private float[] xOffsets = new float[]{3,1.5f,0,3,1.5f,0};
 
 	void Start()
 	{
@@ -174,11 +174,11 @@ public class LevelEditorController : MonoBehaviour {
 	IEnumerator showLevelCompAnim () {
 
 		GameObject eff = (GameObject)Instantiate (GameEffectsControler.instance.particleSystems[0]);
-		eff.transform.position = lcEffectsPos-new Vector3(zpos[0],-3,0);
+		eff.transform.position = lcEffectsPos-new Vector3(xOffsets[0],-3,0);
 		for(int i=0;i<3;i++)
 		{
 			eff = (GameObject)Instantiate (GameEffectsControler.instance.EndParticleEffects[i]);
-			eff.transform.position = lcEffectsPos-new Vector3(zpos[i],0,0);
+			eff.transform.position = lcEffectsPos-new Vector3(xOffsets[i],0,0);
 			yield return new WaitForSeconds(0.5f);
 		}
 	}

@@ -160,12 +160,12 @@ public class LevelParser : MonoBehaviour
     {
         print("level loaded and skyno before==" + Menu.skyboxnumber);
         LevelParser.allnodes = xmlDoc.GetElementsByTagName("el");
-        string[] array = xmlDoc.GetElementsByTagName("levels")[0].Attributes.GetNamedItem("skyno").Value.Split(new char[]
+        string[] skyno = xmlDoc.GetElementsByTagName("levels")[0].Attributes.GetNamedItem("skyno").Value.Split(new char[]
         {
             '_'
         });
-        Menu.skyboxnumber = int.Parse(array[0]);
-        Menu.lvldistance = int.Parse(array[1]);
+        Menu.skyboxnumber = int.Parse(skyno[0]);
+        Menu.lvldistance = int.Parse(skyno[1]);
         print(string.Concat(new object[]
         {
             "level loaded and skyno==",
@@ -188,13 +188,13 @@ public class LevelParser : MonoBehaviour
     {
         foreach (XmlNode xmlNode in LevelParser.allnodes)
         {
-            string value = xmlNode.Attributes.GetNamedItem("name").Value;
-            string value2 = xmlNode.Attributes.GetNamedItem("xx").Value;
-            string value3 = xmlNode.Attributes.GetNamedItem("yy").Value;
-            string value4 = xmlNode.Attributes.GetNamedItem("rotz").Value;
-            GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("OBJECTS/" + value), new Vector3(float.Parse(value2), float.Parse(value3), 0f), Quaternion.identity) as GameObject;
-            gameObject.transform.eulerAngles = new Vector3(0f, 0f, float.Parse(value4));
-            gameObject.name = value;
+            string pieceName = xmlNode.Attributes.GetNamedItem("name").Value;
+            string xx = xmlNode.Attributes.GetNamedItem("xx").Value;
+            string yy = xmlNode.Attributes.GetNamedItem("yy").Value;
+            string rotz = xmlNode.Attributes.GetNamedItem("rotz").Value;
+            GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("OBJECTS/" + pieceName), new Vector3(float.Parse(xx), float.Parse(yy), 0f), Quaternion.identity) as GameObject;
+            gameObject.transform.eulerAngles = new Vector3(0f, 0f, float.Parse(rotz));
+            gameObject.name = pieceName;
             MainView.allobjs.Add(gameObject);
             if (prevCreated.lvledit)
             {

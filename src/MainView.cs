@@ -131,22 +131,22 @@ public class MainView : MonoBehaviour {
 
 	void LowestValue()
 	{
-		GameObject[] ss =(GameObject[]) GameObject.FindObjectsOfType(typeof(GameObject));
+		GameObject[] allObjects =(GameObject[]) GameObject.FindObjectsOfType(typeof(GameObject));
 
 		Lowestvaluey = -6;
 
 		print(" coming after save??? ");
-		for(int i =0; i < ss.Length; i++)
+		for(int i =0; i < allObjects.Length; i++)
 		{
-			if(ss[i].gameObject.tag == "Inventory")
+			if(allObjects[i].gameObject.tag == "Inventory")
 			{
-				if(ss[i].gameObject.transform.position.y<-6)
+				if(allObjects[i].gameObject.transform.position.y<-6)
 				{
-					if(ss[i].gameObject.transform.position.y<0)
+					if(allObjects[i].gameObject.transform.position.y<0)
 					{
-						if(Lowestvaluey > ss[i].gameObject.transform.position.y)
+						if(Lowestvaluey > allObjects[i].gameObject.transform.position.y)
 						{
-							Lowestvaluey = ss[i].gameObject.transform.position.y;
+							Lowestvaluey = allObjects[i].gameObject.transform.position.y;
 						}
 						
 					}

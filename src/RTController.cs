@@ -333,8 +333,8 @@ public class RTController : MonoBehaviour {
 							GameObject.Find("Soundmanager").SendMessage("Checksoundloop",2);
 							
 						selectedObject=highLightedObject;
-						float x = highLightedObject.transform.position.z - cameraUsing.transform.position.z;
-						   Vector3 pos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, x);
+						float depth = highLightedObject.transform.position.z - cameraUsing.transform.position.z;
+						   Vector3 pos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, depth);
 							   Vector3 mouseWorld = cameraUsing.ScreenToWorldPoint(pos);
 							   
 						transOffset.x =highLightedObject.transform.position.x - mouseWorld.x;
@@ -435,8 +435,8 @@ public class RTController : MonoBehaviour {
 			else{
 			
 				try{     
-					float x = highLightedObject.transform.position.z - Camera.main.transform.position.z;
-						   Vector3 pos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, x);
+					float depth = highLightedObject.transform.position.z - Camera.main.transform.position.z;
+						   Vector3 pos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, depth);
 						   if(!SnapOn) 
 						  {
 					   		Vector3 mouseWorld = cameraUsing.ScreenToWorldPoint(pos);
