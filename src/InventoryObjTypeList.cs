@@ -21,7 +21,7 @@ public class InventoryObjTypeList : MonoBehaviour
     /// One sprite array per category, indexed by the id passed to AssignTextures; each array needs
     /// at least total sprites.
     /// </summary>
-    public InventoryObjTypeList.INVObjTypes[] ObjImagesArr;
+    public INVObjTypes[] ObjImagesArr;
     int slideValue = 130;
     /// <summary>
     /// Number of sub-list entries that get filled; with 2, only the first two objectNames are ever

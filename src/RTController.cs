@@ -106,8 +106,8 @@ public class RTController : MonoBehaviour {
 		 //  tutorial
 			if(Tutorialhelp.Obj && Tutorialhelp.HelpMode)
 					{
-						if (base.gameObject.transform.position.x>=20 && base.gameObject.transform.position.x<=30 &&
-						    base.gameObject.transform.position.y<=-2 &&  base.gameObject.transform.position.y>=-5 
+						if (gameObject.transform.position.x>=20 && gameObject.transform.position.x<=30 &&
+						    gameObject.transform.position.y<=-2 &&  gameObject.transform.position.y>=-5 
 							)
 						{
 							Tutorialhelp.Helpcount=3;
@@ -121,8 +121,8 @@ public class RTController : MonoBehaviour {
 			{
 				if(TutorialCheck.HelpCount==1)
 				{
-					if (base.gameObject.transform.position.x>=4.5f && base.gameObject.transform.position.x<=6.6f &&
-						base.gameObject.transform.position.y<=-4.5f && base.gameObject.transform.position.y>=-5.7f)
+					if (gameObject.transform.position.x>=4.5f && gameObject.transform.position.x<=6.6f &&
+						gameObject.transform.position.y<=-4.5f && gameObject.transform.position.y>=-5.7f)
 					{
 						TutorialCheck.HelpCount++;
 						TutorialCheck.mee.MainPopUp.texture =TutorialCheck.mee.allTextures[TutorialCheck.HelpCount];
@@ -141,9 +141,9 @@ public class RTController : MonoBehaviour {
 				}
 				else if(TutorialCheck.HelpCount==5)
 				{
-					if (base.gameObject.transform.position.x>=16f && base.gameObject.transform.position.y<=-3.2f)
+					if (gameObject.transform.position.x>=16f && gameObject.transform.position.y<=-3.2f)
 					{
-						if(base.gameObject.transform.localEulerAngles.z >16f)
+						if(gameObject.transform.localEulerAngles.z >16f)
 						{
 						print("entering  ");
 						 TutorialCheck.HelpCount++;
@@ -171,7 +171,7 @@ public class RTController : MonoBehaviour {
 				}
 				else if(TutorialCheck.HelpCount==7)
 				{
-					if (base.gameObject.transform.position.x>=6.5f && base.gameObject.transform.position.y<=0f)
+					if (gameObject.transform.position.x>=6.5f && gameObject.transform.position.y<=0f)
 					{
 						 TutorialCheck.mee.helpArrow.GetComponent<GUITexture>().enabled =true;
 						 TutorialCheck.mee.helpArrow.GetComponent<GUITexture>().texture = TutorialCheck.mee.Arrowdirection[0];
@@ -408,7 +408,7 @@ public class RTController : MonoBehaviour {
 	   
 		if(Tutorialhelp.Obj && Tutorialhelp.HelpMode)
 		{
-		Vector3 tutrot =base.transform.eulerAngles;
+		Vector3 tutrot =transform.eulerAngles;
 			
 		
 		if(tutrot.z >20 && tutrot.z <25)  

@@ -17,7 +17,7 @@ public class prevDonloaded : MonoBehaviour {
 	void Start () {
 		playactive = true;
 		// The font size scales with screen width: a 900-pixel-wide screen gives 900 / 45 = 20.
-		downloadlvlcodetext.fontSize=UnityEngine.Screen.width/45;
+		downloadlvlcodetext.fontSize=Screen.width/45;
 		downloadlvlcodetext.text = levelName;
 		
 	}
