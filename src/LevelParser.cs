@@ -160,13 +160,12 @@ public class LevelParser : MonoBehaviour
     {
         print("level loaded and skyno before==" + Menu.skyboxnumber);
         LevelParser.allnodes = xmlDoc.GetElementsByTagName("el");
-        XmlNodeList elementsByTagName2 = xmlDoc.GetElementsByTagName("levels");
-        string[] array = elementsByTagName2[0].Attributes.GetNamedItem("skyno").Value.Split(new char[]
+        string[] skyno = xmlDoc.GetElementsByTagName("levels")[0].Attributes.GetNamedItem("skyno").Value.Split(new char[]
         {
             '_'
         });
-        Menu.skyboxnumber = int.Parse(array[0]);
-        Menu.lvldistance = int.Parse(array[1]);
+        Menu.skyboxnumber = int.Parse(skyno[0]);
+        Menu.lvldistance = int.Parse(skyno[1]);
         print(string.Concat(new object[]
         {
             "level loaded and skyno==",
@@ -189,13 +188,13 @@ public class LevelParser : MonoBehaviour
     {
         foreach (XmlNode xmlNode in LevelParser.allnodes)
         {
-            string value = xmlNode.Attributes.GetNamedItem("name").Value;
-            string value2 = xmlNode.Attributes.GetNamedItem("xx").Value;
-            string value3 = xmlNode.Attributes.GetNamedItem("yy").Value;
-            string value4 = xmlNode.Attributes.GetNamedItem("rotz").Value;
-            GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("OBJECTS/" + value), new Vector3(float.Parse(value2), float.Parse(value3), 0f), Quaternion.identity) as GameObject;
-            gameObject.transform.eulerAngles = new Vector3(0f, 0f, float.Parse(value4));
-            gameObject.name = value;
+            string pieceName = xmlNode.Attributes.GetNamedItem("name").Value;
+            string xx = xmlNode.Attributes.GetNamedItem("xx").Value;
+            string yy = xmlNode.Attributes.GetNamedItem("yy").Value;
+            string rotz = xmlNode.Attributes.GetNamedItem("rotz").Value;
+            GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("OBJECTS/" + pieceName), new Vector3(float.Parse(xx), float.Parse(yy), 0f), Quaternion.identity) as GameObject;
+            gameObject.transform.eulerAngles = new Vector3(0f, 0f, float.Parse(rotz));
+            gameObject.name = pieceName;
             MainView.allobjs.Add(gameObject);
             if (prevCreated.lvledit)
             {
@@ -309,8 +308,7 @@ public class LevelParser : MonoBehaviour
     }
     private byte[] StringToUTF8ByteArray(string pXmlString)
     {
-        UTF8Encoding uTF8Encoding = new UTF8Encoding();
-        return uTF8Encoding.GetBytes(pXmlString);
+        return new UTF8Encoding().GetBytes(pXmlString);
     }
     public void saveToServer(bool local)
     {
@@ -529,17 +527,14 @@ public class LevelParser : MonoBehaviour
         {
             using (HttpWebResponse httpWebResponse = (HttpWebResponse)httpWebRequest.GetResponse())
             {
-                bool flag = (int)httpWebResponse.StatusCode >= 200 && (int)httpWebResponse.StatusCode < 299;
-                if (flag)
+                if ((int)httpWebResponse.StatusCode >= 200 && (int)httpWebResponse.StatusCode < 299)
                 {
                     using (StreamReader streamReader = new StreamReader(httpWebResponse.GetResponseStream()))
                     {
                         char[] array = new char[80];
                         streamReader.Read(array, 0, array.Length);
-                        char[] array2 = array;
-                        for (int i = 0; i < array2.Length; i++)
+                        foreach (char value in array)
                         {
-                            char value = array2[i];
                             text += value;
                         }
                     }

@@ -106,8 +106,8 @@ public class RTController : MonoBehaviour {
 		 //  tutorial
 			if(Tutorialhelp.Obj && Tutorialhelp.HelpMode)
 					{
-						if (base.gameObject.transform.position.x>=20 && base.gameObject.transform.position.x<=30 &&
-						    base.gameObject.transform.position.y<=-2 &&  base.gameObject.transform.position.y>=-5 
+						if (gameObject.transform.position.x>=20 && gameObject.transform.position.x<=30 &&
+						    gameObject.transform.position.y<=-2 &&  gameObject.transform.position.y>=-5 
 							)
 						{
 							Tutorialhelp.Helpcount=3;
@@ -121,13 +121,13 @@ public class RTController : MonoBehaviour {
 			{
 				if(TutorialCheck.HelpCount==1)
 				{
-					if (base.gameObject.transform.position.x>=4.5f && base.gameObject.transform.position.x<=6.6f &&
-						base.gameObject.transform.position.y<=-4.5f && base.gameObject.transform.position.y>=-5.7f)
+					if (gameObject.transform.position.x>=4.5f && gameObject.transform.position.x<=6.6f &&
+						gameObject.transform.position.y<=-4.5f && gameObject.transform.position.y>=-5.7f)
 					{
 						TutorialCheck.HelpCount++;
-						TutorialCheck.mee.MainPopUp.texture =(Texture)TutorialCheck.mee.allTextures[TutorialCheck.HelpCount];
+						TutorialCheck.mee.MainPopUp.texture =TutorialCheck.mee.allTextures[TutorialCheck.HelpCount];
 						 TutorialCheck.mee.helpArrow.GetComponent<GUITexture>().enabled =true;
-						 TutorialCheck.mee.helpArrow.GetComponent<GUITexture>().texture = (Texture)TutorialCheck.mee.Arrowdirection[0];
+						 TutorialCheck.mee.helpArrow.GetComponent<GUITexture>().texture = TutorialCheck.mee.Arrowdirection[0];
 						 TutorialCheck.mee.helpArrow.gameObject.transform.position = new Vector3(0.67f,0.62f,0);
 						
 						print(" objectmatched  ");
@@ -137,17 +137,17 @@ public class RTController : MonoBehaviour {
 				{
 					TutorialCheck.mee.helpArrow.GetComponent<GUITexture>().enabled =false;
 					TutorialCheck.HelpCount++;
-					TutorialCheck.mee.MainPopUp.texture =(Texture)TutorialCheck.mee.allTextures[TutorialCheck.HelpCount];
+					TutorialCheck.mee.MainPopUp.texture =TutorialCheck.mee.allTextures[TutorialCheck.HelpCount];
 				}
 				else if(TutorialCheck.HelpCount==5)
 				{
-					if (base.gameObject.transform.position.x>=16f && base.gameObject.transform.position.y<=-3.2f)
+					if (gameObject.transform.position.x>=16f && gameObject.transform.position.y<=-3.2f)
 					{
-						if(base.gameObject.transform.localEulerAngles.z >16f)
+						if(gameObject.transform.localEulerAngles.z >16f)
 						{
 						print("entering  ");
 						 TutorialCheck.HelpCount++;
-						TutorialCheck.mee.MainPopUp.texture =(Texture)TutorialCheck.mee.allTextures[TutorialCheck.HelpCount];
+						TutorialCheck.mee.MainPopUp.texture =TutorialCheck.mee.allTextures[TutorialCheck.HelpCount];
 						}
 					}
 				}
@@ -156,9 +156,9 @@ public class RTController : MonoBehaviour {
 					 TutorialCheck.mee.helpArrow.GetComponent<GUITexture>().enabled =true;
 					 TutorialCheck.mee.helpArrow.gameObject.transform.position = new Vector3(0.05f,0.71f,0);
 					 TutorialCheck.mee.helpArrow.gameObject.transform.position = new Vector3(0.3f,-0.01f,0);
-					 TutorialCheck.mee.helpArrow.GetComponent<GUITexture>().texture = (Texture)TutorialCheck.mee.Arrowdirection[1];
+					 TutorialCheck.mee.helpArrow.GetComponent<GUITexture>().texture = TutorialCheck.mee.Arrowdirection[1];
 					TutorialCheck.HelpCount =9;
-					TutorialCheck.mee.MainPopUp.texture =(Texture)TutorialCheck.mee.allTextures[TutorialCheck.HelpCount];
+					TutorialCheck.mee.MainPopUp.texture =TutorialCheck.mee.allTextures[TutorialCheck.HelpCount];
 					
 					TutorialCheck.mee.planess[2].SetActive(false);
 						
@@ -167,18 +167,18 @@ public class RTController : MonoBehaviour {
 					Destroy(selectedObject);
 					selectedObject =null;
 					currentSelectedObject = null;
-					TutorialCheck.mee.MainPopUp.texture =(Texture)TutorialCheck.mee.allTextures[TutorialCheck.HelpCount];
+					TutorialCheck.mee.MainPopUp.texture =TutorialCheck.mee.allTextures[TutorialCheck.HelpCount];
 				}
 				else if(TutorialCheck.HelpCount==7)
 				{
-					if (base.gameObject.transform.position.x>=6.5f && base.gameObject.transform.position.y<=0f)
+					if (gameObject.transform.position.x>=6.5f && gameObject.transform.position.y<=0f)
 					{
 						 TutorialCheck.mee.helpArrow.GetComponent<GUITexture>().enabled =true;
-						 TutorialCheck.mee.helpArrow.GetComponent<GUITexture>().texture = (Texture)TutorialCheck.mee.Arrowdirection[0];
+						 TutorialCheck.mee.helpArrow.GetComponent<GUITexture>().texture = TutorialCheck.mee.Arrowdirection[0];
 						 TutorialCheck.mee.helpArrow.gameObject.transform.position = new Vector3(0.9f,0.5f,0);
 							
 							 TutorialCheck.HelpCount++;
-						TutorialCheck.mee.MainPopUp.texture =(Texture)TutorialCheck.mee.allTextures[TutorialCheck.HelpCount];
+						TutorialCheck.mee.MainPopUp.texture =TutorialCheck.mee.allTextures[TutorialCheck.HelpCount];
 				
 					}
 				}
@@ -333,8 +333,8 @@ public class RTController : MonoBehaviour {
 							GameObject.Find("Soundmanager").SendMessage("Checksoundloop",2);
 							
 						selectedObject=highLightedObject;
-						float x = highLightedObject.transform.position.z - cameraUsing.transform.position.z;
-						   Vector3 pos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, x);
+						float depth = highLightedObject.transform.position.z - cameraUsing.transform.position.z;
+						   Vector3 pos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, depth);
 							   Vector3 mouseWorld = cameraUsing.ScreenToWorldPoint(pos);
 							   
 						transOffset.x =highLightedObject.transform.position.x - mouseWorld.x;
@@ -408,7 +408,7 @@ public class RTController : MonoBehaviour {
 	   
 		if(Tutorialhelp.Obj && Tutorialhelp.HelpMode)
 		{
-		Vector3 tutrot =base.transform.eulerAngles;
+		Vector3 tutrot =transform.eulerAngles;
 			
 		
 		if(tutrot.z >20 && tutrot.z <25)  
@@ -435,8 +435,8 @@ public class RTController : MonoBehaviour {
 			else{
 			
 				try{     
-					float x = highLightedObject.transform.position.z - Camera.main.transform.position.z;
-						   Vector3 pos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, x);
+					float depth = highLightedObject.transform.position.z - Camera.main.transform.position.z;
+						   Vector3 pos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, depth);
 						   if(!SnapOn) 
 						  {
 					   		Vector3 mouseWorld = cameraUsing.ScreenToWorldPoint(pos);
@@ -486,9 +486,9 @@ public class RTController : MonoBehaviour {
 			{
 						
 						TutorialCheck.mee.helpArrow.gameObject.transform.position = new Vector3(0.29f,-0.01f,0);
-						 TutorialCheck.mee.helpArrow.GetComponent<GUITexture>().texture = (Texture)TutorialCheck.mee.Arrowdirection[1];
+						 TutorialCheck.mee.helpArrow.GetComponent<GUITexture>().texture = TutorialCheck.mee.Arrowdirection[1];
 						TutorialCheck.HelpCount++;
-						TutorialCheck.mee.MainPopUp.texture =(Texture)TutorialCheck.mee.allTextures[TutorialCheck.HelpCount];
+						TutorialCheck.mee.MainPopUp.texture =TutorialCheck.mee.allTextures[TutorialCheck.HelpCount];
 					
 						TutorialCheck.mee.planess[2].SetActive(false);
 						
