@@ -75,12 +75,12 @@ public class LevelComplte_BikeMaster : MonoBehaviour {
         iTween.ScaleTo(Lv_stars[2],iTween.Hash("x", 0.65f, "y", 0.65f, "time", 0.3f, "delay", 0.8f,"isLocal",true,  "easeType", iTween.EaseType.easeOutBack));
         yield return new WaitForSeconds(1f);
 		HomeBtn.gameObject.SetActive(true);
-		iTween.ScaleFrom (HomeBtn, iTween.Hash ("x",0.9f,"y",0.9f, "time", 0.5f, "delay", 0f,"isLocal",true,  "easeType", iTween.EaseType.easeOutElasticNarsing));
+		iTween.ScaleFrom (HomeBtn, iTween.Hash ("x",0.9f,"y",0.9f, "time", 0.5f, "delay", 0f,"isLocal",true,  "easeType", iTween.EaseType.easeOutElastic));
 		RetryBtn.gameObject.SetActive(true);
-		iTween.ScaleFrom (RetryBtn, iTween.Hash ("x",0.9f,"y",0.9f, "time", 0.5f, "delay", 0f,"isLocal",true,  "easeType", iTween.EaseType.easeOutElasticNarsing));
+		iTween.ScaleFrom (RetryBtn, iTween.Hash ("x",0.9f,"y",0.9f, "time", 0.5f, "delay", 0f,"isLocal",true,  "easeType", iTween.EaseType.easeOutElastic));
 		yield return new WaitForSeconds(0.8f);
 		NextBtn.gameObject.SetActive(true);
-		iTween.ScaleFrom (NextBtn, iTween.Hash ("x",0.9f,"y",0.9f, "time", 0.5f, "delay", 0f,"isLocal",true,  "easeType", iTween.EaseType.easeOutElasticNarsing));
+		iTween.ScaleFrom (NextBtn, iTween.Hash ("x",0.9f,"y",0.9f, "time", 0.5f, "delay", 0f,"isLocal",true,  "easeType", iTween.EaseType.easeOutElastic));
 	}
 
 	public void InviteFriends()

@@ -17,8 +17,7 @@ public class iTween : MonoBehaviour
 		easeInSine, easeOutSine, easeInOutSine, easeInExpo, easeOutExpo, easeInOutExpo,
 		easeInCirc, easeOutCirc, easeInOutCirc, linear, spring,
 		easeInBounce, easeOutBounce, easeInOutBounce, easeInBack, easeOutBack, easeInOutBack,
-		easeInElastic, easeOutElastic, easeInOutElastic, punch,
-		easeOutElasticNarsing	// the game's copy had this one: an elastic ease-out
+		easeInElastic, easeOutElastic, easeInOutElastic, punch
 	}
 	public enum LoopType { none, loop, pingPong }
 
@@ -450,7 +449,7 @@ public class iTween : MonoBehaviour
 			case "Circ": return 1 - Mathf.Sqrt(1 - t * t);
 			case "Back": return t * t * (2.70158f * t - 1.70158f);
 			case "Bounce": return 1 - Bounce(1 - t);
-			default:	// Elastic, ElasticNarsing
+			default:	// Elastic
 				return t <= 0 || t >= 1 ? t : -Mathf.Pow(2, 10 * (t - 1)) * Mathf.Sin((t - 1.075f) * 2 * Mathf.PI / 0.3f);
 		}
 	}
