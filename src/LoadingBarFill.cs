@@ -10,7 +10,7 @@ public class LoadingBarFill : MonoBehaviour
     private float timeAmt = 1.0f;
     void Start()
     {
-        FillImg = GetComponent<Image>() as Image;
+        FillImg = GetComponent<Image>();
         time = timeAmt;
 
     }
