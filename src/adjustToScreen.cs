@@ -26,14 +26,12 @@ public class adjustToScreen : MonoBehaviour {
 
 		if(ShouldScale){
 			
-			Vector3 tempTran = new Vector3(UIResolutionSet.newScaleValue(transform.localScale.x),transform.localScale.y,transform.localScale.z);
-			transform.localScale = tempTran;		
+			transform.localScale = new Vector3(UIResolutionSet.newScaleValue(transform.localScale.x),transform.localScale.y,transform.localScale.z);
 		}
 		else if(scalexy){
 
 		// z scale is always kept.
-		Vector3 tempTran = new Vector3(UIResolutionSet.newScaleValue(transform.localScale.x),UIResolutionSet.newScaleValue(transform.localScale.y) ,transform.localScale.z);
-			transform.localScale = tempTran;				
+			transform.localScale = new Vector3(UIResolutionSet.newScaleValue(transform.localScale.x),UIResolutionSet.newScaleValue(transform.localScale.y) ,transform.localScale.z);
 		}
 	}
 	

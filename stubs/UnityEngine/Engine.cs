@@ -144,8 +144,7 @@ namespace UnityEngine
 			if (ps.Length == 1) args = new object[] { Convert(arg, ps[0].ParameterType) };
 			try
 			{
-				object result = m.Invoke(c, args);
-				return result;
+				return m.Invoke(c, args);
 			}
 			catch (TargetInvocationException e) { Debug.LogException(e.InnerException ?? e); }
 			catch (Exception e) { Debug.LogException(e); }
