@@ -6,9 +6,9 @@ using UnityEngine;
 using System.Collections;
 
 public class Bridge : MonoBehaviour {
-	UnityEngine.Vector3 startpos;
-	UnityEngine.Vector3 effectpos;
-	UnityEngine.Quaternion startrot;
+	Vector3 startpos;
+	Vector3 effectpos;
+	Quaternion startrot;
 
 
 	public GameObject effect;
@@ -38,7 +38,7 @@ public class Bridge : MonoBehaviour {
 			StartCoroutine(waitforblast());
 
 
-	     UnityEngine.GameObject blas=(UnityEngine.GameObject) UnityEngine.Object.Instantiate(Blast,effectpos,UnityEngine.Quaternion.identity );
+	     GameObject blas=(GameObject) Object.Instantiate(Blast,effectpos,Quaternion.identity );
 
 		 Destroy(blas,1.25f);
 	
@@ -52,19 +52,19 @@ public class Bridge : MonoBehaviour {
 	/// </summary>
 	IEnumerator waitforblast(){
 
-		yield return new UnityEngine.WaitForSeconds(.1f);
-		GetComponent<UnityEngine.Rigidbody>().useGravity=true;
-		GetComponent<UnityEngine.Rigidbody>().isKinematic=false;
+		yield return new WaitForSeconds(.1f);
+		GetComponent<Rigidbody>().useGravity=true;
+		GetComponent<Rigidbody>().isKinematic=false;
 
-		yield return new UnityEngine.WaitForSeconds(1.3f);
+		yield return new WaitForSeconds(1.3f);
 
-		yield return new UnityEngine.WaitForSeconds(5);
+		yield return new WaitForSeconds(5);
 
 		transform.position=startpos;
 
 		transform.rotation=startrot;
-       GetComponent<UnityEngine.Rigidbody>().isKinematic=true;
-		GetComponent<UnityEngine.Rigidbody>().useGravity=false;
+       GetComponent<Rigidbody>().isKinematic=true;
+		GetComponent<Rigidbody>().useGravity=false;
 	}
 
 
