@@ -38,9 +38,9 @@ public class Bridge : MonoBehaviour {
 			StartCoroutine(waitforblast());
 
 
-	     GameObject blas=(GameObject) Object.Instantiate(Blast,effectpos,Quaternion.identity );
+	     GameObject blast=(GameObject) Object.Instantiate(Blast,effectpos,Quaternion.identity );
 
-		 Destroy(blas,1.25f);
+		 Destroy(blast,1.25f);
 	
 		
 		

@@ -46,10 +46,10 @@ public class Example3DObjectCharacter : MonoBehaviour {
 		rememberYPos = obj[0].position.y;  
 	}
 
-	float xx;
-	float zz;
-	float zz1;
-	float yy;
+	float xPos;
+	float size;
+	float zOffset;
+	float yOffset;
 	float sca;
 	void Update()
 	{
@@ -58,16 +58,16 @@ public class Example3DObjectCharacter : MonoBehaviour {
 			{
 				// With minXPos 0, maxXPos 115 and five objects, the spacing is 28.75. At
 				// smoothValue 2, item 2 sits at x 0 and item 4 at x 57.5.
-				xx = minXPos + i*(xDist*swipeSmoothFactor) - swipeCtrl.smoothValue*swipeSmoothFactor* xDist;
-				// The distance is clamped to 4. Item 2 gets zz 6 and scale (0.6, 0.6, 6), and item
-				// 4 gets zz 3.
-				zz = increaseSize*(4 - Mathf.Clamp(Mathf.Abs(i - swipeCtrl.smoothValue),0,4));
+				xPos = minXPos + i*(xDist*swipeSmoothFactor) - swipeCtrl.smoothValue*swipeSmoothFactor* xDist;
+				// The distance is clamped to 4. Item 2 gets size 6 and scale (0.6, 0.6, 6), and item
+				// 4 gets size 3.
+				size = increaseSize*(4 - Mathf.Clamp(Mathf.Abs(i - swipeCtrl.smoothValue),0,4));
 				// The selected item sits at y 4.7 and items two or more steps away sit at 5.3.
-				yy = -.3f*(1 - Mathf.Clamp(Mathf.Abs(i - swipeCtrl.smoothValue),0,2));
-				zz1 = .005f *(110  - Mathf.Clamp(Mathf.Abs(i - swipeCtrl.smoothValue),0,4));
+				yOffset = -.3f*(1 - Mathf.Clamp(Mathf.Abs(i - swipeCtrl.smoothValue),0,2));
+				zOffset = .005f *(110  - Mathf.Clamp(Mathf.Abs(i - swipeCtrl.smoothValue),0,4));
 
-				obj[i].transform.position = new Vector3(xx ,yy+5 , zz1-100);
-				obj[i].transform.localScale = new Vector3(zz/10,zz/10,zz);
+				obj[i].transform.position = new Vector3(xPos ,yOffset+5 , zOffset-100);
+				obj[i].transform.localScale = new Vector3(size/10,size/10,size);
 			}
 		}
 	}

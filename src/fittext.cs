@@ -1,14 +1,14 @@
 using UnityEngine;
 
 public class fittext : MonoBehaviour {
-	GUITexture aa;
+	GUITexture fittedTexture;
 	// Use this for initialization
 	void Start () {
 			if(transform.parent!=null){
 				if(transform.parent.name !="NewLevelComplete")
 					name =name+"a_"+transform.parent.name;
 			}
-			aa =GUIItils.FindAndFit(name);
+			fittedTexture =GUIItils.FindAndFit(name);
 	}
 	
 
