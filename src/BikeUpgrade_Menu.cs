@@ -57,9 +57,9 @@ public class BikeUpgrade_Menu : MonoBehaviour
     /// </summary>
     void ShowChar()
     {
-        RBike_Upgrade RafterB = Bike.GetComponent<RBike_Upgrade>();
-        RafterB.SetHelmetTexture(helmets[current_helmetMenu - 1]);
-        RafterB.SetCharJacketTexture(jackets[current_jacketMenu - 1]); //char
-        RafterB.SetCharPantTexture(pants[current_pantMenu - 1]);  //char
+        RBike_Upgrade rbikeUpgrade = Bike.GetComponent<RBike_Upgrade>();
+        rbikeUpgrade.SetHelmetTexture(helmets[current_helmetMenu - 1]);
+        rbikeUpgrade.SetCharJacketTexture(jackets[current_jacketMenu - 1]); //char
+        rbikeUpgrade.SetCharPantTexture(pants[current_pantMenu - 1]);  //char
     }
 }
