@@ -46,7 +46,7 @@ public class loading : MonoBehaviour
         progressTxt.text = languageSetup.langObj.getNsetText("loading") + progress + " %";
         LoadingBar.fillAmount = progress / 100.0f;
     }
-    #region Gravity
+    #region Loading image
     public void HandleActive(bool On)
     {
         img.SetActive(On);
